@@ -30,7 +30,7 @@ namespace AstronomyCalculations
             double TrueAnomaly = (M + (e * RADEG) * Math.Sin(DEGRAD * M) * (1 + e * Math.Cos(DEGRAD * M)));
 
             double x = Math.Cos(DEGRAD * TrueAnomaly) - e;
-            double y = sqrt(1 - e * e);
+            double y = Math.Sin(DEGRAD * TrueAnomaly) * sqrt(1 - e * e);
             if (y == double.NaN)
                 y = 0;
 
@@ -96,7 +96,8 @@ namespace AstronomyCalculations
             // Truncates the fractional hour to whole minutes, so 6.75 hours gives 6:45.
             int mins = (int)((sunrise - (int)sunrise) * 60);
 
-            return (new TimeSpan((int)sunrise, mins, 0));
+            // The result is local time: universal time plus the UTC offset.
+            return (new TimeSpan((int)sunrise, mins, 0) + UTC);
 
        }
 

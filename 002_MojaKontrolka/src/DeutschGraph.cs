@@ -172,7 +172,8 @@ namespace MojaKontrolka {
             Pen p = new Pen(gridColor);
 
             int x = 0;
-            int y = 0;
+            // The trace starts at the low level.
+            int y = Height - innerPadding.Bottom - Font.Height - (int)loLevel;
 
             p.Color = lineColor;
             x = innerPadding.Left;
@@ -211,9 +212,9 @@ namespace MojaKontrolka {
                     }
                 }
                 // This check also runs for ranges whose start lay before the window, so their
-                // falling edge is still drawn.
-                if (r.End.Value <= beginDate.AddDays(days)) {
-                    if (r.End.Value >= beginDate) {
+                // falling edge is still drawn; a range that ended before the window is skipped.
+                if (r.End.Value >= beginDate) {
+                    if (r.End.Value <= beginDate.AddDays(days)) {
                         y = Height - innerPadding.Bottom - Font.Height - (int)hiLevel;
 
                         TimeSpan e = r.End.Value - beginDate;

@@ -89,8 +89,8 @@ namespace Geography
 
         public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
         {
-            // InstanceDescriptor is what lets designer serialization emit "new GPSLongitude(d, m,
-            // s)".
+            // InstanceDescriptor is what lets designer serialization emit "new
+            // GPSLongitude(totalSeconds)".
             bool result = (destinationType == typeof(InstanceDescriptor));
             if (!result) result = base.CanConvertTo(context, destinationType);
             return result;
@@ -104,10 +104,11 @@ namespace Geography
             GPSLongitude longitude = (GPSLongitude)value;
             if (destinationType == typeof(InstanceDescriptor))
             {
-                // Depends on a public (int, int, int) constructor; if it is removed or changed,
-                // GetConstructor yields null and the descriptor is no longer usable.
-                ConstructorInfo BaseConstructor = typeof(GPSLongitude).GetConstructor(new Type[] { typeof(int), typeof(int), typeof(int) });
-                result = new InstanceDescriptor(BaseConstructor, new object[] { longitude.Degree, longitude.Minute, longitude.Second });
+                // Depends on the public (int TotalSeconds) constructor, which keeps the sign of
+                // values below one degree; if it is removed or changed, GetConstructor yields null
+                // and the descriptor is no longer usable.
+                ConstructorInfo BaseConstructor = typeof(GPSLongitude).GetConstructor(new Type[] { typeof(int) });
+                result = new InstanceDescriptor(BaseConstructor, new object[] { longitude.TotalSeconds });
             }
             else
             {
@@ -197,8 +198,8 @@ namespace Geography
             GPSLatitude latitude = (GPSLatitude)value;
             if (destinationType == typeof(InstanceDescriptor))
             {
-                ConstructorInfo BaseConstructor = typeof(GPSLatitude).GetConstructor(new Type[] { typeof(int), typeof(int), typeof(int) });
-                result = new InstanceDescriptor(BaseConstructor, new object[] { latitude.Degree, latitude.Minute, latitude.Second });
+                ConstructorInfo BaseConstructor = typeof(GPSLatitude).GetConstructor(new Type[] { typeof(int) });
+                result = new InstanceDescriptor(BaseConstructor, new object[] { latitude.TotalSeconds });
             }
             else
             {

@@ -88,7 +88,8 @@ namespace Geography
             }
 
             // Construct
-            this.value = Degree * SecondsPerDegree + Minute * SecondsPerMinute + Second;
+            // Minutes and seconds count away from zero, so a negative degree takes them off.
+            this.value = Degree * SecondsPerDegree + ( Degree < 0 ? -1 : 1 ) * ( Minute * SecondsPerMinute + Second );
 
             // Constrain
             this.value = Constrain( value );
