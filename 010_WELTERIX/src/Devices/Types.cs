@@ -205,6 +205,13 @@ namespace WELTERIX.Devices
 	/// <summary>
 	///   Priority of modyfication in file
 	/// </summary>
+	/// <summary>
+	/// Order of the command sets of a tariff device.
+	/// </summary>
+	public enum SortOrderType
+	{
+		Asceding
+	}
 	public enum CommandPriority
 	{
 		/// <summary>

@@ -274,6 +274,33 @@ namespace WELTERIX.Devices
         }
     }
 
+    public class WELTERIXAstroCommandRange : WELTERIXCommandRange
+    {
+        public WELTERIXAstroCommandRange(WELTERIXAstroCommand Begin, WELTERIXAstroCommand End)
+            : base(Begin, End)
+        {
+        }
+    }
+
+    public class WELTERIXCommandRangeCollection : System.Collections.CollectionBase
+    {
+        public void Add(WELTERIXCommandRange Item)
+        {
+            List.Add(Item);
+        }
+
+        public void AddRange(WELTERIXCommandRangeCollection Items)
+        {
+            this.InnerList.AddRange(Items);
+        }
+
+        public virtual WELTERIXCommandRange this[int Index]
+        {
+            get { return (WELTERIXCommandRange)InnerList[Index]; }
+            set { InnerList[Index] = value; }
+        }
+    }
+
     public class WELTERIXAstroCommandRangeCollection : WELTERIXCommandRangeCollection
     {
         public new WELTERIXAstroCommandRange this[int Index]

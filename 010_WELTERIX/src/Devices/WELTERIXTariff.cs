@@ -6,7 +6,6 @@ using System.Collections.Generic;
 
 using System.Windows.Forms;
 
-using WELTERIX.USBDevice;
 using WELTERIX.Interfaces;
 
 using MathSet;
@@ -307,7 +306,10 @@ namespace WELTERIX.Devices
         {
             ((ISupportValueModyfication)this).BeginModyfication();
 
-            holidayCommands[0].HolidayCommandCollection.Clear();
+            // Read writes the commands of every holiday set, so all of them are emptied here and
+            // the image's holiday commands go to the first set.
+            foreach (HolidayCommandSet holidayCommandSet in holidayCommands)
+                holidayCommandSet.HolidayCommandCollection.Clear();
             commonCommands.Clear();
 
             if (MemoryImage != null)

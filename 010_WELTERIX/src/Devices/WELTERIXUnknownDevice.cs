@@ -1,4 +1,3 @@
-using USBDevice;
 
 namespace WELTERIX.Devices
 {

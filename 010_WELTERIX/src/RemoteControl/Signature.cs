@@ -44,8 +44,8 @@ namespace WELTERIX.RemoteControl
             // Peripherals and Lighting are cast from 0 or 1. The getter tests for Peripherals.DCF
             // and Lighting.Enabled, so encoding only round-trips if those members equal 1.
             this.peripherals = (Peripherals)(((Signature & CIBit6) == 0) ? 0 : 1);
-            this.welterixInterface = (((Signature & CIBit5) == 0) ? WelterixInterface.RS485 : WelterixInterface.Bluetooth);
-            this.type = (((Signature & CIBit0) == 0) ? RemoteControlType.Coded : RemoteControlType.VTC);
+            this.welterixInterface = (((Signature & CIBit5) == 0) ? WelterixInterface.Infrared : WelterixInterface.Bluetooth);
+            this.type = (((Signature & CIBit0) == 0) ? RemoteControlType.WELTERIX : RemoteControlType.VTC);
             this.lighting = (Lighting)(((Signature & CIBit4) == 0) ? 0 : 1);
             this.memoryBanks = (((Signature & CIBit3) == 0) ? MemoryBanks.Standard : MemoryBanks.Extended);
         }
