@@ -108,7 +108,8 @@ namespace WELTERIX
 		public Set GetSet(DateTime Begin, DateTime End)
 		{
 			Set windows = new Set();
-			for (DateTime date = Begin.Date; date <= End.Date; date = date.AddDays(1))
+			// The day before Begin is taken too, for a window that crosses into Begin's morning.
+			for (DateTime date = Begin.Date.AddDays(-1); date <= End.Date; date = date.AddDays(1))
 			{
 				if (holidays != null && holidays.IsHoliday(date))
 					continue;

@@ -100,12 +100,12 @@ namespace ElraRen.Tests
             Tariff night = new Tariff("N", seasons, holidays, Period.Peak, "1", "2", "", new List<string[]>());
             DateTime friday = new DateTime(2025, 4, 18);
             Set peak = night.GetSet(friday, friday);
-            Assert.Equal(new[] { friday.AddHours(22), friday.AddHours(30) }, peak.Steps.ConvertAll(s => s.Value));
+            Assert.Equal(new[] { friday.AddHours(-2), friday.AddHours(6), friday.AddHours(22), friday.AddHours(30) }, peak.Steps.ConvertAll(s => s.Value));
             Assert.Empty(night.GetSet(new DateTime(2025, 4, 21), new DateTime(2025, 4, 21)).Ranges); // Easter Monday
 
             Tariff day = new Tariff("D", seasons, null, Period.OffPeak, "1", "2", "", new List<string[]>());
             Set dayPeak = day.GetSet(friday, friday);
-            Assert.Equal(new[] { friday, friday.AddHours(22) }, dayPeak.Steps.ConvertAll(s => s.Value));
+            Assert.Equal(new[] { friday.AddHours(6), friday.AddHours(22) }, dayPeak.Steps.ConvertAll(s => s.Value));
             Assert.Equal("D", day.ToString());
             Assert.StartsWith("-", Tariff.Empty.Name);
         }

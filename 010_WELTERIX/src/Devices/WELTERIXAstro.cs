@@ -5,10 +5,8 @@ namespace WELTERIX.Devices
     using System.Collections.Generic;
     using System.Globalization;
 
-    using Geographical;
-    using MathSet;
-    using Examination;
-
+        using MathSet;
+    
     public abstract class WELTERIXAstro : WELTERIXDevice
     {
         #region Clasa Localization
@@ -1804,8 +1802,8 @@ namespace WELTERIX.Devices
                         BreakGaps.Ranges.Add(new Range(Date, Date + currentBreakEnd));
                     }
                 }
-                // Once commands are fetched without checking the enable flags. The channel entry
-                // must be non-null even when once commands are disabled.
+                // Once commands are fetched without checking the enable flags; the device fills
+                // every channel's entry.
                 MathSet.Set OnceCommands = Device.OnceCommands[Channel].GetSet();
 
                 // Wyznaczanie ca³ego dnia
@@ -1815,10 +1813,10 @@ namespace WELTERIX.Devices
                 if (Device.OnceCommandsEnabled) // EnableOnceCommands
                     if (Device.OnceCommands[Channel].Enabled)
                     {
-                        if (Device.OnceCommands[Channel].ChannelState == WELTERIX.Commands.TWOChannelState.Closed)
+                        if (Device.OnceCommands[Channel].ChannelState == RelayState.On)
                         {
-                            // A Closed command adds its window as forced on. Any other state
-                            // narrows the output to the command window. Both results are clipped
+                            // An On command adds its window as forced on. Any other state
+                            // narrows the output to the command's set, all but its window. Both results are clipped
                             // to the day.
                             return (Sunshine & (!BreakGaps) | OnceCommands) & WholeDay;
                         }

@@ -12,7 +12,7 @@ namespace WELTERIX.Devices
         protected WELTERIXAstroA01()
         {
             Name    = "welterix A01, welterix AP1 lub welterix A02, welterix AP2"; ;
-            onceCommands = new AstroA02.OnceCommand[2];
+            OnceCommands = new AstroA02.OnceCommand[] { new AstroA02.OnceCommand(), new AstroA02.OnceCommand() };
         }
 
         public WELTERIXAstroA01(int channels): this()    // constructor

@@ -8,7 +8,6 @@ using WELTERIX;
 using WELTERIX.Devices.Astro;
 using WELTERIX.Devices.AstroA02;
 using WELTERIX.Interfaces;
-using WELTERIX.TreeViewObjects;
 
 namespace WELTERIX.Devices.AstroA03
 {
@@ -65,12 +64,11 @@ namespace WELTERIX.Devices.AstroA03
             set
             {
                 // When a different object is assigned, the old instance is detached from
-                // channel_Changed so it no longer raises changes on this channel.
-                if (sunriseSeasonCorrection != value)
-                    sunriseSeasonCorrection.Changed -= new EventHandler(channel_Changed);
-                sunriseSeasonCorrection = value;
+                // channel_Changed and the new one attached in its place.
                 if (sunriseSeasonCorrection != value)
                 {
+                    sunriseSeasonCorrection.Changed -= new EventHandler(channel_Changed);
+                    sunriseSeasonCorrection = value;
                     sunriseSeasonCorrection.Changed += new EventHandler(channel_Changed);
                     this.OnChanged(EventArgs.Empty);
                 }
@@ -88,12 +86,11 @@ namespace WELTERIX.Devices.AstroA03
             set
             {
                 // When a different object is assigned, the old instance is detached from
-                // channel_Changed so it no longer raises changes on this channel.
-                if (sunsetSeasonCorrection != value)
-                    sunsetSeasonCorrection.Changed -= new EventHandler(channel_Changed);
-                sunsetSeasonCorrection = value;
+                // channel_Changed and the new one attached in its place.
                 if (sunsetSeasonCorrection != value)
                 {
+                    sunsetSeasonCorrection.Changed -= new EventHandler(channel_Changed);
+                    sunsetSeasonCorrection = value;
                     sunsetSeasonCorrection.Changed += new EventHandler(channel_Changed);
                     this.OnChanged(EventArgs.Empty);
                 }
@@ -111,12 +108,11 @@ namespace WELTERIX.Devices.AstroA03
             set
             {
                 // When a different object is assigned, the old instance is detached from
-                // channel_Changed so it no longer raises changes on this channel.
-                if (nightBreakWinter != value)
-                    nightBreakWinter.Changed -= new EventHandler(channel_Changed);
-                nightBreakWinter = value;
+                // channel_Changed and the new one attached in its place.
                 if (nightBreakWinter != value)
                 {
+                    nightBreakWinter.Changed -= new EventHandler(channel_Changed);
+                    nightBreakWinter = value;
                     nightBreakWinter.Changed += new EventHandler(channel_Changed);
                     this.OnChanged(EventArgs.Empty);
                 }
@@ -134,12 +130,11 @@ namespace WELTERIX.Devices.AstroA03
             set
             {
                 // When a different object is assigned, the old instance is detached from
-                // channel_Changed so it no longer raises changes on this channel.
-                if (nightBreakSummer != value)
-                    nightBreakSummer.Changed -= new EventHandler(channel_Changed);
-                nightBreakSummer = value;
+                // channel_Changed and the new one attached in its place.
                 if (nightBreakSummer != value)
                 {
+                    nightBreakSummer.Changed -= new EventHandler(channel_Changed);
+                    nightBreakSummer = value;
                     nightBreakSummer.Changed += new EventHandler(channel_Changed);
                     this.OnChanged(EventArgs.Empty);
                 }
@@ -432,7 +427,7 @@ namespace WELTERIX.Devices.AstroA03
 
                                                 // The morning break tail ends at End. A break end
                                                 // during daylight is not executable.
-                                                nightBreakCommandEndPrev = new WELTERIXAstroCommand(Date.Add(nightBreakWinter.End), RelayAction.On, AstroCommandType.BreakEnd);
+                                                WELTERIXAstroCommand nightBreakCommandEndPrev = new WELTERIXAstroCommand(Date.Add(nightBreakWinter.End), RelayAction.On, AstroCommandType.BreakEnd);
                                                 nightBreakCommandEndPrev.Executable = !(sunriseSummerPrev <= nightBreakWinter.End && nightBreakWinter.End <= sunsetSummerPrev);
                                                 if (nightBreakCommandEndPrev.Date < daylightTime.Start)
                                                     output.Add(nightBreakCommandEndPrev);
@@ -446,7 +441,7 @@ namespace WELTERIX.Devices.AstroA03
                                                 !Device.NightBreakDeactivation.CheckDateIfIsSelectedDayOfWeek(nextDate) &&
                                                 (!Device.NightBreakDeactivation.DeactivateNightBreakInHolidays || !Device.HolidayCollection.IsHoliday(nextDate)))
                                             {
-                                                nightBreakCommandBeginPrev = new WELTERIXAstroCommand(Date.Add(nightBreakWinter.Begin), RelayAction.Off, AstroCommandType.BreakBegin);
+                                                WELTERIXAstroCommand nightBreakCommandBeginPrev = new WELTERIXAstroCommand(Date.Add(nightBreakWinter.Begin), RelayAction.Off, AstroCommandType.BreakBegin);
 
                                                 // Tomorrow has no break, so the evening break must
                                                 // end at the next midnight. DHOption switches On at

@@ -121,8 +121,10 @@ namespace WELTERIX.Devices.AstroA03
 		{
 			((WELTERIX.Interfaces.ISupportValueModyfication)this).BeginModyfication();
 			// The mode is reset before the base reset, so notifications raised by the base reset
-			// already see the default mode.
+			// already see the default mode; the device type follows it, since Write picks the
+			// layout by type and Read by mode.
 			modeOfOperation.Reset(true);
+			DeviceType = NumberOfChannels == 2 ? DeviceType.TTCA03CH2LikeA02CH2 : DeviceType.TTCA03CH1LikeA02CH1;
 			base.Reset(NotifyAfterReset);	
 		}
 		
