@@ -129,8 +129,16 @@ namespace WELTERIX
 			XmlNode root = doc.SelectSingleNode("/Database");
 			if (root == null)
 				throw new FormatException("Brak elementu Database");
+			return ReadXml(root);
+		}
+
+		/// <summary>
+		/// Reads the holidays written as child elements of the node, in the shape of OpenXml.
+		/// </summary>
+		public static HolidayCollection ReadXml(XmlNode parent)
+		{
 			HolidayCollection holidays = new HolidayCollection();
-			foreach (XmlNode node in root.SelectNodes("*"))
+			foreach (XmlNode node in parent.SelectNodes("*"))
 			{
 				string name = node.Attributes["Name"].Value;
 				if ((HolidayType)Enum.Parse(typeof(HolidayType), node.Attributes["Type"].Value) == HolidayType.Moveable)
@@ -143,6 +151,27 @@ namespace WELTERIX
 				}
 			}
 			return holidays;
+		}
+
+		/// <summary>
+		/// Writes the holidays as child elements of the element, in the shape ReadXml reads.
+		/// </summary>
+		public void WriteXml(XmlElement parent)
+		{
+			foreach (Holiday holiday in List)
+			{
+				XmlElement node = parent.OwnerDocument.CreateElement("Holiday");
+				node.SetAttribute("Type", holiday.Type.ToString());
+				node.SetAttribute("Name", holiday.Name);
+				if (holiday is HolidayMoveable)
+					node.SetAttribute("Offset", ((HolidayMoveable)holiday).Offset.ToString());
+				else
+				{
+					node.SetAttribute("Day", holiday.Day.ToString());
+					node.SetAttribute("Month", holiday.Month.ToString());
+				}
+				parent.AppendChild(node);
+			}
 		}
 
 		#region CollectionBase

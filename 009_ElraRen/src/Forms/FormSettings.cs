@@ -29,7 +29,7 @@ namespace ElraRen.Forms
 
             // Wczytanie dostępnych plików z listą świąt
 
-            foreach (string fileName in Directory.GetFiles(Path.Combine(Application.StartupPath, Settings.Default.ApplicationHolidayPahtName), "*.xml"))
+            foreach (string fileName in Directory.GetFiles(Path.Combine(Application.StartupPath, Properties.Settings.Default.ApplicationHolidayPahtName), "*.xml"))
             {
                 comboBoxHolidayFile.Items.Add(Path.GetFileNameWithoutExtension(fileName));
             }
@@ -41,7 +41,7 @@ namespace ElraRen.Forms
 
             // Logika aktywowania i blokowania ustawień połączenia w zależności od stanu połączenia z programatorem
 
-            connected = Program.RemoteControl.IsConnected;
+            connected = Program.RemoteControl != null && Program.RemoteControl.IsConnected;
 
             radioButtonConnectionCom.Enabled = !connected;
             radioButtonConnectionUsb.Enabled = !connected;
@@ -169,7 +169,7 @@ namespace ElraRen.Forms
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             XmlDocument doc = new XmlDocument();
-            doc.Load(Path.Combine(Application.StartupPath, Path.Combine(Settings.Default.ApplicationHolidayPahtName, comboBoxHolidayFile.Text + ".xml")));
+            doc.Load(Path.Combine(Application.StartupPath, Path.Combine(Properties.Settings.Default.ApplicationHolidayPahtName, comboBoxHolidayFile.Text + ".xml")));
 
             XmlNode node = doc.SelectSingleNode("/Database");
 

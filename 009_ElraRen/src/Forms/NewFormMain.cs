@@ -1,0 +1,119 @@
+using System;
+using System.Windows.Forms;
+using WELTERIX;
+using WELTERIX.Devices;
+
+namespace ElraRen.Forms
+{
+	/// <summary>
+	/// Main window: hosts the editors of the open projects, one tab each, and merges their tool and
+	/// status strips into its own.
+	/// </summary>
+	public partial class NewFormMain : Form
+	{
+		/// <summary>
+		/// Device types a new project can have, with their channel counts and the texts of the menu.
+		/// </summary>
+		private static readonly object[][] newProjectTypes = new object[][]
+		{
+		};
+
+		public NewFormMain()
+		{
+			InitializeComponent();
+
+			foreach (object[] type in newProjectTypes)
+			{
+				ToolStripMenuItem item = new ToolStripMenuItem((string)type[0]);
+				item.Tag = type;
+				item.Click += newProjectItem_Click;
+				newProjectToolStripMenuItem.DropDownItems.Add(item);
+			}
+			if (newProjectTypes.Length == 0)
+				newProjectToolStripMenuItem.DropDownItems.Add(new ToolStripMenuItem("Brak edytorów urządzeń") { Enabled = false });
+
+			WindowState = Properties.Settings.Default.MainWindowState;
+		}
+
+		/// <summary>
+		/// Tool strip into which the active editor merges its own.
+		/// </summary>
+		public ToolStrip MainToolStrip
+		{
+			get { return mainToolStrip; }
+		}
+
+		/// <summary>
+		/// Status strip into which the active editor merges its own.
+		/// </summary>
+		public StatusStrip MainStatusStrip
+		{
+			get { return mainStatusStrip; }
+		}
+
+		/// <summary>
+		/// Opens the editor of the project's device; false when there is none for its type.
+		/// </summary>
+		public bool OpenEditor(Project project)
+		{
+			Form editor = null;
+			switch (project.Device.DeviceType)
+			{
+			}
+			if (editor == null)
+			{
+				MessageBox.Show("Brak edytora dla urządzenia " + project.Device.Name + ".", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return false;
+			}
+			editor.MdiParent = this;
+			editor.Show();
+			return true;
+		}
+
+		private void newProjectItem_Click(object sender, EventArgs e)
+		{
+			object[] type = (object[])((ToolStripItem)sender).Tag;
+			OpenEditor(new Project(Project.CreateDevice((DeviceType)type[1], (int)type[2])));
+		}
+
+		private void openProjectToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			if (openProjectFileDialog.ShowDialog(this) != DialogResult.OK)
+				return;
+			Project project;
+			try
+			{
+				project = Project.Open(openProjectFileDialog.FileName);
+			}
+			catch (Exception)
+			{
+				MessageBox.Show("Plik '" + openProjectFileDialog.FileName + "' jest uszkodzony i nie zostanie otwarty.", "Błąd ładowania pliku", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			OpenEditor(project);
+		}
+
+		private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			Close();
+		}
+
+		private void settingsToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			using (FormSettings settings = new FormSettings())
+				settings.ShowDialog(this);
+		}
+
+		private void tabControlProjects_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (tabControlProjects.SelectedTab != null && tabControlProjects.SelectedTab.Tag is Form)
+				((Form)tabControlProjects.SelectedTab.Tag).Activate();
+		}
+
+		private void NewFormMain_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			Properties.Settings.Default.MainWindowState = WindowState == FormWindowState.Minimized ? FormWindowState.Normal : WindowState;
+			Properties.Settings.Default.Save();
+		}
+	}
+}
