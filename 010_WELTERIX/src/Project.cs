@@ -115,6 +115,7 @@ namespace WELTERIX
 			root.SetAttribute("Description", description);
 			root.SetAttribute("Programmer", programmer);
 			root.SetAttribute("DeviceDescription", device.Description);
+			root.SetAttribute("DaylightSavingTime", device.TimeSettings.Enabled.ToString());
 			root.SetAttribute("DateTimeSaved", saved.ToString("o"));
 			root.SetAttribute("DateTimeModyfied", dateTimeModyfied.ToString("o"));
 			XmlElement memory = doc.CreateElement("Memory");
@@ -157,6 +158,7 @@ namespace WELTERIX
 			device.Write(Convert.FromBase64String(root["Memory"].InnerText));
 			device.Description = root.GetAttribute("DeviceDescription");
 			device.HolidayCollection = HolidayCollection.ReadXml(root["Holidays"]);
+			device.TimeSettings.Enabled = bool.Parse(root.GetAttribute("DaylightSavingTime"));
 			WELTERIXAstroDevice astro = device as WELTERIXAstroDevice;
 			if (astro != null)
 			{

@@ -10,14 +10,40 @@ namespace WELTERIX
 	/// </summary>
 	public class TimeSettings : IResetValue
 	{
+		private bool enabled = true;
+
 		public event EventHandler Changed;
+
+		/// <summary>
+		/// True when the device changes between winter and summer time; false keeps winter time
+		/// all year.
+		/// </summary>
+		public bool Enabled
+		{
+			get { return enabled; }
+			set
+			{
+				if (enabled != value)
+				{
+					enabled = value;
+					OnChanged();
+				}
+			}
+		}
 
 		/// <summary>
 		/// Returns to the EU rule.
 		/// </summary>
 		public void Reset(bool NotifyAfterReset)
 		{
-			if (NotifyAfterReset && Changed != null)
+			enabled = true;
+			if (NotifyAfterReset)
+				OnChanged();
+		}
+
+		private void OnChanged()
+		{
+			if (Changed != null)
 				Changed(this, EventArgs.Empty);
 		}
 
@@ -37,8 +63,14 @@ namespace WELTERIX
 			return LastSunday(year, 10).AddHours(3);
 		}
 
+		/// <summary>
+		/// The year's summer time; without time changes it begins and ends at one moment and lasts
+		/// nothing.
+		/// </summary>
 		public DaylightTime GetDaylightTime(int year)
 		{
+			if (!enabled)
+				return new DaylightTime(GetBegin(year), GetBegin(year), TimeSpan.Zero);
 			return new DaylightTime(GetBegin(year), GetEnd(year), TimeSpan.FromHours(1));
 		}
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using WELTERIX;
 using WELTERIX.Devices;
-using DeutschAnnualGraph;
 
 namespace ElraRen.Forms {
 	public partial class FormWELTERIX701 : FormWELTERIXTariff {
@@ -16,17 +15,17 @@ namespace ElraRen.Forms {
 		public FormWELTERIX701(Project project,TabControl tabControl)
 			: base(project,tabControl) {
 			InitializeComponent();
-			// Captured before the device and project names are appended; the ChT1210WE case
+			// Captured before the device and project names are appended; the WELTERIX7A1TAR case
 			// replaces both values.
 			this.defaultFormName=Text;
 			switch(((WELTERIXDevice)Device).DeviceType) {
-				case DeviceType.WELTERIX701:
+				case DeviceType.WELTERIX701CH1:
 					Text=Text+" "+((WELTERIXDevice)Device).Name+" - "+project.ProjectName;
 					break;
-				case DeviceType.WELTERIX711:
+				case DeviceType.WELTERIX701CH2:
 					this.Text=this.Text+" "+((WELTERIXDevice)Device).Name+" - "+project.ProjectName;
 					break;
-				case DeviceType.ChT1210WE:
+				case DeviceType.WELTERIX7A1TAR:
 					this.Text="Konfiguracja przełącznika czasowo - astronomicznego typu "+((WELTERIXDevice)Device).Name+" - "+project.ProjectName;
 					this.defaultFormName="Konfiguracja przełącznika czasowo - astronomicznego typu";
 					break;

@@ -89,13 +89,13 @@ namespace ElraRen.Forms
             // constructor throw, so the window is never created for it.
             switch (this.Project.Device.DeviceType)
             {
-                case WELTERIX.Devices.DeviceType.WELTERIX901:                
+                case WELTERIX.Devices.DeviceType.WELTERIX901CH1:                
                     this.Text = this.Text + " " + ((WELTERIX.Devices.WELTERIXDevice)this.Device).Name + " - " + project.ProjectName;
                     break;
-                case WELTERIX.Devices.DeviceType.WELTERIX901Hybrid:                
+                case WELTERIX.Devices.DeviceType.WELTERIX901CH2:                
                     this.Text = this.Text + " " + ((WELTERIX.Devices.WELTERIXDevice)this.Device).Name + " - " + project.ProjectName;
                     break;
-                case WELTERIX.Devices.DeviceType.SwitchTimeAstro:
+                case WELTERIX.Devices.DeviceType.WELTERIX9A1TAR:
                     this.Text = "Konfiguracja przełącznika czasowo - astronomicznego typu" 
                         + " " + ((WELTERIX.Devices.WELTERIXDevice)this.Device).Name + " - " + project.ProjectName;
                     this.defaultFormName = "Konfiguracja przełącznika czasowo - astronomicznego typu";

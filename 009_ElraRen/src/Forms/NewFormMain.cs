@@ -16,6 +16,12 @@ namespace ElraRen.Forms
 		/// </summary>
 		private static readonly object[][] newProjectTypes = new object[][]
 		{
+			new object[] { "WELTERIX 701, jeden kanał", DeviceType.WELTERIX701CH1, 1 },
+			new object[] { "WELTERIX 701, dwa kanały", DeviceType.WELTERIX701CH2, 2 },
+			new object[] { "WELTERIX 7A1 (część czasowa)", DeviceType.WELTERIX7A1TAR, 1 },
+			new object[] { "WELTERIX 901, jeden kanał", DeviceType.WELTERIX901CH1, 1 },
+			new object[] { "WELTERIX 901, dwa kanały", DeviceType.WELTERIX901CH2, 2 },
+			new object[] { "WELTERIX 9A1 (część czasowa)", DeviceType.WELTERIX9A1TAR, 1 },
 		};
 
 		public NewFormMain()
@@ -29,8 +35,6 @@ namespace ElraRen.Forms
 				item.Click += newProjectItem_Click;
 				newProjectToolStripMenuItem.DropDownItems.Add(item);
 			}
-			if (newProjectTypes.Length == 0)
-				newProjectToolStripMenuItem.DropDownItems.Add(new ToolStripMenuItem("Brak edytorów urządzeń") { Enabled = false });
 
 			WindowState = Properties.Settings.Default.MainWindowState;
 		}
@@ -59,6 +63,16 @@ namespace ElraRen.Forms
 			Form editor = null;
 			switch (project.Device.DeviceType)
 			{
+				case DeviceType.WELTERIX701CH1:
+				case DeviceType.WELTERIX701CH2:
+				case DeviceType.WELTERIX7A1TAR:
+					editor = new FormWELTERIX701(project, tabControlProjects);
+					break;
+				case DeviceType.WELTERIX901CH1:
+				case DeviceType.WELTERIX901CH2:
+				case DeviceType.WELTERIX9A1TAR:
+					editor = new FormWELTERIX901(project, tabControlProjects);
+					break;
 			}
 			if (editor == null)
 			{
@@ -66,6 +80,7 @@ namespace ElraRen.Forms
 				return false;
 			}
 			editor.MdiParent = this;
+			editor.WindowState = FormWindowState.Maximized;
 			editor.Show();
 			return true;
 		}
@@ -73,7 +88,11 @@ namespace ElraRen.Forms
 		private void newProjectItem_Click(object sender, EventArgs e)
 		{
 			object[] type = (object[])((ToolStripItem)sender).Tag;
-			OpenEditor(new Project(Project.CreateDevice((DeviceType)type[1], (int)type[2])));
+			WELTERIXDevice device = Project.CreateDevice((DeviceType)type[1], (int)type[2]);
+			// A new device starts with the default holiday list.
+			foreach (Holiday holiday in Program.GHolidaysInPoland)
+				device.HolidayCollection.Add(holiday);
+			OpenEditor(new Project(device));
 		}
 
 		private void openProjectToolStripMenuItem_Click(object sender, EventArgs e)
