@@ -4,15 +4,14 @@ using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.Windows.Forms;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using PdfSharp;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.Rendering;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using PdfSharpCore;
 
 using WELTERIX;
 using WELTERIX.Devices;
-using WELTERIX.Tools;
 
 using MathSet;
 
@@ -37,7 +36,7 @@ namespace PDF
 			
 			#region Opis piktogramów w szablonie
 			p = raport.LastSection.AddParagraph("Opis kanałów:\t", "Bold");
-			p.Format.TabStops.AddTabStop(Unit.FromMillimeter(40), MigraDoc.DocumentObjectModel.TabAlignment.Left);
+			p.Format.TabStops.AddTabStop(Unit.FromMillimeter(40), MigraDocCore.DocumentObjectModel.TabAlignment.Left);
 			// The open and closed contact symbols are reused in the table headers below, always at
 			// 9 pt high with the aspect ratio locked so only the height has to be set.
 			im = raport.LastSection.LastParagraph.AddImage(offSymbolName);
@@ -52,7 +51,7 @@ namespace PDF
 			p = raport.LastSection.AddParagraph();
 			p.Format.LeftIndent = "0.5cm";
 			p.AddFormattedText("Kanał 2 (CH2):\t", "Bold");
-			p.Format.TabStops.AddTabStop(Unit.FromMillimeter(40), MigraDoc.DocumentObjectModel.TabAlignment.Left);
+			p.Format.TabStops.AddTabStop(Unit.FromMillimeter(40), MigraDocCore.DocumentObjectModel.TabAlignment.Left);
 			p.AddText("styki 3 i 5 listwy zaciskowej  - sterowanie oświetleniem");
 
 			// An empty paragraph with only a bottom border draws the separating line under the
@@ -276,12 +275,12 @@ namespace PDF
 			p = raport.LastSection.AddParagraph("Dezaktywacja przerw nocnych dla obu kanałów w dni tygodnia - ", "Bold");
 			// The weekday selection is a flags value; NoDay means weekday deactivation is off, and
 			// any other value lists the days that are set.
-			active = selectedDays == SelectedDays.NoDay ? "nie aktywna" : "aktywna";
+			active = selectedDays == SelectedDays.None ? "nie aktywna" : "aktywna";
 			p.AddFormattedText(active, "Bold");
 			p.Format.SpaceBefore = 6;
 			p.Format.SpaceAfter = 6;
 
-			if (selectedDays != SelectedDays.NoDay)
+			if (selectedDays != SelectedDays.None)
 			{
 				p = raport.LastSection.AddParagraph("Ustawione dni: ", "Normal");
 				p.Format.LeftIndent = 5;

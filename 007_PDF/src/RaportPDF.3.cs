@@ -1,14 +1,14 @@
 using System;
-using PdfSharp.Pdf;
+using PdfSharpCore.Pdf;
 using WELTERIX;
 using WELTERIX.Devices;
-using MigraDoc.DocumentObjectModel;
-using PdfSharp.Drawing;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using PdfSharpCore.Drawing;
+using MigraDocCore.Rendering;
 using System.Collections.Generic;
-using MigraDoc.DocumentObjectModel.Tables;
-using Font = PdfSharp.Drawing.XFont;
-using Image = MigraDoc.DocumentObjectModel.Shapes.Image;
+using MigraDocCore.DocumentObjectModel.Tables;
+using Font = PdfSharpCore.Drawing.XFont;
+using Image = MigraDocCore.DocumentObjectModel.Shapes.Image;
 
 namespace PDF
 {
@@ -27,11 +27,11 @@ namespace PDF
             im = raport.LastSection.LastParagraph.AddImage(offSymbolName);
 
             im.LockAspectRatio = true;
-            im.Height = MigraDoc.DocumentObjectModel.Unit.FromPoint(9);
+            im.Height = MigraDocCore.DocumentObjectModel.Unit.FromPoint(9);
             raport.LastSection.LastParagraph.AddFormattedText(" - styki rozwarte,  ", "Normal");
             im = raport.LastSection.LastParagraph.AddImage(onSymbolName);
             im.LockAspectRatio = true;
-            im.Height = MigraDoc.DocumentObjectModel.Unit.FromPoint(9);
+            im.Height = MigraDocCore.DocumentObjectModel.Unit.FromPoint(9);
 
             raport.LastSection.LastParagraph.AddFormattedText(" - styki zwarte, ", "Normal");
 
@@ -50,7 +50,7 @@ namespace PDF
 
             // PrepareDocument lays out the document as built so far, before the program parameters
             // are added.
-            MigraDoc.Rendering.DocumentRenderer renderer = new MigraDoc.Rendering.DocumentRenderer(raport);
+            MigraDocCore.Rendering.DocumentRenderer renderer = new MigraDocCore.Rendering.DocumentRenderer(raport);
             renderer.PrepareDocument();
 
             raport.LastSection.AddParagraph("Parametry programu przełączeń:", "Bold");
@@ -223,13 +223,13 @@ namespace PDF
 
             im = p.AddImage(offSymbolName);
             im.LockAspectRatio = true;
-            im.Height = MigraDoc.DocumentObjectModel.Unit.FromPoint(9);
+            im.Height = MigraDocCore.DocumentObjectModel.Unit.FromPoint(9);
 
             p = Tbl.Rows[1].Cells[3].AddParagraph("Korekty włączenia   ");
             p.Format.Alignment = ParagraphAlignment.Center;
             im = p.AddImage(onSymbolName);
             im.LockAspectRatio = true;
-            im.Height = MigraDoc.DocumentObjectModel.Unit.FromPoint(9);
+            im.Height = MigraDocCore.DocumentObjectModel.Unit.FromPoint(9);
 
 
             p = Tbl.Rows[2].Cells[0].AddParagraph("Lp.");
@@ -294,14 +294,14 @@ namespace PDF
 
             im = p.AddImage(offSymbolName);
             im.LockAspectRatio = true;
-            im.Height = MigraDoc.DocumentObjectModel.Unit.FromPoint(9);
+            im.Height = MigraDocCore.DocumentObjectModel.Unit.FromPoint(9);
 
             p = Tbl2.Rows[1].Cells[1].AddParagraph("Koniec   ");
             p.Format.LeftIndent = Unit.FromMillimeter(2.0);
 
             im = p.AddImage(onSymbolName);
             im.LockAspectRatio = true;
-            im.Height = MigraDoc.DocumentObjectModel.Unit.FromPoint(9);
+            im.Height = MigraDocCore.DocumentObjectModel.Unit.FromPoint(9);
 
             raport.LastSection.AddParagraph();
 
@@ -315,12 +315,12 @@ namespace PDF
 
             p = raport.LastSection.AddParagraph("Dezaktywacja przerw nocnych dla obu kanałów w dni tygodnia - ", "Bold");
             // SelectedDays is a flags value, so any set day bit makes this deactivation active.
-            active = (selectedDays != SelectedDays.NONE) ? "aktywna" : "nie aktywna";
+            active = (selectedDays != SelectedDays.None) ? "aktywna" : "nie aktywna";
             p.AddFormattedText(active, "Bold");
             p.Format.SpaceBefore = 6;
             p.Format.SpaceAfter = 6;
 
-            if (selectedDays != SelectedDays.NONE)
+            if (selectedDays != SelectedDays.None)
             {
                 p = raport.LastSection.AddParagraph("Ustawione dni: ", "Normal");
                 p.Format.LeftIndent = 5;
@@ -328,19 +328,19 @@ namespace PDF
                 active = string.Empty;
                 // Each day is tested by its own bit, so several days can be listed. They always
                 // appear in Monday-to-Sunday order, whatever order they were selected in.
-                if ((selectedDays & SelectedDays.MONDAY) == SelectedDays.MONDAY)
+                if ((selectedDays & SelectedDays.Monday) == SelectedDays.Monday)
                     active += "Poniedziałek, ";
-                if ((selectedDays & SelectedDays.TUESDAY) == SelectedDays.TUESDAY)
+                if ((selectedDays & SelectedDays.Tuesday) == SelectedDays.Tuesday)
                     active += "Wtorek, ";
-                if ((selectedDays & SelectedDays.WEDNESDAY) == SelectedDays.WEDNESDAY)
+                if ((selectedDays & SelectedDays.Wednesday) == SelectedDays.Wednesday)
                     active += "Środa, ";
-                if ((selectedDays & SelectedDays.THURSDAY) == SelectedDays.THURSDAY)
+                if ((selectedDays & SelectedDays.Thursday) == SelectedDays.Thursday)
                     active += "Czwartek, ";
-                if ((selectedDays & SelectedDays.FIRDAY) == SelectedDays.FIRDAY)
+                if ((selectedDays & SelectedDays.Friday) == SelectedDays.Friday)
                     active += "Piątek, ";
-                if ((selectedDays & SelectedDays.SATURDAY) == SelectedDays.SATURDAY)
+                if ((selectedDays & SelectedDays.Saturday) == SelectedDays.Saturday)
                     active += "Sobota, ";
-                if ((selectedDays & SelectedDays.SUNDAY) == SelectedDays.SUNDAY)
+                if ((selectedDays & SelectedDays.Sunday) == SelectedDays.Sunday)
                     active += "Niedziela";
                 // Every day except Sunday adds a trailing ", ". This strips it when Sunday is not
                 // set, for example Monday and Friday give "Poniedziałek, Piątek".

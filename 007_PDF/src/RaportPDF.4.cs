@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MigraDoc.DocumentObjectModel;
-using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.Rendering;
 using WELTERIX.Devices;
 
 
@@ -358,7 +357,7 @@ namespace PDF
 
             // Only the channel title row is centred. The caption row below uses a 2 mm left indent
             // instead.
-            foreach (MigraDoc.DocumentObjectModel.Tables.Cell c in breaks.Rows[0].Cells)
+            foreach (MigraDocCore.DocumentObjectModel.Tables.Cell c in breaks.Rows[0].Cells)
             {
                 c.Format.Alignment = ParagraphAlignment.Center;
             }

@@ -3,11 +3,10 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using MigraDoc;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using MigraDoc.Rendering.Printing;
-using PdfSharp.Pdf;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
 using WELTERIX;
 using WELTERIX.Devices;
 using WELTERIX.Devices.AstroA02;
@@ -231,9 +230,9 @@ namespace PDF
                 p = raport.LastSection.AddParagraph("\tCzas trwania rozkazu:\t" + new DateTime().Add(astro.OnceCommands[Channel].Period).ToString("H:mm"), "Normal");
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(20), TabAlignment.Left);
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(80), TabAlignment.Left);
-                // Only RelayState.Closed counts as switched on; every other state prints as
+                // Only RelayState.On counts as switched on; every other state prints as
                 // switched off.
-                p = raport.LastSection.AddParagraph("\tStan przekaźnika:\t" + (astro.OnceCommands[Channel].ChannelState == RelayState.Closed ? "Załączony (styki zwarte)" : "Wyłączony (styki rozwarte)"), "Normal");
+                p = raport.LastSection.AddParagraph("\tStan przekaźnika:\t" + (astro.OnceCommands[Channel].ChannelState == RelayState.On ? "Załączony (styki zwarte)" : "Wyłączony (styki rozwarte)"), "Normal");
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(20), TabAlignment.Left);
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(80), TabAlignment.Left);
             }
@@ -261,7 +260,7 @@ namespace PDF
                 p = raport.LastSection.AddParagraph("\tCzas trwania rozkazu:\t" + new DateTime().Add(astro.ChannelCollection[Channel].OnceCommand.Period).ToString("H:mm"), "Normal");
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(20), TabAlignment.Left);
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(80), TabAlignment.Left);
-                p = raport.LastSection.AddParagraph("\tStan przekaźnika:\t" + (astro.ChannelCollection[Channel].OnceCommand.ChannelState == RelayState.Closed ? "Załączony (styki zwarte)" : "Wyłączony (styki rozwarte)"), "Normal");
+                p = raport.LastSection.AddParagraph("\tStan przekaźnika:\t" + (astro.ChannelCollection[Channel].OnceCommand.ChannelState == RelayState.On ? "Załączony (styki zwarte)" : "Wyłączony (styki rozwarte)"), "Normal");
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(20), TabAlignment.Left);
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(80), TabAlignment.Left);
             }
@@ -291,7 +290,7 @@ namespace PDF
                 p = raport.LastSection.AddParagraph("\tCzas trwania rozkazu:\t" + new DateTime().Add(((WELTERIXAstroA02Channel)astro.ChannelCollection[Channel]).OnceCommand.Period).ToString("H:mm"), "Normal");
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(20), TabAlignment.Left);
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(80), TabAlignment.Left);
-                p = raport.LastSection.AddParagraph("\tStan przekaźnika:\t" + (((WELTERIXAstroA02Channel)astro.ChannelCollection[Channel]).OnceCommand.ChannelState == RelayState.Closed ? "Załączony (styki zwarte)" : "Wyłączony (styki rozwarte)"), "Normal");
+                p = raport.LastSection.AddParagraph("\tStan przekaźnika:\t" + (((WELTERIXAstroA02Channel)astro.ChannelCollection[Channel]).OnceCommand.ChannelState == RelayState.On ? "Załączony (styki zwarte)" : "Wyłączony (styki rozwarte)"), "Normal");
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(20), TabAlignment.Left);
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(80), TabAlignment.Left);
             }
@@ -303,10 +302,19 @@ namespace PDF
 
         private void DodajParagrafRozkazyJednorazowe(WELTERIX.Devices.WELTERIXAstro astro)
         {
-            // For WELTERIXAstroA01 the section is printed only when one-time commands are enabled on
-            // the device, and it then covers both channels.
-            if (astro is WELTERIXAstroA01)
+            // WELTERIXHybridXA1 derives from WELTERIXAstroA01, so it is tested first. Its heading is
+            // printed without checking OnceCommandsEnabled, and only the command at index 1 is
+            // described, shown as "Kanał 2".
+            if (astro is WELTERIXHybridXA1)
             {
+                p = raport.LastSection.AddParagraph();
+                p = raport.LastSection.AddParagraph("Zaprogramowane rozkazy jednorazowe", "Bold");
+                p.Format.Alignment = ParagraphAlignment.Left;
+                DodajOpisRozkazuJednorazowegoDlaKanału(astro, 1);
+            } else if (astro is WELTERIXAstroA01)
+            {
+                // For WELTERIXAstroA01 the section is printed only when one-time commands are
+                // enabled on the device, and it then covers both channels.
                 if (astro.OnceCommandsEnabled)
                 {
                     p = raport.LastSection.AddParagraph();
@@ -315,14 +323,6 @@ namespace PDF
                     DodajOpisRozkazuJednorazowegoDlaKanału(astro, 0);
                     DodajOpisRozkazuJednorazowegoDlaKanału(astro, 1);
                 }
-            } else if (astro is WELTERIXHybridXA1)
-            {
-                // For WELTERIXHybridXA1 the heading is printed without checking OnceCommandsEnabled,
-                // and only the command at index 1 is described, shown as "Kanał 2".
-                p = raport.LastSection.AddParagraph();
-                p = raport.LastSection.AddParagraph("Zaprogramowane rozkazy jednorazowe", "Bold");
-                p.Format.Alignment = ParagraphAlignment.Left;
-                DodajOpisRozkazuJednorazowegoDlaKanału(astro, 1);
             }
             
         }

@@ -2,11 +2,11 @@ using System;
 using System.Drawing;
 using System.IO;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 
-using PdfSharp.Drawing;
+using PdfSharpCore.Drawing;
 
 using WELTERIX;
 using WELTERIX.Devices;
@@ -34,9 +34,9 @@ namespace PDF
             //tworze podstawowe zasoby raportu
             on.Save(onSymbolName); off.Save(offSymbolName); tn.Save(logoName);
 
-            PdfSharp.Pdf.PdfDocument doc = new PdfSharp.Pdf.PdfDocument();
-            PdfSharp.Pdf.PdfPage page = doc.AddPage();
-            PdfSharp.Drawing.XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(page);
+            PdfSharpCore.Pdf.PdfDocument doc = new PdfSharpCore.Pdf.PdfDocument();
+            PdfSharpCore.Pdf.PdfPage page = doc.AddPage();
+            PdfSharpCore.Drawing.XGraphics gfx = PdfSharpCore.Drawing.XGraphics.FromPdfPage(page);
 
 
             //Tworze dokument raportu
@@ -306,34 +306,34 @@ namespace PDF
                         // A RelayAction outside ON, OFF and NONE leaves the cell empty.
                         switch (secondAct)
                         {
-                            case RelayAction.ON:
+                            case RelayAction.On:
                                 im = table.Rows[i + 2].Cells[10].AddImage(onSymbolName);
                                 im.LockAspectRatio = true;
                                 im.Height = Unit.FromPoint(9);
                                 break;
-                            case RelayAction.OFF:
+                            case RelayAction.Off:
                                 im = table.Rows[i + 2].Cells[10].AddImage(offSymbolName);
                                 im.LockAspectRatio = true;
                                 im.Height = Unit.FromPoint(9);
                                 break;
-                            case RelayAction.NONE:
+                            case RelayAction.NoAction:
                                 table.Rows[i + 2].Cells[10].AddParagraph("brak akcji");
                                 break;
                         }
                     }
                     switch (act)
                     {
-                        case RelayAction.ON:
+                        case RelayAction.On:
                             im = table.Rows[i + 2].Cells[9].AddImage(onSymbolName);
                             im.LockAspectRatio = true;
                             im.Height = Unit.FromPoint(9);
                             break;
-                        case RelayAction.OFF:
+                        case RelayAction.Off:
                             im = table.Rows[i + 2].Cells[9].AddImage(offSymbolName);
                             im.LockAspectRatio = true;
                             im.Height = Unit.FromPoint(9);
                             break;
-                        case RelayAction.NONE:
+                        case RelayAction.NoAction:
                             table.Rows[i + 2].Cells[9].AddParagraph("brak akcji");
                             break;
                     }
@@ -417,17 +417,17 @@ namespace PDF
                         RelayAction secondAct = holidayCommand.HolidayCommandCollection[i].States[1];
                         switch (secondAct)
                         {
-                            case RelayAction.ON:
+                            case RelayAction.On:
                                 im = table.Rows[i + 1].Cells[3].AddImage(onSymbolName);
                                 im.LockAspectRatio = true;
                                 im.Height = Unit.FromPoint(9);
                                 break;
-                            case RelayAction.OFF:
+                            case RelayAction.Off:
                                 im = table.Rows[i + 1].Cells[3].AddImage(offSymbolName);
                                 im.LockAspectRatio = true;
                                 im.Height = Unit.FromPoint(9);
                                 break;
-                            case RelayAction.NONE:
+                            case RelayAction.NoAction:
                                 table.Rows[i + 1].Cells[3].AddParagraph("brak akcji");
                                 break;
                         }
@@ -435,17 +435,17 @@ namespace PDF
 
                     switch (act)
                     {
-                        case RelayAction.ON:
+                        case RelayAction.On:
                             im = table.Rows[i + 1].Cells[2].AddImage(onSymbolName);
                             im.LockAspectRatio = true;
                             im.Height = Unit.FromPoint(9);
                             break;
-                        case RelayAction.OFF:
+                        case RelayAction.Off:
                             im = table.Rows[i + 1].Cells[2].AddImage(offSymbolName);
                             im.LockAspectRatio = true;
                             im.Height = Unit.FromPoint(9);
                             break;
-                        case RelayAction.NONE:
+                        case RelayAction.NoAction:
                             table.Rows[i + 1].Cells[2].AddParagraph("brak akcji");
                             break;
                     }

@@ -2,16 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.Rendering;
 using System.IO;
-using PdfSharp.Pdf;
+using PdfSharpCore.Pdf;
 using System.Xml;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Diagnostics;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Shapes.Charts;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Shapes.Charts;
 using WELTERIX.Devices;
 
 namespace PDF
@@ -571,7 +571,7 @@ namespace PDF
         private void RenderujDokument(string fullFilename, bool openAfterCreate)
         {
             //Tworzenie renderera do pdf, zainicjowanie go, przekazanie dokumentu i wyrenderowanie.
-            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true, PdfFontEmbedding.Default);
+            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true);
             // The renderer's first argument requests Unicode output, so Polish characters in the
             // text are written correctly.
             pdfRenderer.Document = raport;

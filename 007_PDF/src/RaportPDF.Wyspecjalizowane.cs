@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.Rendering;
-using MigraDoc.DocumentObjectModel.Tables;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Drawing;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.Rendering;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -183,7 +183,7 @@ namespace PDF
                                         // ON prints an up arrow, meaning the contacts close; any
                                         // other action prints a down arrow, meaning they open, as
                                         // explained in the legend.
-                                        raport.LastSection.LastParagraph.Add(new Text(cmd.Date.ToString("HH:mm") + (cmd.On == WELTERIX.RelayAction.ON ? "↑" : "↓")));
+                                        raport.LastSection.LastParagraph.Add(new Text(cmd.Date.ToString("HH:mm") + (cmd.On == WELTERIX.RelayAction.On ? "↑" : "↓")));
                                         raport.LastSection.LastParagraph.AddTab();
                                         // k counts the entries on the current line. After eight
                                         // times the line wraps, and three tabs push the
@@ -377,9 +377,9 @@ namespace PDF
                                     DateTime temp = cmd.Value;
                                     if (temp.Date == dt.Date)
                                     {
-                                        // Inverted maps to the up arrow, meaning the contacts
-                                        // close, matching the legend.
-                                        raport.LastSection.LastParagraph.Add(new Text(cmd.Value.ToString("HH:mm") + (cmd.Inverted ? "↑" : "↓")));
+                                        // An inverted step switches off: the down arrow, contacts
+                                        // open, as the legend says.
+                                        raport.LastSection.LastParagraph.Add(new Text(cmd.Value.ToString("HH:mm") + (cmd.Inverted ? "↓" : "↑")));
                                         raport.LastSection.LastParagraph.AddTab();
                                         if ((++k) >= 9)
                                         {
@@ -479,7 +479,7 @@ namespace PDF
 
             raport = new Document();
 
-            raport.DefaultPageSetup.Orientation = MigraDoc.DocumentObjectModel.Orientation.Portrait;
+            raport.DefaultPageSetup.Orientation = MigraDocCore.DocumentObjectModel.Orientation.Portrait;
             raport.DefaultPageSetup.LeftMargin = Unit.FromCentimeter(2.5);
             raport.DefaultPageSetup.RightMargin = Unit.FromCentimeter(2);
             
@@ -523,12 +523,12 @@ namespace PDF
             TextFrame frame1 = section.Footers.FirstPage.AddTextFrame();
             // A 170 mm frame matches the 140 + 30 mm table columns and the page width inside the
             // margins. The primary footer writes the same width as 17 cm.
-            frame1.Width = Unit.FromString("170mm");
+            frame1.Width = Unit.Parse("170mm");
             frame1.Height = Unit.FromCentimeter(0.6);
             frame1.Left = ShapePosition.Left;
             Table tableStICM = frame1.AddTable();
-            tableStICM.AddColumn(Unit.FromString("140mm"));
-            tableStICM.AddColumn(Unit.FromString("30mm"));
+            tableStICM.AddColumn(Unit.Parse("140mm"));
+            tableStICM.AddColumn(Unit.Parse("30mm"));
             tableStICM.AddRow();
             tableStICM.Format.Borders.Visible = false;
             tableStICM.Format.Borders.Top.Visible = true;
@@ -549,8 +549,8 @@ namespace PDF
             frame.Height = Unit.FromCentimeter(0.6);
             frame.Left = ShapePosition.Left;
             tableStICM = frame.AddTable();
-            tableStICM.AddColumn(Unit.FromString("140mm"));
-            tableStICM.AddColumn(Unit.FromString("30mm"));
+            tableStICM.AddColumn(Unit.Parse("140mm"));
+            tableStICM.AddColumn(Unit.Parse("30mm"));
             tableStICM.AddRow();
             tableStICM.Format.Borders.Visible = false;
             tableStICM.Format.Borders.Top.Visible = true;
@@ -565,12 +565,12 @@ namespace PDF
 
             //parzystych
             frame = section.Footers.EvenPage.AddTextFrame();
-            frame.Width = Unit.FromString("170mm");
+            frame.Width = Unit.Parse("170mm");
             frame.Height = Unit.FromCentimeter(0.6);
             frame.Left = ShapePosition.Left;
             tableStICM = frame.AddTable();
-            tableStICM.AddColumn(Unit.FromString("140mm"));
-            tableStICM.AddColumn(Unit.FromString("30mm"));
+            tableStICM.AddColumn(Unit.Parse("140mm"));
+            tableStICM.AddColumn(Unit.Parse("30mm"));
             tableStICM.AddRow();
             tableStICM.Format.Borders.Visible = false;
             tableStICM.Format.Borders.Top.Visible = true;

@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.Xml;
 using System.IO;
 
-using PdfSharp.Pdf;
-using MigraDoc.Rendering;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using PdfSharpCore.Pdf;
+using MigraDocCore.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 using WELTERIX;
 using WELTERIX.Devices;
-using Tools.MathTools;
-using WELTERIX.DocumentionXmlTags;
-using WELTERIX.Programs;
 
 namespace PDF
 {
@@ -153,6 +150,29 @@ namespace PDF
 		}
 
 		/// <summary>
+		/// Wypisanie zmian czasu w bieżącym roku
+		/// </summary>
+		/// <param name="timeSettings">Ustawienia czasu urządzenia</param>
+		private void ZmianyCzasu(TimeSettings timeSettings)
+		{
+			int rok = DateTime.Now.Year;
+			p = raport.LastSection.AddParagraph("Zmiany czasu (" + rok + "r.):", "Bold");
+			if (timeSettings.Enabled)
+			{
+				p = raport.LastSection.AddParagraph("Z → L - zmiana czasu z zimowego na letni: ", "Normal");
+				p.AddText(timeSettings.GetBegin(rok).ToString("d MMMM yyyy HH:mm"));
+				p = raport.LastSection.AddParagraph("L → Z - zmiana czasu z letniego na zimowy: ", "Normal");
+				p.AddText(timeSettings.GetEnd(rok).ToString("d MMMM yyyy HH:mm"));
+			}
+			else
+				raport.LastSection.AddParagraph("brak zmian czasu", "Normal");
+
+			p = raport.LastSection.AddParagraph();
+			p.Format.SpaceAfter = Unit.FromMillimeter(6);
+			p.Format.Borders.Bottom.Visible = true;
+		}
+
+		/// <summary>
 		/// Tworzy obiekt PDF i eksportuje do pliku
 		/// </summary>
 		/// <param name="project">Obiekt programu abstrakcyjnego</param>
@@ -181,7 +201,7 @@ namespace PDF
 			p = raport.LastSection.AddParagraph();
 			p.Format.LeftIndent = Unit.Parse("0.5cm");
 			p.AddFormattedText("Kanał 1 (CH1):\t", "Bold");
-			p.AddText("styki 3 i 4 listwy zaciskowej - sterowanie tryfą");
+			p.AddText("styki 3 i 4 listwy zaciskowej - sterowanie taryfą");
 			p.Format.TabStops.AddTabStop(Unit.FromMillimeter(40), TabAlignment.Left);
 
 			p = raport.LastSection.AddParagraph();
@@ -189,7 +209,7 @@ namespace PDF
 			{
 				p.Format.LeftIndent = Unit.Parse("0.5cm");
 				p.AddFormattedText("Kanał 2 (CH2):\t", "Bold");
-				p.AddText("styki 3 i 5 listwy zaciskowej  - sterowanie tryfą");
+				p.AddText("styki 3 i 5 listwy zaciskowej  - sterowanie taryfą");
 				p.Format.TabStops.AddTabStop(Unit.FromMillimeter(40), TabAlignment.Left);
 			}
 
@@ -216,7 +236,7 @@ namespace PDF
 			if (addSwitchInfo)
 				DodajZalacznikA(project, welterix, liczbaKanalow, from, to);
 
-			MigraDoc.Rendering.DocumentRenderer rend = new DocumentRenderer(raport);
+			MigraDocCore.Rendering.DocumentRenderer rend = new DocumentRenderer(raport);
 			rend.PrepareDocument();
 			RenderujDokument(fullFilename, openAfterCreate);
 
@@ -259,7 +279,7 @@ namespace PDF
 			p.Format.SpaceAfter = Unit.FromMillimeter(6);
 			p.Format.Borders.Bottom.Visible = true;
 
-			MigraDoc.Rendering.DocumentRenderer rend = new DocumentRenderer(raport);
+			MigraDocCore.Rendering.DocumentRenderer rend = new DocumentRenderer(raport);
 			rend.PrepareDocument();
 
 			raport.LastSection.AddParagraph("Parametry programu przełączeń:", "Bold");

@@ -234,6 +234,7 @@ namespace WELTERIX.Devices
 	[Flags]
 	public enum SelectedDays
 	{
+		None = 0,
 		/// <summary>
 		/// Monday
 		/// </summary>
