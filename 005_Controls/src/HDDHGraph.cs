@@ -74,6 +74,35 @@ namespace Controls {
                 Invalidate();
             }
         }
+        private WELTERIX.Devices.Astro.NightBreakDeactivation deactivation;
+
+        [Browsable(false)]
+        [Description("Gets or sets the night break deactivation shown")]
+        public WELTERIX.Devices.Astro.NightBreakDeactivation Value
+        {
+            get { return deactivation; }
+            set
+            {
+                if (deactivation != null)
+                    deactivation.Changed -= deactivation_Changed;
+                deactivation = value;
+                if (deactivation != null)
+                    deactivation.Changed += deactivation_Changed;
+                deactivation_Changed(this, System.EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// DH is the night into the holiday, HD the night after it.
+        /// </summary>
+        private void deactivation_Changed(object sender, System.EventArgs e)
+        {
+            if (deactivation == null)
+                return;
+            DHActive = deactivation.DeactivateNightBreakInDayBeforeHoliday;
+            HDActive = deactivation.DeactivateNightBreakInDayAfterHoliday;
+        }
+
 #region Constructor
         public HDDHGraph() {
             InitializeComponent();

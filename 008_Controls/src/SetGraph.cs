@@ -56,6 +56,34 @@ namespace Controls
                 Invalidate();
             }
         }
+        WELTERIX.Devices.Astro.NightBreak nightBreak;
+
+        [Browsable(false)]
+        [Description("Gets or sets the night break shown")]
+        public WELTERIX.Devices.Astro.NightBreak NightBreak
+        {
+            get { return nightBreak; }
+            set
+            {
+                if (nightBreak != null)
+                    nightBreak.Changed -= nightBreak_Changed;
+                nightBreak = value;
+                if (nightBreak != null)
+                    nightBreak.Changed += nightBreak_Changed;
+                nightBreak_Changed(this, EventArgs.Empty);
+            }
+        }
+
+        private void nightBreak_Changed(object sender, EventArgs e)
+        {
+            if (nightBreak == null)
+                return;
+            active = nightBreak.Active;
+            begin = nightBreak.Begin;
+            end = nightBreak.End;
+            Invalidate();
+        }
+
         public SetGraph()
         {
             InitializeComponent();
