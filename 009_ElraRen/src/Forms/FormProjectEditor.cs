@@ -77,7 +77,10 @@ namespace ElraRen.Forms
 			UpdateTitle();
 		}
 
-		private void settings_Changed(object sender, EventArgs e)
+		/// <summary>
+		/// For the parts of the project that the image does not hold.
+		/// </summary>
+		protected void settings_Changed(object sender, EventArgs e)
 		{
 			settingsChanged = true;
 			device_DeviceChanged(sender, e);
@@ -134,6 +137,18 @@ namespace ElraRen.Forms
 			initialMemoryImage = project.Device.Read();
 			settingsChanged = false;
 			UpdateTitle();
+		}
+
+		/// <summary>
+		/// Loads the project's device into the programmer.
+		/// </summary>
+		public void LoadToProgrammer()
+		{
+			if (Program.RemoteControl == null)
+			{
+				MessageBox.Show("Nie wybrano połączenia z programatorem. Połączenie można wybrać w ustawieniach programu.", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return;
+			}
 		}
 
 		protected override void OnActivated(EventArgs e)

@@ -242,7 +242,7 @@ namespace ElraRen.Forms
             {
                 switch(value)
                 {
-                    case WELTERIX.Devices.AstroCommandType.BreakStart:
+                    case WELTERIX.Devices.AstroCommandType.BreakBegin:
                         label7.Text = "Początek przerwy nocnej";
                         // The whole text is the link, so clicking anywhere on it jumps to the
                         // settings page.
@@ -260,7 +260,7 @@ namespace ElraRen.Forms
                         label7.Text = "Zachód słońca";
                         label7.LinkArea = new LinkArea(0, label7.Text.Length);
                         break;
-                    case WELTERIX.Devices.AstroCommandType.DayStart:
+                    case WELTERIX.Devices.AstroCommandType.DayBegin:
                         label7.Text = "Początek doby";
                         // LinkArea(0, 0) leaves the text unclickable. The click handler has no
                         // target node for this command either.
@@ -270,21 +270,21 @@ namespace ElraRen.Forms
                         label7.Text = "Koniec doby";
                         label7.LinkArea = new LinkArea(0, 0);
                         break;
-                    case WELTERIX.Devices.AstroCommandType.BreakEndAction:
+                    case WELTERIX.Devices.AstroCommandType.DHOption:
                     // Both commands share one text here and one tree node in the click handler.
-                    case WELTERIX.Devices.AstroCommandType.DeactivateBreak:
+                    case WELTERIX.Devices.AstroCommandType.HDOption:
                         label7.Text = "Opcja deaktywacji przerwy";
                         label7.LinkArea = new LinkArea(0, label7.Text.Length);
                         break;
-                    case WELTERIX.Devices.AstroCommandType.ONEtimeCommandStart:
+                    case WELTERIX.Devices.AstroCommandType.OnceBegin:
                         label7.Text = "Początek rozkazu jednorazowego";
                         label7.LinkArea = new LinkArea(0, 0);
                         break;
-                    case WELTERIX.Devices.AstroCommandType.ONEtimeCommandEnd:
+                    case WELTERIX.Devices.AstroCommandType.OnceEnd:
                         label7.Text = "Koniec rozkazu jednorazowego";
                         label7.LinkArea = new LinkArea(0, 0);
                         break;
-                    case WELTERIX.Devices.AstroCommandType.UTCUpdate:
+                    case WELTERIX.Devices.AstroCommandType.TimeChange:
                         label7.Text = "Zmiana czasu";
                         label7.LinkArea = new LinkArea(0, 0);
                         break;
@@ -293,6 +293,20 @@ namespace ElraRen.Forms
                         label7.LinkArea = new LinkArea(0, 0);
                         break;
                 }
+            }
+        }
+
+        /// <summary>
+        /// The open editor named "FormTTCA03" of this window's device.
+        /// </summary>
+        private Form Editor
+        {
+            get
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (form.Name == "FormTTCA03" && ((FormProjectEditor)form).Project.Device == _astro)
+                        return form;
+                return null;
             }
         }
 
@@ -316,22 +330,22 @@ namespace ElraRen.Forms
                 TreeNode node1A = null;
                 switch(rozkaz)
                 {
-                    case WELTERIX.Devices.AstroCommandType.BreakStart:
+                    case WELTERIX.Devices.AstroCommandType.BreakBegin:
                     case WELTERIX.Devices.AstroCommandType.BreakEnd:
-                        // This assumes an open form named "FormTTCA03" whose "splitContainer1"
+                        // This assumes this device's open editor, whose "splitContainer1"
                         // holds the TreeView as the first control of Panel1. Under Nodes[0], index
                         // 2 is for sun events, 3 for the night break and 4 for break deactivation.
-                        node1A = ((TreeView)((SplitContainer)Application.OpenForms["FormTTCA03"].Controls["splitContainer1"])
+                        node1A = ((TreeView)((SplitContainer)Editor.Controls["splitContainer1"])
                             .Panel1.Controls[0]).Nodes[0].Nodes[3].Nodes[0];
                         break;
-                    case WELTERIX.Devices.AstroCommandType.BreakEndAction:
-                    case WELTERIX.Devices.AstroCommandType.DeactivateBreak:
-                        node1A = ((TreeView)((SplitContainer)Application.OpenForms["FormTTCA03"].Controls["splitContainer1"])
+                    case WELTERIX.Devices.AstroCommandType.DHOption:
+                    case WELTERIX.Devices.AstroCommandType.HDOption:
+                        node1A = ((TreeView)((SplitContainer)Editor.Controls["splitContainer1"])
                             .Panel1.Controls[0]).Nodes[0].Nodes[4];
                         break;
                     case WELTERIX.Devices.AstroCommandType.Sunrise:
                     case WELTERIX.Devices.AstroCommandType.Sunset:
-                        node1A = ((TreeView)((SplitContainer)Application.OpenForms["FormTTCA03"].Controls["splitContainer1"])
+                        node1A = ((TreeView)((SplitContainer)Editor.Controls["splitContainer1"])
                             .Panel1.Controls[0]).Nodes[0].Nodes[2].Nodes[0];
                         break;
                     default:
@@ -339,7 +353,7 @@ namespace ElraRen.Forms
                         return;
                 }
 
-                ((TreeView)((SplitContainer)Application.OpenForms["FormTTCA03"].Controls["splitContainer1"])
+                ((TreeView)((SplitContainer)Editor.Controls["splitContainer1"])
                     .Panel1.Controls[0]).SelectedNode = node1A;
             }
             else if (Channel == 2)
@@ -347,31 +361,31 @@ namespace ElraRen.Forms
                 TreeNode node2A = null;
                 switch (rozkaz)
                 {
-                    case WELTERIX.Devices.AstroCommandType.BreakStart:
+                    case WELTERIX.Devices.AstroCommandType.BreakBegin:
                     case WELTERIX.Devices.AstroCommandType.BreakEnd:
-                        node2A = ((TreeView)((SplitContainer)Application.OpenForms["FormTTCA03"].Controls["splitContainer1"])
+                        node2A = ((TreeView)((SplitContainer)Editor.Controls["splitContainer1"])
                             .Panel1.Controls[0]).Nodes[0].Nodes[3].Nodes[1];
                         break;
-                    case WELTERIX.Devices.AstroCommandType.BreakEndAction:
-                    case WELTERIX.Devices.AstroCommandType.DeactivateBreak:
-                        node2A = ((TreeView)((SplitContainer)Application.OpenForms["FormTTCA03"].Controls["splitContainer1"])
+                    case WELTERIX.Devices.AstroCommandType.DHOption:
+                    case WELTERIX.Devices.AstroCommandType.HDOption:
+                        node2A = ((TreeView)((SplitContainer)Editor.Controls["splitContainer1"])
                             .Panel1.Controls[0]).Nodes[0].Nodes[4];
                         break;
                     case WELTERIX.Devices.AstroCommandType.Sunrise:
                     case WELTERIX.Devices.AstroCommandType.Sunset:
-                        node2A = ((TreeView)((SplitContainer)Application.OpenForms["FormTTCA03"].Controls["splitContainer1"])
+                        node2A = ((TreeView)((SplitContainer)Editor.Controls["splitContainer1"])
                             .Panel1.Controls[0]).Nodes[0].Nodes[2].Nodes[1];
                         break;
                     default:
                         return;
                 }
 
-                ((TreeView)((SplitContainer)Application.OpenForms["FormTTCA03"].Controls["splitContainer1"])
+                ((TreeView)((SplitContainer)Editor.Controls["splitContainer1"])
                     .Panel1.Controls[0]).SelectedNode = node2A;
             }
             // A channel other than 1 or 2 selects no node, but it still reaches this point, so the
             // main window comes forward and this one closes.
-            Application.OpenForms["FormTTCA03"].BringToFront();
+            Editor.BringToFront();
             this.Close();
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Geography;
+using WELTERIX;
 using WELTERIX.Devices;
 using WELTERIX.Devices.AstroA02;
 using WELTERIX.Devices.AstroA03;
@@ -268,14 +269,14 @@ namespace ElraRen.Forms
             PanelCorrectionsCH2.Enabled = Device.ChannelCollection[1].Enabled;
             PanelNightBreakCH2.Enabled = Device.ChannelCollection[1].Enabled;
 
-            // Only ThreeFazesMode and StandardMode are mapped to radio buttons. Any other mode
-            // leaves both buttons as the designer set them.
+            // Only Extended and Standard are mapped to radio buttons. Any other mode leaves both
+            // buttons as the designer set them.
             switch (Device.ModeOfOperation.OperationMode)
             {
-                case ModeOfOpeartion.Mode.ThreeFazesMode:
+                case ModeOfOpeartion.Mode.Extended:
                     radioButton1.Checked = true;
                     break;
-                case ModeOfOpeartion.Mode.StandardMode:
+                case ModeOfOpeartion.Mode.Standard:
                     radioButton2.Checked = true;
                     break;
             }
@@ -303,10 +304,10 @@ namespace ElraRen.Forms
             // again leaves the radio buttons untouched.
             switch (Device.ModeOfOperation.OperationMode)
             {
-                case ModeOfOpeartion.Mode.ThreeFazesMode:
+                case ModeOfOpeartion.Mode.Extended:
                     radioButton1.Checked = true;
                     break;
-                case ModeOfOpeartion.Mode.StandardMode:
+                case ModeOfOpeartion.Mode.Standard:
                     radioButton2.Checked = true;
                     break;
             }
@@ -355,6 +356,8 @@ namespace ElraRen.Forms
             seasonCorrectionValueControl4.SeasonalCorrection = Device.ChannelCollection[1].SunsetSeasonCorrection;
 
             mapControl1.Localization = Device.Localization;
+            // The coordinate fields start at the map's position, which radioButton5 restores.
+            mapControl1_GpsPositionChanged(mapControl1, EventArgs.Empty);
             // The selected days and the graph below both work on the device's
             // NightBreakDeactivation data.
             selectedDaysControl1.SelectedDays = Device.NightBreakDeactivation.SelectedDays;

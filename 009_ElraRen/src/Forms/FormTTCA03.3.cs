@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using PDF;
 using WELTERIX;
-using WELTERIX.Communication;
 using WELTERIX.Controls;
 using WELTERIX.Controls.Astro;
 using WELTERIX.Devices;
@@ -38,14 +37,14 @@ namespace ElraRen.Forms {
                 // The copy to the controls is bracketed by BeginModyfication and
                 // EndModyfication(true), so the device's own change handling runs once, at the
                 // end, and not for each property read in between.
-                Device.NightBreakDeactivation.BeginModyfication();
+                ((WELTERIX.Interfaces.ISupportValueModyfication)Device.NightBreakDeactivation).BeginModyfication();
 
                 selectedDaysControl1.SelectedDays = Device.NightBreakDeactivation.SelectedDays;
                 checkBox1.Checked = Device.NightBreakDeactivation.DeactivateNightBreakInHolidays;
                 checkBox4.Checked = Device.NightBreakDeactivation.DeactivateNightBreakInDayBeforeHoliday;
                 checkBox5.Checked = Device.NightBreakDeactivation.DeactivateNightBreakInDayAfterHoliday;
 
-                Device.NightBreakDeactivation.EndModyfication(true);
+                ((WELTERIX.Interfaces.ISupportValueModyfication)Device.NightBreakDeactivation).EndModyfication(true);
                 updating = false;
             }
         }
@@ -86,20 +85,20 @@ namespace ElraRen.Forms {
 
         /// <summary>
         /// Switches the night-break and correction pages of both channels to the page set for the
-        /// current mode. A mode other than BAND1 or BAND2 changes nothing and leaves the previous
+        /// current mode. A mode other than Extended or Standard changes nothing and leaves the previous
         /// pages shown.
         /// </summary>
         void ModeOfOperation_Changed(object sender, EventArgs e) {
 
             switch (Device.ModeOfOperation.OperationMode) {
-                case ModeOfOpeartion.Mode.BAND1:
+                case ModeOfOpeartion.Mode.Extended:
                     panelManagerBreakChannel1.SelectedPanel = PanelNightBreakChannel1Mode1;
                     panelManagerBreakChannel2.SelectedPanel = PanelNightBreakChannel2Mode1;
 
                     panelManagerChannel1Correction.SelectedPanel = PanelCorrectionsChannel1Mode1;
                     panelManagerChannel2Correction.SelectedPanel = PanelCorrectionsChannel2Mode1;
                     break;
-                case ModeOfOpeartion.Mode.BAND2:
+                case ModeOfOpeartion.Mode.Standard:
                     panelManagerBreakChannel1.SelectedPanel = PanelNightBreakChannel1Mode2;
                     panelManagerBreakChannel2.SelectedPanel = PanelNightBreakChannel2Mode2;
 
@@ -141,6 +140,9 @@ namespace ElraRen.Forms {
         private void radioButton4_CheckedChanged(object sender, EventArgs e) {
             comboBox7.Enabled = radioButton4.Checked;
             comboBox7.SelectedIndex = 0;
+            // SelectionChangeCommitted follows only a user's choice, so the index-0 handler is
+            // called here.
+            comboBox7_SelectionChangeCommitted(comboBox7, EventArgs.Empty);
             mapControl1.MouseSelectEnable = !radioButton4.Checked;
         }
 
@@ -173,23 +175,23 @@ namespace ElraRen.Forms {
         }
 
         /// <summary>
-        /// Setting the device type also forces the operation mode, here BAND1 for IntegraN_A_03 and
-        /// BAND2 for IntegraN_A_03_R. Changing the mode then fires ModeOfOperation_Changed, which
+        /// Setting the device type also forces the operation mode, here Extended for the A03-like
+        /// type and Standard for the A02-like type of the device's channel count. Changing the mode then fires ModeOfOperation_Changed, which
         /// swaps the pages. NewDeviceType exposes the choice to the caller.
         /// </summary>
         private void radioButton1_CheckedChanged(object sender, EventArgs e) {
             if (radioButton1.Checked == true) {
-                newDeviceType = DeviceType.IntegraN_A_03;
+                newDeviceType = Device.NumberOfChannels == 2 ? DeviceType.TTCA03CH2LikeA03CH2 : DeviceType.TTCA03CH1LikeA03CH1;
                 Device.SetDeviceType(newDeviceType);
-                Device.ModeOfOperation.OperationMode = ModeOfOpeartion.Mode.BAND1;
+                Device.ModeOfOperation.OperationMode = ModeOfOpeartion.Mode.Extended;
             }
         }
 
         private void radioButton2_CheckedChanged(object sender, EventArgs e) {
             if (radioButton2.Checked == true) {
-                newDeviceType = DeviceType.IntegraN_A_03_R;
+                newDeviceType = Device.NumberOfChannels == 2 ? DeviceType.TTCA03CH2LikeA02CH2 : DeviceType.TTCA03CH1LikeA02CH1;
                 Device.SetDeviceType(newDeviceType);
-                Device.ModeOfOperation.OperationMode = ModeOfOpeartion.Mode.BAND2;
+                Device.ModeOfOperation.OperationMode = ModeOfOpeartion.Mode.Standard;
             }
         }
 
@@ -336,7 +338,7 @@ namespace ElraRen.Forms {
             bool save = false;
             if (Project.IsModyfied == true) {
                 if (Project.IsSaved == true) {
-                    if (MessageBox.Show("Raport PDF może być utworzony tylko pod warunkiem zapisania projektu. Zmiany wprowadzone w projekcie zostały zapisane. Zapisać?", "Pytanie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes) {
+                    if (MessageBox.Show("Raport PDF może być utworzony tylko pod warunkiem zapisania projektu. Zmiany wprowadzone w projekcie nie zostały zapisane. Zapisać?", "Pytanie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes) {
                         Project.Save();
                         save = true;
                     }
@@ -368,6 +370,9 @@ namespace ElraRen.Forms {
                 }
             }
 
+            // A save above may have given the project a new file name.
+            if (save == true) UpdateTitle();
+
             // The child windows are hidden, not closed, so the open calculator keeps its xRaport
             // for the report below. The calendar window is not in this list.
             if (AnnualScheduleFormA03 != null) AnnualScheduleFormA03.Hide();
@@ -385,9 +390,9 @@ namespace ElraRen.Forms {
                 else if (AstroCalculatorForm.xRaport != null) enableAdd = true;
 
                 RaportPDF raportPDF = new RaportPDF(Application.StartupPath);
-                // Both branches currently do the same work for IntegraN_A_03_R and for every other
-                // type.
-                if (Device.DeviceType == DeviceType.IntegraN_A_03_R) {
+                // Both branches currently do the same work for the A02-like types and for every
+                // other type.
+                if (Device.DeviceType == DeviceType.TTCA03CH1LikeA02CH1 || Device.DeviceType == DeviceType.TTCA03CH2LikeA02CH2) {
                     FormSavePDFRaportAstro FormSavePDFRaportAstro = new FormSavePDFRaportAstro(enableAdd);
                     if (FormSavePDFRaportAstro.ShowDialog() == DialogResult.OK) {
                         addCalculations = FormSavePDFRaportAstro.AddCalculationsToRaport;

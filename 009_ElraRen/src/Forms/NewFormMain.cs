@@ -22,6 +22,10 @@ namespace ElraRen.Forms
 			new object[] { "WELTERIX 901, jeden kanał", DeviceType.WELTERIX901CH1, 1 },
 			new object[] { "WELTERIX 901, dwa kanały", DeviceType.WELTERIX901CH2, 2 },
 			new object[] { "WELTERIX 9A1 (część czasowa)", DeviceType.WELTERIX9A1TAR, 1 },
+			new object[] { "WELTERIX A03, jeden kanał, tryb standardowy", DeviceType.TTCA03CH1LikeA02CH1, 1 },
+			new object[] { "WELTERIX A03, jeden kanał, tryb rozszerzony", DeviceType.TTCA03CH1LikeA03CH1, 1 },
+			new object[] { "WELTERIX A03, dwa kanały, tryb standardowy", DeviceType.TTCA03CH2LikeA02CH2, 2 },
+			new object[] { "WELTERIX A03, dwa kanały, tryb rozszerzony", DeviceType.TTCA03CH2LikeA03CH2, 2 },
 		};
 
 		public NewFormMain()
@@ -72,6 +76,12 @@ namespace ElraRen.Forms
 				case DeviceType.WELTERIX901CH2:
 				case DeviceType.WELTERIX9A1TAR:
 					editor = new FormWELTERIX901(project, tabControlProjects);
+					break;
+				case DeviceType.TTCA03CH1LikeA02CH1:
+				case DeviceType.TTCA03CH1LikeA03CH1:
+				case DeviceType.TTCA03CH2LikeA02CH2:
+				case DeviceType.TTCA03CH2LikeA03CH2:
+					editor = new FormTTCA03(project, tabControlProjects);
 					break;
 			}
 			if (editor == null)

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using WELTERIX; using WELTERIX.Devices.TTCH02; using WELTERIX.Devices.Astro;
+using WELTERIX; using WELTERIX.Devices.Astro;
 using WELTERIX.Devices; using WELTERIX.Devices.AstroA02;
 
 namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
@@ -392,23 +392,23 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
         {
             switch (type)
             {
-                case AstroCommandType.NightBreakStart:
+                case AstroCommandType.BreakBegin:
                     return "Początek przerwy nocnej";
-                case AstroCommandType.NightBreakStop:
+                case AstroCommandType.BreakEnd:
                     return "Koniec przerwy nocnej";
-                case AstroCommandType.DayStart: 
+                case AstroCommandType.DayBegin: 
                     return "Początek dnia";
-                case AstroCommandType.DayStop:
+                case AstroCommandType.DayEnd:
                     return "Koniec dnia";
-                case AstroCommandType.DayHoliday:
+                case AstroCommandType.DHOption:
                     return "Zdarzenie związane z opcją DH - day holiday";
-                case AstroCommandType.HolidayDay:
+                case AstroCommandType.HDOption:
                     return "Zdarzenie związane z opcją HD - holiday day";
-                case AstroCommandType.NONE:
+                case AstroCommandType.None:
                     return "Brak zdarzenia";
-                case AstroCommandType.OnceCommandStart:
+                case AstroCommandType.OnceBegin:
                     return "Początek rozkazu jednorazowego";
-                case AstroCommandType.OnceCommandStop:
+                case AstroCommandType.OnceEnd:
                     return "Koniec rozkazu jednorazowego";
                 case AstroCommandType.Sunrise:
                     return "Wschód słońca (wraz z koretką wschodu)";
@@ -427,27 +427,27 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
             dataGridView1.Rows.Clear();
             dataGridView2.Rows.Clear();
 
-            // Both channels' command lists are fetched up front; each list is then edited only
-            // while its channel is enabled.
+            // Both channels' command lists are fetched up front; each list then gets the channel's
+            // one-time command only while the channel and the command are enabled.
             WELTERIXAstroCommandCollection commands1 = ((WELTERIXAstroChannel)device.ChannelCollection[0]).NewGetCommand(date);
             WELTERIXAstroCommandCollection commands2 = ((WELTERIXAstroChannel)device.ChannelCollection[1]).NewGetCommand(date);
 
-            if (device.ChannelCollection[0] != null && device.ChannelCollection[0].Enabled)
+            if (device.ChannelCollection[0] != null && device.ChannelCollection[0].Enabled && device.ChannelCollection[0].OnceCommand.Enabled)
             {
-                RelayAction currState = RelayAction.OFF;
-                if (device.ChannelCollection[0].OnceCommand.ChannelState == RelayState.OPENED)
+                RelayAction currState = RelayAction.Off;
+                if (device.ChannelCollection[0].OnceCommand.ChannelState == RelayState.On)
                 {
-                    currState = RelayAction.ON;
+                    currState = RelayAction.On;
                 }
                 else
                 {
-                    currState = RelayAction.OFF;
+                    currState = RelayAction.Off;
                 }
 
                 // The channel's one-off override covers the span [start, start + period).
                 DateTime start = device.ChannelCollection[0].OnceCommand.Date;
                 TimeSpan period = device.ChannelCollection[0].OnceCommand.Period;
-                RelayAction relayAction = device.ChannelCollection[0].OnceCommand.ChannelState == RelayState.OPENED ? RelayAction.ON : RelayAction.OFF;
+                RelayAction relayAction = device.ChannelCollection[0].OnceCommand.ChannelState == RelayState.On ? RelayAction.On : RelayAction.Off;
                 // Index of the last executable command before the boundary being searched. It
                 // stays 0 if none comes earlier, so the first command is compared instead.
                 int last = 0;
@@ -465,10 +465,10 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
                     }
                     else
                     {
-                        WELTERIXAstroCommand onceCommand = new WELTERIXAstroCommand(start, relayAction, AstroCommandType.OnceCommandStart, CommandPriority.HIGH);
+                        WELTERIXAstroCommand onceCommand = new WELTERIXAstroCommand(start, relayAction, AstroCommandType.OnceBegin, CommandPriority.High);
                         // The start marker is executable only when the last executable command
-                        // before start has the same relay action as the override.
-                        onceCommand.Executable = commands1[last].On == relayAction;
+                        // before start leaves the relay in another state than the override's.
+                        onceCommand.Executable = commands1[last].On != relayAction;
                         // New markers go to the end of the list, so the list is out of order until
                         // the Sort below.
                         commands1.Add(onceCommand);
@@ -492,8 +492,8 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
                     {
                         // The stop marker takes the action opposite to the override, e.g. an ON
                         // override ends with OFF.
-                        currState = relayAction == RelayAction.ON ? RelayAction.OFF : RelayAction.ON;
-                        WELTERIXAstroCommand onceCommand = new WELTERIXAstroCommand(start.Add(period), currState, AstroCommandType.OnceCommandStop, CommandPriority.HIGH);
+                        currState = relayAction == RelayAction.On ? RelayAction.Off : RelayAction.On;
+                        WELTERIXAstroCommand onceCommand = new WELTERIXAstroCommand(start.Add(period), currState, AstroCommandType.OnceEnd, CommandPriority.High);
                         onceCommand.Executable = !(commands1[last].On == relayAction);
                         commands1.Add(onceCommand);
                         break;
@@ -505,8 +505,8 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
                 {
                     WELTERIXAstroCommand writtenCommand = commands1[i];
                     if (writtenCommand.Date >= start && writtenCommand.Date < start.Add(period))
-                        if (writtenCommand.CommandType != AstroCommandType.OnceCommandStart)
-                            if (writtenCommand.CommandType != AstroCommandType.OnceCommandStop)
+                        if (writtenCommand.CommandType != AstroCommandType.OnceBegin)
+                            if (writtenCommand.CommandType != AstroCommandType.OnceEnd)
                             {
                                 commands1[i].Executable = false;
                             }
@@ -516,21 +516,21 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
             }
 
             
-            if (device.ChannelCollection[1] != null && device.ChannelCollection[1].Enabled)
+            if (device.ChannelCollection[1] != null && device.ChannelCollection[1].Enabled && device.ChannelCollection[1].OnceCommand.Enabled)
             {
-                RelayAction currState = RelayAction.OFF;
-                if (device.ChannelCollection[1].OnceCommand.ChannelState == RelayState.OPENED)
+                RelayAction currState = RelayAction.Off;
+                if (device.ChannelCollection[1].OnceCommand.ChannelState == RelayState.On)
                 {
-                    currState = RelayAction.ON;
+                    currState = RelayAction.On;
                 }
                 else
                 {
-                    currState = RelayAction.OFF;
+                    currState = RelayAction.Off;
                 }
 
                 DateTime start = device.ChannelCollection[1].OnceCommand.Date;
                 TimeSpan period = device.ChannelCollection[1].OnceCommand.Period;
-                RelayAction relayAction = device.ChannelCollection[1].OnceCommand.ChannelState == RelayState.OPENED ? RelayAction.ON : RelayAction.OFF;
+                RelayAction relayAction = device.ChannelCollection[1].OnceCommand.ChannelState == RelayState.On ? RelayAction.On : RelayAction.Off;
                 int last = 0;
 
                 for (int i = 0; i < commands2.Count; i++)
@@ -544,8 +544,8 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
                     }
                     else
                     {
-                        WELTERIXAstroCommand onceCommand = new WELTERIXAstroCommand(start, relayAction, AstroCommandType.OnceCommandStart, CommandPriority.HIGH);
-                        onceCommand.Executable = commands2[last].On == relayAction;
+                        WELTERIXAstroCommand onceCommand = new WELTERIXAstroCommand(start, relayAction, AstroCommandType.OnceBegin, CommandPriority.High);
+                        onceCommand.Executable = commands2[last].On != relayAction;
                         commands2.Add(onceCommand);
                         last = 0;
                         break;
@@ -563,8 +563,8 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
                     }
                     else
                     {
-                        currState = relayAction == RelayAction.ON ? RelayAction.OFF : RelayAction.ON;
-                        WELTERIXAstroCommand onceCommand = new WELTERIXAstroCommand(start.Add(period), currState, AstroCommandType.OnceCommandStop, CommandPriority.HIGH);
+                        currState = relayAction == RelayAction.On ? RelayAction.Off : RelayAction.On;
+                        WELTERIXAstroCommand onceCommand = new WELTERIXAstroCommand(start.Add(period), currState, AstroCommandType.OnceEnd, CommandPriority.High);
                         onceCommand.Executable = !(commands2[last].On == relayAction);
                         commands2.Add(onceCommand);
                         break;
@@ -574,8 +574,8 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
                 {
                     WELTERIXAstroCommand writtenCommand = commands2[i];
                     if (writtenCommand.Date >= start && writtenCommand.Date < start.Add(period))
-                        if (writtenCommand.CommandType != AstroCommandType.OnceCommandStart)
-                            if (writtenCommand.CommandType != AstroCommandType.OnceCommandStop)
+                        if (writtenCommand.CommandType != AstroCommandType.OnceBegin)
+                            if (writtenCommand.CommandType != AstroCommandType.OnceEnd)
                             {
                                 commands2[i].Executable = false;
                             }
@@ -595,7 +595,7 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
                     dataGridView1[0, i].Value = item.Date.TimeOfDay.ToString();
                     // Image 1 is ChannelOn and image 0 is ChannelOff, matching the SetKeyName
                     // order.
-                    dataGridView1[1, i].Value = imageList1.Images[item.On == RelayAction.ON ? 1 : 0];
+                    dataGridView1[1, i].Value = imageList1.Images[item.On == RelayAction.On ? 1 : 0];
                     dataGridView1[2, i].Value = GetDescription(item.CommandType);
                 }
             }
@@ -605,7 +605,7 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
                 {
                     int i = dataGridView2.Rows.Add();
                     dataGridView2[0, i].Value = item.Date.TimeOfDay.ToString();
-                    dataGridView2[1, i].Value = imageList1.Images[item.On == RelayAction.ON ? 1 : 0];
+                    dataGridView2[1, i].Value = imageList1.Images[item.On == RelayAction.On ? 1 : 0];
                     dataGridView2[2, i].Value = GetDescription(item.CommandType);
                 }
             }

@@ -48,7 +48,7 @@ namespace System.Windows.Forms
             {
                 // IsSelected can be true while the state lacks Selected (for example when the tree
                 // lacks focus); that case gets the muted fill.
-                if ((e.State & TreeNodeStates.Selected) != TreeNodeStates.Default)
+                if ((e.State & TreeNodeStates.Selected) != 0)
                     e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 236, 181)), r);
                 else
                     e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(236, 233, 216)), r);
