@@ -80,8 +80,26 @@ namespace WELTERIX.Controls.Astro
 		{
 			if (localization == null)
 				return;
-			localization.Longitude = (int)Math.Floor((gpsPosition.Longitude.TotalSeconds - West) / Width2 * localization.Longitudes);
-			localization.Latitude = localization.Latitudes - 1 - (int)Math.Floor((gpsPosition.Latitude.TotalSeconds - South) / Height2 * localization.Latitudes);
+			((WELTERIX.Interfaces.ISupportValueModyfication)localization).BeginModyfication();
+			localization.Longitude = ZoneLongitude;
+			localization.Latitude = ZoneLatitude;
+			((WELTERIX.Interfaces.ISupportValueModyfication)localization).EndModyfication(true);
+		}
+
+		/// <summary>
+		/// Column of the zone containing the position.
+		/// </summary>
+		private int ZoneLongitude
+		{
+			get { return (int)Math.Floor((gpsPosition.Longitude.TotalSeconds - West) / Width2 * localization.Longitudes); }
+		}
+
+		/// <summary>
+		/// Row of the zone containing the position; row 0 is the northern edge.
+		/// </summary>
+		private int ZoneLatitude
+		{
+			get { return localization.Latitudes - 1 - (int)Math.Floor((gpsPosition.Latitude.TotalSeconds - South) / Height2 * localization.Latitudes); }
 		}
 
 		/// <summary>
@@ -89,9 +107,7 @@ namespace WELTERIX.Controls.Astro
 		/// </summary>
 		private void localization_Changed(object sender, EventArgs e)
 		{
-			int longitude = (int)Math.Floor((gpsPosition.Longitude.TotalSeconds - West) / Width2 * localization.Longitudes);
-			int latitude = localization.Latitudes - 1 - (int)Math.Floor((gpsPosition.Latitude.TotalSeconds - South) / Height2 * localization.Latitudes);
-			if (longitude != localization.Longitude || latitude != localization.Latitude)
+			if (ZoneLongitude != localization.Longitude || ZoneLatitude != localization.Latitude)
 				gpsPosition = localization.GPSPosition;
 			Invalidate();
 		}
