@@ -389,7 +389,7 @@ namespace ElraRen.Forms {
                 }
                 else if (AstroCalculatorForm.xRaport != null) enableAdd = true;
 
-                RaportPDF raportPDF = new RaportPDF(Application.StartupPath);
+                RaportPDF raportPDF = new RaportPDF(System.IO.Path.GetTempPath());
                 // Both branches currently do the same work for the A02-like types and for every
                 // other type.
                 if (Device.DeviceType == DeviceType.TTCA03CH1LikeA02CH1 || Device.DeviceType == DeviceType.TTCA03CH2LikeA02CH2) {

@@ -67,6 +67,7 @@ namespace ElraRen.Forms
 			this.toolStripMain = new System.Windows.Forms.ToolStrip();
 			this.toolStripButtonSave = new System.Windows.Forms.ToolStripButton();
 			this.toolStripButtonSaveAs = new System.Windows.Forms.ToolStripButton();
+			this.toolStripButtonPdf = new System.Windows.Forms.ToolStripButton();
 			this.statusStripMain = new System.Windows.Forms.StatusStrip();
 			this.toolStripStatusLabelMemory = new System.Windows.Forms.ToolStripStatusLabel();
 			this.splitContainer1.Panel1.SuspendLayout();
@@ -351,7 +352,8 @@ namespace ElraRen.Forms
 			// 
 			this.toolStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.toolStripButtonSave,
-			this.toolStripButtonSaveAs});
+			this.toolStripButtonSaveAs,
+			this.toolStripButtonPdf});
 			this.toolStripMain.Name = "toolStripMain";
 			this.toolStripMain.Visible = false;
 			// 
@@ -368,6 +370,13 @@ namespace ElraRen.Forms
 			this.toolStripButtonSaveAs.Name = "toolStripButtonSaveAs";
 			this.toolStripButtonSaveAs.Text = "Zapisz jako...";
 			this.toolStripButtonSaveAs.Click += new System.EventHandler(this.toolStripButtonSaveAs_Click);
+			// 
+			// toolStripButtonPdf
+			// 
+			this.toolStripButtonPdf.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.toolStripButtonPdf.Name = "toolStripButtonPdf";
+			this.toolStripButtonPdf.Text = "Raport PDF";
+			this.toolStripButtonPdf.Click += new System.EventHandler(this.toolStripButtonPdf_Click);
 			// 
 			// statusStripMain
 			// 
@@ -437,6 +446,7 @@ namespace ElraRen.Forms
 		protected System.Windows.Forms.ToolStrip toolStripMain;
 		private System.Windows.Forms.ToolStripButton toolStripButtonSave;
 		private System.Windows.Forms.ToolStripButton toolStripButtonSaveAs;
+		private System.Windows.Forms.ToolStripButton toolStripButtonPdf;
 		protected System.Windows.Forms.StatusStrip statusStripMain;
 		private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelMemory;
 	}

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using WELTERIX;
 using WELTERIX.Devices;
+using WELTERIX.Devices.WELTERIXDevicesForms.SharedDialogs;
+using PDF;
 
 namespace ElraRen.Forms
 {
@@ -318,6 +320,25 @@ namespace ElraRen.Forms
 		private void toolStripButtonSaveAs_Click(object sender, EventArgs e)
 		{
 			SaveProjectAs();
+		}
+
+		/// <summary>
+		/// The PDF report of a saved project, with the switching times of a span of days when chosen.
+		/// </summary>
+		private void toolStripButtonPdf_Click(object sender, EventArgs e)
+		{
+			if ((Project.IsModyfied || !Project.IsSaved) &&
+				(MessageBox.Show("Raport PDF może być utworzony tylko pod warunkiem zapisania projektu. Zapisać?", "Pytanie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes || !SaveProject()))
+				return;
+			using (FormSavePDFRaportAstro options = new FormSavePDFRaportAstro(false))
+			using (SaveFileDialog sfd = new SaveFileDialog())
+			{
+				sfd.Filter = "Adobe PDF Files|*.pdf";
+				sfd.Title = "Tworzenie raportu PDF";
+				if (options.ShowDialog(this) == DialogResult.OK && sfd.ShowDialog(this) == DialogResult.OK)
+					new RaportPDF(System.IO.Path.GetTempPath()).CreatePDF(Project, Device, Device.NumberOfChannels == 2 ? ChannelCount.Two : ChannelCount.One, sfd.FileName,
+						options.AddSwitchInformations, options.AddSwitchInformationsFrom, options.AddSwitchInformationsTo, options.OpenFileAfterCreate);
+			}
 		}
 
 		#endregion
