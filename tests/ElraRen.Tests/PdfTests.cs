@@ -24,6 +24,9 @@ namespace ElraRen.Tests
 
         internal static string Temp(string name) { return Path.Combine(Path.GetTempPath(), name + ".pdf"); }
 
+        /// <summary>A folder of its own for a report's images, which it deletes when done.</summary>
+        internal static string ImageFolder() { return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName; }
+
         [Fact]
         public void TariffReportWithItsAppendix()
         {
@@ -31,7 +34,7 @@ namespace ElraRen.Tests
             TariffDeviceTests.Fill(device);
             Project project = new Project(device) { Description = "Podgrzewacz", Programmer = "Jan Kowalski" };
             string file = Temp("tariff");
-            new RaportPDF(Path.GetTempPath()).CreatePDF(project, device, ChannelCount.One, file, true, new DateTime(2025, 5, 12), new DateTime(2025, 5, 12), false);
+            new RaportPDF(ImageFolder()).CreatePDF(project, device, ChannelCount.One, file, true, new DateTime(2025, 5, 12), new DateTime(2025, 5, 12), false);
             string text = Text(file);
             Assert.Contains("Podgrzewacz", text);
             Assert.Contains("Jan Kowalski", text);
@@ -68,7 +71,7 @@ namespace ElraRen.Tests
         static string Render(Action<RaportPDF, string> create, string name)
         {
             string file = PdfTests.Temp(name);
-            create(new RaportPDF(Path.GetTempPath()), file);
+            create(new RaportPDF(PdfTests.ImageFolder()), file);
             return PdfTests.Text(file);
         }
 
