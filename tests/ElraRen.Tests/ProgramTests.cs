@@ -8,6 +8,9 @@ using WELTERIX.Devices;
 using WELTERIX.Devices.AstroA03;
 using Xunit;
 
+// The windows share the program's static state and a display, the reports a temporary folder.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ElraRen.Tests
 {
     /// <summary>

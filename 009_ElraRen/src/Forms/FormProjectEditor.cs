@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using WELTERIX;
 using WELTERIX.Devices;
+using WELTERIX.RemoteControl;
 
 namespace ElraRen.Forms
 {
@@ -140,14 +141,75 @@ namespace ElraRen.Forms
 		}
 
 		/// <summary>
-		/// Loads the project's device into the programmer.
+		/// Loads the project's device into a slot of the programmer that the user chooses, and
+		/// reports the outcome in the main window's status strip.
 		/// </summary>
 		public void LoadToProgrammer()
 		{
-			if (Program.RemoteControl == null)
+			WELTERIXProg programmer = Program.RemoteControl;
+			if (programmer == null)
 			{
 				MessageBox.Show("Nie wybrano połączenia z programatorem. Połączenie można wybrać w ustawieniach programu.", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return;
+			}
+			Status status = programmer.Connect(AskPassword);
+			if (status == Status.OK)
+				status = programmer.ReadFiles(Program.GFiles);
+			if (status == Status.OK)
+			{
+				ListBox slots = new ListBox();
+				for (int i = 0; i < Program.GFiles.Length; i++)
+					slots.Items.Add((i + 1) + ": " + (Program.GFiles[i].DeviceType == DeviceType.None ? "<pusty>" : Program.GFiles[i].Name));
+				slots.SelectedIndex = 0;
+				if (Ask("Wybierz miejsce w programatorze", slots))
+				{
+					DeviceFile file = new DeviceFile(project.Device.DeviceType, project.FileName, project.Device.Read());
+					status = programmer.WriteFile(slots.SelectedIndex, file);
+					if (status == Status.OK)
+						Program.GFiles[slots.SelectedIndex] = file;
+				}
+				else
+					status = Status.TerminatedByUser;
+			}
+			programmer.Disconnect();
+			string outcome = status == Status.OK ? "Projekt " + project.FileName + " załadowano do programatora." : "Projektu nie załadowano do programatora: " + status + ".";
+			NewFormMain main = MdiParent as NewFormMain;
+			if (main != null)
+				main.MainStatusStrip.Items["toolStripStatusLabelMain"].Text = outcome;
+		}
+
+		/// <summary>
+		/// The password for a secured programmer, as the settings say: asked of the user, saved, or
+		/// empty; null when the user gives none.
+		/// </summary>
+		private string AskPassword()
+		{
+			if (!Program.GSettings.AskPasswordIfSecured)
+				return Program.GSettings.UseEmptyPassword ? string.Empty : Program.GSettings.DefaultPassword;
+			TextBox password = new TextBox();
+			password.MaxLength = 8;
+			password.PasswordChar = '*';
+			return Ask("Programator jest zabezpieczony hasłem. Podaj hasło", password) ? password.Text : null;
+		}
+
+		/// <summary>
+		/// A dialog with the control and OK and Cancel; true for OK.
+		/// </summary>
+		private bool Ask(string title, Control input)
+		{
+			using (Form dialog = new Form())
+			{
+				Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+				Button cancel = new Button { Text = "Anuluj", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
+				input.Dock = DockStyle.Fill;
+				dialog.Controls.AddRange(new Control[] { input, ok, cancel });
+				dialog.AcceptButton = ok;
+				dialog.CancelButton = cancel;
+				dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+				dialog.StartPosition = FormStartPosition.CenterParent;
+				dialog.ClientSize = new System.Drawing.Size(300, input is ListBox ? 280 : 70);
+				dialog.Text = title;
+				return dialog.ShowDialog(this) == DialogResult.OK;
 			}
 		}
 

@@ -69,6 +69,12 @@ namespace ElraRen.Forms
 			this.toolStripButtonSaveAs = new System.Windows.Forms.ToolStripButton();
 			this.toolStripButtonPdf = new System.Windows.Forms.ToolStripButton();
 			this.statusStripMain = new System.Windows.Forms.StatusStrip();
+			this.menuStripMain = new System.Windows.Forms.MenuStrip();
+			this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveAsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+			this.loadToProgrammerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripStatusLabelMemory = new System.Windows.Forms.ToolStripStatusLabel();
 			this.splitContainer1.Panel1.SuspendLayout();
 			this.splitContainer1.Panel2.SuspendLayout();
@@ -389,12 +395,46 @@ namespace ElraRen.Forms
 			// 
 			this.toolStripStatusLabelMemory.Name = "toolStripStatusLabelMemory";
 			// 
+			// menuStripMain
+			// 
+			this.menuStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.fileToolStripMenuItem});
+			this.menuStripMain.Name = "menuStripMain";
+			this.menuStripMain.Visible = false;
+			this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.saveToolStripMenuItem,
+			this.saveAsToolStripMenuItem,
+			this.toolStripSeparator1,
+			this.loadToProgrammerToolStripMenuItem});
+			this.fileToolStripMenuItem.MergeAction = System.Windows.Forms.MergeAction.MatchOnly;
+			this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+			this.fileToolStripMenuItem.Text = "Plik";
+			this.saveToolStripMenuItem.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.saveToolStripMenuItem.MergeIndex = 2;
+			this.saveToolStripMenuItem.Name = "saveToolStripMenuItem";
+			this.saveToolStripMenuItem.Text = "Zapisz";
+			this.saveToolStripMenuItem.Click += new System.EventHandler(this.toolStripButtonSave_Click);
+			this.saveAsToolStripMenuItem.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.saveAsToolStripMenuItem.MergeIndex = 3;
+			this.saveAsToolStripMenuItem.Name = "saveAsToolStripMenuItem";
+			this.saveAsToolStripMenuItem.Text = "Zapisz jako...";
+			this.saveAsToolStripMenuItem.Click += new System.EventHandler(this.toolStripButtonSaveAs_Click);
+			this.toolStripSeparator1.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.toolStripSeparator1.MergeIndex = 4;
+			this.loadToProgrammerToolStripMenuItem.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.loadToProgrammerToolStripMenuItem.MergeIndex = 5;
+			this.loadToProgrammerToolStripMenuItem.Name = "loadToProgrammerToolStripMenuItem";
+			this.loadToProgrammerToolStripMenuItem.Text = "Załaduj do programatora...";
+			this.loadToProgrammerToolStripMenuItem.Click += new System.EventHandler(this.loadToProgrammerToolStripMenuItem_Click);
+			// 
 			// FormWELTERIXTariff
 			// 
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.Controls.Add(this.splitContainer1);
 			this.Controls.Add(this.toolStripMain);
 			this.Controls.Add(this.statusStripMain);
+			this.Controls.Add(this.menuStripMain);
+			this.MainMenuStrip = this.menuStripMain;
 			this.Name = "FormWELTERIXTariff";
 			this.Text = "Konfiguracja przełącznika czasowego typu";
 			this.splitContainer1.Panel1.ResumeLayout(false);
@@ -449,5 +489,11 @@ namespace ElraRen.Forms
 		private System.Windows.Forms.ToolStripButton toolStripButtonPdf;
 		protected System.Windows.Forms.StatusStrip statusStripMain;
 		private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelMemory;
+		private System.Windows.Forms.MenuStrip menuStripMain;
+		private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem saveToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem saveAsToolStripMenuItem;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+		private System.Windows.Forms.ToolStripMenuItem loadToProgrammerToolStripMenuItem;
 	}
 }

@@ -322,6 +322,11 @@ namespace ElraRen.Forms
 			SaveProjectAs();
 		}
 
+		private void loadToProgrammerToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			LoadToProgrammer();
+		}
+
 		/// <summary>
 		/// The PDF report of a saved project, with the switching times of a span of days when chosen.
 		/// </summary>

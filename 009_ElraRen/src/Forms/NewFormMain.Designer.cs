@@ -39,6 +39,7 @@ namespace ElraRen.Forms
 			this.windowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mainToolStrip = new System.Windows.Forms.ToolStrip();
 			this.mainStatusStrip = new System.Windows.Forms.StatusStrip();
+			this.toolStripStatusLabelMain = new System.Windows.Forms.ToolStripStatusLabel();
 			this.tabControlProjects = new System.Windows.Forms.TabControl();
 			this.openProjectFileDialog = new System.Windows.Forms.OpenFileDialog();
 			this.menuStripMain.SuspendLayout();
@@ -109,8 +110,15 @@ namespace ElraRen.Forms
 			// 
 			// mainStatusStrip
 			// 
+			this.mainStatusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.toolStripStatusLabelMain});
 			this.mainStatusStrip.Name = "mainStatusStrip";
 			this.mainStatusStrip.TabIndex = 2;
+			// 
+			// toolStripStatusLabelMain
+			// 
+			this.toolStripStatusLabelMain.MergeIndex = 100;
+			this.toolStripStatusLabelMain.Name = "toolStripStatusLabelMain";
 			// 
 			// tabControlProjects
 			// 
@@ -159,6 +167,7 @@ namespace ElraRen.Forms
 		private System.Windows.Forms.ToolStripMenuItem windowToolStripMenuItem;
 		private System.Windows.Forms.ToolStrip mainToolStrip;
 		private System.Windows.Forms.StatusStrip mainStatusStrip;
+		private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelMain;
 		private System.Windows.Forms.TabControl tabControlProjects;
 		private System.Windows.Forms.OpenFileDialog openProjectFileDialog;
 	}
