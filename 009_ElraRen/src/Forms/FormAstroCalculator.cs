@@ -67,12 +67,12 @@ namespace ElraRen.Forms
 			this.labelSpan.Location = new System.Drawing.Point(10, 14);
 			this.labelSpan.Text = "Okres od - do";
 			this.dateTimePickerFrom.Format = DateTimePickerFormat.Short;
-			this.dateTimePickerFrom.Location = new System.Drawing.Point(170, 10);
+			this.dateTimePickerFrom.Location = new System.Drawing.Point(220, 10);
 			this.dateTimePickerFrom.Name = "dateTimePickerFrom";
 			this.dateTimePickerFrom.Size = new System.Drawing.Size(110, 20);
 			this.dateTimePickerFrom.Value = new DateTime(DateTime.Today.Year, 1, 1);
 			this.dateTimePickerTo.Format = DateTimePickerFormat.Short;
-			this.dateTimePickerTo.Location = new System.Drawing.Point(290, 10);
+			this.dateTimePickerTo.Location = new System.Drawing.Point(340, 10);
 			this.dateTimePickerTo.Name = "dateTimePickerTo";
 			this.dateTimePickerTo.Size = new System.Drawing.Size(110, 20);
 			this.dateTimePickerTo.Value = new DateTime(DateTime.Today.Year, 12, 31);
@@ -80,7 +80,7 @@ namespace ElraRen.Forms
 			this.labelTariff.Location = new System.Drawing.Point(10, 44);
 			this.labelTariff.Text = "Taryfa";
 			this.comboBoxTariff.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.comboBoxTariff.Location = new System.Drawing.Point(170, 40);
+			this.comboBoxTariff.Location = new System.Drawing.Point(220, 40);
 			this.comboBoxTariff.Name = "comboBoxTariff";
 			this.comboBoxTariff.Size = new System.Drawing.Size(110, 21);
 			this.comboBoxTariff.SelectedIndexChanged += new EventHandler(this.comboBoxTariff_SelectedIndexChanged);
@@ -94,10 +94,10 @@ namespace ElraRen.Forms
 				price.Maximum = 100;
 				price.Size = new System.Drawing.Size(110, 20);
 			}
-			this.numericUpDownPricePeak.Location = new System.Drawing.Point(170, 70);
+			this.numericUpDownPricePeak.Location = new System.Drawing.Point(220, 70);
 			this.numericUpDownPricePeak.Name = "numericUpDownPricePeak";
 			this.numericUpDownPricePeak.Value = 0.8M;
-			this.numericUpDownPriceOffPeak.Location = new System.Drawing.Point(290, 70);
+			this.numericUpDownPriceOffPeak.Location = new System.Drawing.Point(340, 70);
 			this.numericUpDownPriceOffPeak.Name = "numericUpDownPriceOffPeak";
 			this.numericUpDownPriceOffPeak.Value = 0.4M;
 			this.labelPower.AutoSize = true;
@@ -110,11 +110,11 @@ namespace ElraRen.Forms
 				power.Size = new System.Drawing.Size(110, 20);
 				power.Value = 1;
 			}
-			this.numericUpDownPower1.Location = new System.Drawing.Point(170, 100);
+			this.numericUpDownPower1.Location = new System.Drawing.Point(220, 100);
 			this.numericUpDownPower1.Name = "numericUpDownPower1";
-			this.numericUpDownPower2.Location = new System.Drawing.Point(290, 100);
+			this.numericUpDownPower2.Location = new System.Drawing.Point(340, 100);
 			this.numericUpDownPower2.Name = "numericUpDownPower2";
-			this.buttonCalculate.Location = new System.Drawing.Point(410, 98);
+			this.buttonCalculate.Location = new System.Drawing.Point(460, 98);
 			this.buttonCalculate.Name = "buttonCalculate";
 			this.buttonCalculate.Size = new System.Drawing.Size(90, 23);
 			this.buttonCalculate.Text = "Oblicz";
@@ -124,9 +124,9 @@ namespace ElraRen.Forms
 			this.listViewResult.Columns.Add("Kanał 2", 130);
 			this.listViewResult.Location = new System.Drawing.Point(10, 135);
 			this.listViewResult.Name = "listViewResult";
-			this.listViewResult.Size = new System.Drawing.Size(490, 210);
+			this.listViewResult.Size = new System.Drawing.Size(540, 210);
 			this.listViewResult.View = View.Details;
-			this.ClientSize = new System.Drawing.Size(510, 355);
+			this.ClientSize = new System.Drawing.Size(560, 355);
 			this.Controls.AddRange(new Control[] { this.labelSpan, this.dateTimePickerFrom, this.dateTimePickerTo, this.labelTariff, this.comboBoxTariff, this.labelPrices, this.numericUpDownPricePeak, this.numericUpDownPriceOffPeak, this.labelPower, this.numericUpDownPower1, this.numericUpDownPower2, this.buttonCalculate, this.listViewResult });
 			this.Name = "FormAstroCalculator";
 			this.Text = "Kalkulator astronomiczny";
