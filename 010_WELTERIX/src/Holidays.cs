@@ -85,11 +85,6 @@ namespace WELTERIX
 	{
 		public event EventHandler Changed;
 
-		public Holiday this[int Index]
-		{
-			get { return (Holiday)List[Index]; }
-		}
-
 		public void Add(Holiday Item)
 		{
 			List.Add(Item);

@@ -94,10 +94,8 @@ namespace WELTERIX
 
 		public string Name { get { return name; } }
 		public List<Season> Seasons { get { return seasons; } }
-		public Period Period { get { return period; } }
 		public string Price1 { get { return price1; } }
 		public string Price2 { get { return price2; } }
-		public string AdditionalField { get { return additionalField; } }
 		public List<string[]> Rows { get { return rows; } }
 
 		#endregion

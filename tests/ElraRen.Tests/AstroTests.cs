@@ -239,15 +239,17 @@ namespace ElraRen.Tests
         {
             WELTERIXAstroA03Device device = AstroDeviceTests.A03(1, true);
             WELTERIXAstroA03Channel channel = device.ChannelCollection[0];
+            // A winter break across midnight ends after the change to summer time at 2:00, so the
+            // change itself closes it.
             channel.NightBreakWinter.Active = true;
-            channel.NightBreakWinter.Begin = new TimeSpan(1, 0, 0);
-            channel.NightBreakWinter.End = new TimeSpan(4, 0, 0);
+            channel.NightBreakWinter.Begin = new TimeSpan(22, 0, 0);
+            channel.NightBreakWinter.End = new TimeSpan(5, 0, 0);
             DateTime change = new DateTime(2025, 3, 30);
             WELTERIXAstroCommandCollection commands = channel.NewGetCommand(change);
-            bool breakBegins = false;
+            bool timeChange = false;
             for (int i = 0; i < commands.Count; i++)
-                breakBegins |= commands[i].CommandType == AstroCommandType.BreakBegin && commands[i].Date == change.AddHours(1);
-            Assert.True(breakBegins);
+                timeChange |= commands[i].CommandType == AstroCommandType.TimeChange && commands[i].Date == change.AddHours(2) && commands[i].On == RelayAction.On;
+            Assert.True(timeChange);
         }
     }
 }

@@ -36,14 +36,6 @@ namespace ElraRen.Forms
 		/// </summary>
 		private bool showingSet;
 
-		/// <summary>
-		/// For the designer.
-		/// </summary>
-		public FormWELTERIXTariff()
-		{
-			InitializeComponent();
-		}
-
 		public FormWELTERIXTariff(Project project, TabControl tabControl)
 			: base(project, tabControl)
 		{
