@@ -39,7 +39,8 @@ namespace ElraRen.Tests
         public ProgrammerStand()
         {
             stub = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProgrammerStub.exe") + "\" \"" + Pty.DeviceEnd + "\" \"" + Path.Combine(Pty.Folder, "slots.bin") + "\" tajne") { UseShellExecute = false, RedirectStandardOutput = true });
-            Thread.Sleep(1500);
+            // The stand-in says so when it listens.
+            stub.StandardOutput.ReadLine();
         }
 
         public void Dispose()
