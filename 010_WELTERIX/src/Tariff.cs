@@ -40,16 +40,20 @@ namespace WELTERIX
 		#endregion
 
 		/// <summary>
+		/// The season's date span as a command set's span: day and month in the year 2000.
+		/// </summary>
+		public Devices.WELTERIXTariff.Duration Duration
+		{
+			get { return new Devices.WELTERIXTariff.Duration(new DateTime(2000, dateBegin.Month, dateBegin.Day), new DateTime(2000, dateEnd.Month, dateEnd.Day)); }
+		}
+
+		/// <summary>
 		/// True when the date lies in the season's date span and on one of its days; a span whose end
 		/// comes before its begin wraps the year end.
 		/// </summary>
 		public bool Contains(DateTime Date)
 		{
-			int day = Date.Month * 100 + Date.Day;
-			int begin = dateBegin.Month * 100 + dateBegin.Day;
-			int end = dateEnd.Month * 100 + dateEnd.Day;
-			bool inSpan = begin <= end ? (day >= begin && day <= end) : (day >= begin || day <= end);
-			return inSpan && (days & (Days)(1 << (((int)Date.DayOfWeek + 6) % 7))) != 0;
+			return Duration.IsInDuration(Date) && (days & (Days)(1 << (((int)Date.DayOfWeek + 6) % 7))) != 0;
 		}
 	}
 

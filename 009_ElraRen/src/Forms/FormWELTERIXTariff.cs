@@ -277,8 +277,7 @@ namespace ElraRen.Forms
 				WELTERIXTariff.CommonCommandSet set;
 				if (!sets.TryGetValue(span, out set))
 				{
-					set = span.Length == 0 ? new WELTERIXTariff.CommonCommandSet()
-						: new WELTERIXTariff.CommonCommandSet(new WELTERIXTariff.Duration(new DateTime(2000, season.DateBegin.Month, season.DateBegin.Day), new DateTime(2000, season.DateEnd.Month, season.DateEnd.Day)));
+					set = span.Length == 0 ? new WELTERIXTariff.CommonCommandSet() : new WELTERIXTariff.CommonCommandSet(season.Duration);
 					sets.Add(span, set);
 					Device.CommonCommands.Add(set);
 				}
