@@ -582,8 +582,16 @@ namespace PDF
             if (openAfterCreate)
             {
                 // Opens the saved file with whatever program the system associates with .pdf. The
-                // call returns without waiting for it.
-                Process.Start(fullFilename); //uruchomienie utworzonego pliku pdf.
+                // call returns without waiting for it. Where the system cannot open a document
+                // itself (Mono on Linux), the desktop's opener is handed the file.
+                try
+                {
+                    Process.Start(fullFilename); //uruchomienie utworzonego pliku pdf.
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    Process.Start(new ProcessStartInfo("xdg-open", "\"" + fullFilename + "\"") { UseShellExecute = false });
+                }
             }
 
             // The temporary images are removed only after rendering and saving, because the

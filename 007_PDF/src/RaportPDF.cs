@@ -64,6 +64,14 @@ namespace PDF
 		private int numerRozkazu = 1;
 
 		/// <summary>
+		/// Sets the fonts of every report once, before the first one is rendered.
+		/// </summary>
+		static RaportPDF()
+		{
+			PdfSharpCore.Fonts.GlobalFontSettings.FontResolver = new ReportFontResolver();
+		}
+
+		/// <summary>
 		/// Konstruktor.
 		/// </summary>
 		/// <param name="TellMeWhereIShouldStoreTemporaryElements">Podaj gdzie system ma tworzyc pliki tymczasowe</param>

@@ -11,9 +11,12 @@ namespace ElraRen.Tests
     public class PdfTests
     {
         /// <summary>Text of a PDF, by pdftotext.</summary>
-        internal static string Text(string pdf)
+        internal static string Text(string pdf) { return Output("pdftotext", "-layout \"" + pdf + "\" -"); }
+
+        /// <summary>What a program prints.</summary>
+        internal static string Output(string program, string arguments)
         {
-            ProcessStartInfo info = new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false };
+            ProcessStartInfo info = new ProcessStartInfo(program, arguments) { RedirectStandardOutput = true, UseShellExecute = false };
             using (Process process = Process.Start(info))
             {
                 string text = process.StandardOutput.ReadToEnd();
@@ -34,7 +37,18 @@ namespace ElraRen.Tests
             TariffDeviceTests.Fill(device);
             Project project = new Project(device) { Description = "Podgrzewacz", Programmer = "Jan Kowalski" };
             string file = Temp("tariff");
-            new RaportPDF(ImageFolder()).CreatePDF(project, device, ChannelCount.One, file, true, new DateTime(2025, 5, 12), new DateTime(2025, 5, 12), false);
+            // Opened after it is made, by a stand-in xdg-open that records the file it is handed.
+            string opener = ImageFolder(), images = ImageFolder(), opened = Path.Combine(opener, "opened");
+            File.WriteAllText(Path.Combine(opener, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"$0.txt\" && mv \"$0.txt\" \"" + opened + "\"\n");
+            Process.Start("chmod", "+x \"" + Path.Combine(opener, "xdg-open") + "\"").WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", opener + ":" + Environment.GetEnvironmentVariable("PATH"));
+            new RaportPDF(images).CreatePDF(project, device, ChannelCount.One, file, true, new DateTime(2025, 5, 12), new DateTime(2025, 5, 12), true);
+            Assert.Empty(Directory.GetFiles(images));
+            for (int i = 0; i < 100 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(50);
+            Assert.Equal(file, File.ReadAllText(opened).Trim());
+            string fonts = Output("pdffonts", "\"" + file + "\"");
+            Assert.Contains("Liberation Sans", fonts);
+            Assert.DoesNotContain("DejaVu", fonts);
             string text = Text(file);
             Assert.Contains("Podgrzewacz", text);
             Assert.Contains("Jan Kowalski", text);
