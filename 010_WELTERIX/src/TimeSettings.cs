@@ -48,30 +48,29 @@ namespace WELTERIX
 		}
 
 		/// <summary>
-		/// Local time at which summer time begins.
+		/// Local time at which summer time begins; without time changes DateTime.MaxValue, after
+		/// every date.
 		/// </summary>
 		public DateTime GetBegin(int year)
 		{
-			return LastSunday(year, 3).AddHours(2);
+			return enabled ? LastSunday(year, 3).AddHours(2) : DateTime.MaxValue;
 		}
 
 		/// <summary>
-		/// Local (summer) time at which summer time ends.
+		/// Local (summer) time at which summer time ends; without time changes DateTime.MinValue,
+		/// before every date, so that no date lies in summer time.
 		/// </summary>
 		public DateTime GetEnd(int year)
 		{
-			return LastSunday(year, 10).AddHours(3);
+			return enabled ? LastSunday(year, 10).AddHours(3) : DateTime.MinValue;
 		}
 
 		/// <summary>
-		/// The year's summer time; without time changes it begins and ends at one moment and lasts
-		/// nothing.
+		/// The year's summer time; without time changes it has no date and no shift.
 		/// </summary>
 		public DaylightTime GetDaylightTime(int year)
 		{
-			if (!enabled)
-				return new DaylightTime(GetBegin(year), GetBegin(year), TimeSpan.Zero);
-			return new DaylightTime(GetBegin(year), GetEnd(year), TimeSpan.FromHours(1));
+			return new DaylightTime(GetBegin(year), GetEnd(year), enabled ? TimeSpan.FromHours(1) : TimeSpan.Zero);
 		}
 
 		private static DateTime LastSunday(int year, int month)

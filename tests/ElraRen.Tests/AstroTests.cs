@@ -235,6 +235,26 @@ namespace ElraRen.Tests
         }
 
         [Fact]
+        public void A03ExtendedWithoutSummerTimeKeepsItsWinterBreakInJuly()
+        {
+            WELTERIXAstroA03Device device = AstroDeviceTests.A03(1, true);
+            WELTERIXAstroA03Channel channel = device.ChannelCollection[0];
+            channel.NightBreakWinter.Active = true;
+            channel.NightBreakWinter.Begin = new TimeSpan(1, 0, 0);
+            channel.NightBreakWinter.End = new TimeSpan(3, 0, 0);
+            device.TimeSettings.Enabled = false;
+            DateTime july = new DateTime(2025, 7, 15);
+            Assert.Equal(new[] { july, july.AddHours(1), july.AddHours(3), july + device.Sunrise(july), july + device.Sunset(july), july.AddDays(1) },
+                channel.GetSet(july).Steps.ConvertAll(s => s.Value));
+            Assert.True(channel.NightBreakBeginActive(july) && channel.NightBreakEndActive(july));
+            WELTERIXAstroCommandCollection commands = channel.NewGetCommand(july);
+            bool breakBegins = false;
+            for (int i = 0; i < commands.Count; i++)
+                breakBegins |= commands[i].CommandType == AstroCommandType.BreakBegin && commands[i].Date == july.AddHours(1);
+            Assert.True(breakBegins);
+        }
+
+        [Fact]
         public void A03ExtendedCommandsOnTheDaySummerTimeBegins()
         {
             WELTERIXAstroA03Device device = AstroDeviceTests.A03(1, true);
