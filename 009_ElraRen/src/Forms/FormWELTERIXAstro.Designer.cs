@@ -72,6 +72,7 @@ namespace ElraRen.Forms
 			// 
 			this.managedPanelHolidayCollection.Controls.Add(this.holidayCollectionControl1);
 			this.managedPanelHolidayCollection.Name = "managedPanelHolidayCollection";
+			this.managedPanelHolidayCollection.Size = new System.Drawing.Size(562, 486);
 			this.holidayCollectionControl1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.holidayCollectionControl1.Name = "holidayCollectionControl1";
 			// 
