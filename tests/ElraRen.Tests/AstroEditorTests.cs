@@ -113,6 +113,40 @@ namespace ElraRen.Tests
         }
 
         [Fact]
+        public void AChangeBackAfterSaveAsLeavesTheProjectModified()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + Project.Extension);
+            using (NewFormMain main = new NewFormMain())
+            {
+                main.Show();
+                Project project = NewA03(false);
+                Form editor = Open(main, project);
+                Select(editor, 3, 1);
+                CheckBox active = Find<CheckBox>(Find<Control>(editor, "nightBreakControlChannel2"), "checkBoxActive");
+                active.Checked = true;
+                // The save dialog is answered with the file's name.
+                Timer answer = new Timer { Interval = 200 };
+                answer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.AcceptButton != null);
+                    if (dialog == null) return;
+                    answer.Stop();
+                    dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                };
+                answer.Start();
+                typeof(FormTTCA03).GetMethod("saveAsToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, EventArgs.Empty });
+                Assert.Equal(file, project.ProjectName);
+                Assert.False(project.IsModyfied);
+                active.Checked = false;
+                Assert.True(project.IsModyfied);
+                project.IsModyfied = false;
+                editor.Close();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void ATownFromTheListMovesTheLocalizationAndLeavingTheListRestoresTheFields()
         {
             using (NewFormMain main = new NewFormMain())

@@ -133,7 +133,10 @@ namespace ElraRen.Forms
 			return true;
 		}
 
-		private void Saved()
+		/// <summary>
+		/// Takes what was just saved as the state that later changes are compared with.
+		/// </summary>
+		protected void Saved()
 		{
 			initialMemoryImage = project.Device.Read();
 			settingsChanged = false;

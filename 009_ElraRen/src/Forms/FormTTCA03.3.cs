@@ -516,6 +516,7 @@ namespace ElraRen.Forms {
                 toolStripStatusLabel3.Enabled = true;
                 Project.ProjectName = saveDeviceFileDialog.FileName;
                 Project.Save();
+                Saved();
                 // Refreshes the caption with the newly chosen project name.
                 this.Text = defaultFormName + " " + Device.Name + " - " + Project.ProjectName;
             }
