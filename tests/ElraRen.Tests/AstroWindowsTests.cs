@@ -9,6 +9,7 @@ using ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms;
 using WELTERIX;
 using WELTERIX.Devices;
 using WELTERIX.Devices.AstroA02;
+using WELTERIX.Devices.AstroA03;
 using WELTERIX.Devices.WELTERIXDevicesForms.SharedDialogs;
 using WELTERIX.Forms;
 using Xunit;
@@ -75,6 +76,29 @@ namespace ElraRen.Tests
                 Assert.Equal("Zachód słońca", Find<LinkLabel>(info, "label7").Text);
                 schedule.Close();
                 Assert.Empty(Application.OpenForms.OfType<FormSwitchInformationA03>());
+            }
+        }
+
+        [Fact]
+        public void DailyScheduleFollowsAnEnabledOnceCommand()
+        {
+            WELTERIXAstroA03Device device = AstroDeviceTests.A03(1, false);
+            DateTime day = new DateTime(2025, 11, 1);
+            OnceCommand command = device.ChannelCollection[0].OnceCommand;
+            command.Date = day.AddHours(6);
+            command.Period = TimeSpan.FromHours(2);
+            command.ChannelState = RelayState.Off;
+            command.Enabled = true;
+            using (FormDailySheduleA03 schedule = new FormDailySheduleA03(device))
+            {
+                schedule.Show();
+                Find<DateTimePicker>(schedule, "dateTimePicker1").Value = day;
+                Assert.Equal(new[] { day, day.AddHours(6), day + device.Sunset(day), day.AddDays(1) },
+                    ((MojaKontrolka.DeutschGraph)Find<Control>(schedule, "deutschGraph1")).Ala.Steps.ConvertAll(s => s.Value));
+                FormSwitchInformationA03 info = schedule.ShowSwitchInformation(0, day.AddMinutes(6 * 60 + 18));
+                Assert.Equal("Wyłączony (0)", Find<Label>(info, "label6").Text);
+                Assert.Equal(AstroCommandType.OnceBegin, FormDailySheduleA03.rozkaz);
+                schedule.Close();
             }
         }
 

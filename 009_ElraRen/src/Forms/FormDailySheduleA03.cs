@@ -77,6 +77,11 @@ namespace ElraRen.Forms
 				graphs[channel].BeginDate = date;
 				graphs[channel].Days = 1;
 				graphs[channel].Ala = device.ChannelCollection[channel].Enabled ? device.ChannelCollection[channel].GetSet(date) : new Set();
+				// An enabled one-time command forces its state for its period: its set is the time it
+				// leaves the channel on.
+				OnceCommand once = device.ChannelCollection[channel].OnceCommand;
+				if (device.ChannelCollection[channel].Enabled && once.Enabled)
+					graphs[channel].Ala = once.ChannelState == RelayState.On ? graphs[channel].Ala | once.GetSet() : graphs[channel].Ala & once.GetSet();
 			}
 		}
 
@@ -95,6 +100,18 @@ namespace ElraRen.Forms
 				for (int i = 0; i < commands.Count; i++)
 					if (commands[i].Executable && commands[i].Date <= moment)
 						last = commands[i];
+			}
+			// An enabled one-time command switches the channel at its start and, where the schedule
+			// then differs, back at its end; the schedule's commands in between do not.
+			OnceCommand once = device.ChannelCollection[channel].OnceCommand;
+			DateTime end = once.Date.Add(once.Period);
+			RelayAction action = once.ChannelState == RelayState.On ? RelayAction.On : RelayAction.Off;
+			if (once.Enabled && once.Date <= moment && (last == null || last.Date < end))
+			{
+				if (moment < end || last == null || last.On == action && last.Date >= once.Date)
+					last = new WELTERIXAstroCommand(once.Date, action, AstroCommandType.OnceBegin);
+				else if (last.On != action)
+					last = new WELTERIXAstroCommand(end, last.On, AstroCommandType.OnceEnd);
 			}
 			if (switchInformation != null)
 				switchInformation.Close();
