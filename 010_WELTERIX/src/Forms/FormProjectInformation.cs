@@ -29,7 +29,7 @@ namespace WELTERIX.Forms
 			textBoxProgrammer.Text = project.Programmer;
 			labelInformation.Text = "Urządzenie: " + project.Device.Name + " - " + project.Device.Description +
 				"\nPlik: " + (project.IsSaved ? project.ProjectName : "projekt nie jest zapisany") +
-				"\nData utworzenia: " + project.DateTimeSaved.ToString("d MMMM yyyy HH:mm:ss") +
+				"\nData zapisu: " + project.DateTimeSaved.ToString("d MMMM yyyy HH:mm:ss") +
 				"\nData modyfikacji: " + project.DateTimeModyfied.ToString("d MMMM yyyy HH:mm:ss");
 		}
 
