@@ -29,10 +29,10 @@ namespace Geography {
             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(value, attributes);
             // Properties named in this list come first in this order; the rest follow
             // alphabetically.
-            return properties.Sort(new string[] {  "Position", "Longitude", "Latitude" });
+            return properties.Sort(new string[] {  "Position", "Width", "Height" });
         }
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) {
-            bool peerResult = false;
+            bool peerResult = (sourceType == typeof(String));
             if (!peerResult) {
                 peerResult = base.CanConvertFrom(context, sourceType);
             }

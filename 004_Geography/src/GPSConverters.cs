@@ -42,9 +42,7 @@ namespace Geography
 
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
         {
-            bool result = false;
-            // Strings are not added here, so CanConvertFrom reports string only if the base does,
-            // even though ConvertFrom parses strings.
+            bool result = (sourceType == typeof(string));
             if (!result) result = base.CanConvertFrom(context, sourceType);
             return result;
         }
@@ -147,7 +145,7 @@ namespace Geography
 
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
         {
-            bool result = false;
+            bool result = (sourceType == typeof(string));
             if (!result) result = base.CanConvertFrom(context, sourceType);
             return result;
         }
@@ -240,7 +238,7 @@ namespace Geography
 
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
         {
-            bool result = false;
+            bool result = (sourceType == typeof(string));
             if (!result) result = base.CanConvertFrom(context, sourceType);
             return result;
         }

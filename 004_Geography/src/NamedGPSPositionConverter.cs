@@ -38,7 +38,7 @@ namespace Geography
 
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
         {
-            bool result = false;
+            bool result = (sourceType == typeof(string));
             if (!result) result = base.CanConvertFrom(context, sourceType);
             return result;
         }

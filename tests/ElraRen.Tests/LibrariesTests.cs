@@ -56,6 +56,9 @@ namespace ElraRen.Tests
             NamedGPSPosition named = From<NamedGPSPosition>("Warszawa,21,0,0,52,14,0");
             Assert.Equal("Warszawa", To(named));
             Assert.Equal(warsaw.ToString(), named.Position.ToString());
+            // A property grid edits a value as text only where its converter takes strings.
+            foreach (Type t in new[] { typeof(GPSLatitude), typeof(GPSLongitude), typeof(GPSPosition), typeof(GPSArea), typeof(NamedGPSPosition) })
+                Assert.True(TypeDescriptor.GetConverter(t).CanConvertFrom(typeof(string)), t.Name);
         }
 
         [Fact]
