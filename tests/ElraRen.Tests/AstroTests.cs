@@ -172,6 +172,29 @@ namespace ElraRen.Tests
         }
 
         [Fact]
+        public void SunriseSwitchesOffWhenTheMorningBreakIsDeactivatedAfterAHoliday()
+        {
+            DateTime sunday = new DateTime(2025, 6, 22);
+            foreach (WELTERIXAstroA02Device device in new WELTERIXAstroA02Device[] { new WELTERIXAstroA02Device(1, DeviceType.TTCA01CH1), A03(1, true) })
+            {
+                device.HolidayCollection.Add(new Holiday("Święto", 21, 6));
+                device.NightBreakDeactivation.DeactivateNightBreakInHolidays = true;
+                device.NightBreakDeactivation.DeactivateNightBreakInDayAfterHoliday = true;
+                WELTERIXAstroA02Channel channel = device.ChannelCollection[0];
+                NightBreak nightBreak = channel is WELTERIXAstroA03Channel ? ((WELTERIXAstroA03Channel)channel).NightBreakSummer : channel.NightBreak;
+                nightBreak.Active = true;
+                nightBreak.Begin = new TimeSpan(23, 0, 0);
+                nightBreak.End = new TimeSpan(5, 0, 0); // after sunrise
+                WELTERIXAstroCommandCollection commands = channel.NewGetCommand(sunday);
+                int sunrises = 0;
+                for (int i = 0; i < commands.Count; i++)
+                    if (commands[i].CommandType == AstroCommandType.Sunrise && commands[i].Executable)
+                        sunrises++;
+                Assert.Equal(1, sunrises);
+            }
+        }
+
+        [Fact]
         public void ChannelEditsReachTheDevice()
         {
             WELTERIXAstroA03Device device = A03(2, false);

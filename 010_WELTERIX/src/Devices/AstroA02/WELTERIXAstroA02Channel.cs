@@ -358,6 +358,7 @@ namespace WELTERIX.Devices.AstroA02
                         // checked against the neighbouring day's deactivation.
                         DateTime prevDay = Date.AddDays(-1);
                         DateTime nextDay = Date.AddDays(1);
+                        bool morningBreak = false, eveningBreak = false;
 
                         if (!this.Device.NightBreakDeactivation.DeactivateNightBreakInDayAfterHoliday ||
                             (!this.Device.NightBreakDeactivation.CheckDateIfIsSelectedDayOfWeek(prevDay) 
@@ -380,6 +381,7 @@ namespace WELTERIX.Devices.AstroA02
                             BreakEnd.Executable = !(Sunrize <= nightBreak.End && nightBreak.End <= Sunset);
 
                             Result.Add(BreakEnd);
+                            morningBreak = true;
                         }
 
                         if (!this.Device.NightBreakDeactivation.DeactivateNightBreakInDayBeforeHoliday ||
@@ -402,13 +404,15 @@ namespace WELTERIX.Devices.AstroA02
                             BreakBeg.Executable = !(Sunrize <= nightBreak.Begin && nightBreak.Begin <= Sunset);
 
                             Result.Add(BreakBeg);
+                            eveningBreak = true;
                         }
 
                         // With a break crossing midnight, sunrise or sunset is executable only if
-                        // it falls strictly between End and Begin. For example, with a break from
-                        // 23:00 to 05:00, a sunrise at 06:10 runs but a sunrise at 04:30 does not.
-                        Beg.Executable = (nightBreak.End < Sunrize && Sunrize < nightBreak.Begin);
-                        End.Executable = (nightBreak.End < Sunset && Sunset < nightBreak.Begin);
+                        // it falls outside the parts of the break kept today. For example, with a
+                        // break from 23:00 to 05:00, a sunrise at 06:10 runs but a sunrise at 04:30
+                        // does not, unless the morning part was deactivated.
+                        Beg.Executable = !(morningBreak && Sunrize <= nightBreak.End) && !(eveningBreak && nightBreak.Begin <= Sunrize);
+                        End.Executable = !(morningBreak && Sunset <= nightBreak.End) && !(eveningBreak && nightBreak.Begin <= Sunset);
                     }
                 }
 

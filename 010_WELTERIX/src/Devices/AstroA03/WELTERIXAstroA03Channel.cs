@@ -408,6 +408,7 @@ namespace WELTERIX.Devices.AstroA03
                                             // and weekday rules.
                                             DateTime prevDate = Date.AddDays(-1);
                                             DateTime nextDate = Date.AddDays(1);
+                                            bool morningBreak = false, eveningBreak = false;
 
                                             // The morning tail is kept unless the
                                             // day-after-holiday option is on and yesterday was a
@@ -432,6 +433,7 @@ namespace WELTERIX.Devices.AstroA03
                                                 if (nightBreakCommandEndPrev.Date < daylightTime.Start)
                                                     output.Add(nightBreakCommandEndPrev);
                                                 else output.Add(new WELTERIXAstroCommand(daylightTime.Start, RelayAction.On, AstroCommandType.TimeChange));
+                                                morningBreak = true;
                                             }
 
                                             // The evening part is kept unless the
@@ -460,16 +462,18 @@ namespace WELTERIX.Devices.AstroA03
                                                     output.Add(nightBreakCommandBeginPrev);
                                                     output.Add(new WELTERIXAstroCommand(daylightTime.Start, RelayAction.On, AstroCommandType.TimeChange));
                                                 }
+                                                eveningBreak = true;
                                             }
 
-                                            // With a break spanning midnight, the break covers
-                                            // everything outside (End, Begin). Sunrise and sunset
-                                            // take effect only when they fall strictly inside that
-                                            // gap. For example, with a break from 23:00 to 05:00,
-                                            // a sunrise at 04:30 is not executable and a sunrise
-                                            // at 06:00 is.
-                                            sunriseCommandSummerPrev.Executable = nightBreakWinter.End < sunriseSummerPrev && sunriseSummerPrev < nightBreakWinter.Begin;
-                                            sunsetCommandSummerPrev.Executable = nightBreakWinter.End < sunsetSummerPrev && sunsetSummerPrev < nightBreakWinter.Begin;
+                                            // With a break spanning midnight, the parts kept
+                                            // today cover the morning up to End and the evening
+                                            // from Begin. Sunrise and sunset take effect only
+                                            // outside them. For example, with a break from 23:00
+                                            // to 05:00, a sunrise at 04:30 is not executable
+                                            // unless the morning part was deactivated, and a
+                                            // sunrise at 06:00 is.
+                                            sunriseCommandSummerPrev.Executable = !(morningBreak && sunriseSummerPrev <= nightBreakWinter.End) && !(eveningBreak && nightBreakWinter.Begin <= sunriseSummerPrev);
+                                            sunsetCommandSummerPrev.Executable = !(morningBreak && sunsetSummerPrev <= nightBreakWinter.End) && !(eveningBreak && nightBreakWinter.Begin <= sunsetSummerPrev);
                                         }
                                     }
                                 }
@@ -514,6 +518,7 @@ namespace WELTERIX.Devices.AstroA03
                                         {
                                             DateTime prevDate = Date.AddDays(-1);
                                             DateTime nextDate = Date.AddDays(1);
+                                            bool morningBreak = false, eveningBreak = false;
 
                                             // The evening part of a summer break spanning
                                             // midnight, subject to tomorrow's holiday and weekday
@@ -533,6 +538,7 @@ namespace WELTERIX.Devices.AstroA03
                                                 nightBreakCommandBegin.Executable = !(sunriseSummer <= nightBreakSummer.Begin && nightBreakSummer.Begin <= sunsetSummer);
                                                 if (nightBreakCommandBegin.Date >= daylightTime.Start.Add(daylightTime.Delta))
                                                     output.Add(nightBreakCommandBegin);
+                                                eveningBreak = true;
                                             }
 
                                             // The morning tail of a summer break spanning
@@ -557,10 +563,11 @@ namespace WELTERIX.Devices.AstroA03
                                                     output.Add(
                                                         new WELTERIXAstroCommand(daylightTime.Start.Add(daylightTime.Delta), RelayAction.Off, AstroCommandType.TimeChange));
                                                 }
+                                                morningBreak = true;
                                             }
 
-                                            sunriseCommandSummer.Executable = nightBreakSummer.End < sunriseSummer && sunriseSummer < nightBreakSummer.Begin;
-                                            sunsetCommandSummer.Executable = nightBreakSummer.End < sunsetSummer && sunsetSummer < nightBreakSummer.Begin;
+                                            sunriseCommandSummer.Executable = !(morningBreak && sunriseSummer <= nightBreakSummer.End) && !(eveningBreak && nightBreakSummer.Begin <= sunriseSummer);
+                                            sunsetCommandSummer.Executable = !(morningBreak && sunsetSummer <= nightBreakSummer.End) && !(eveningBreak && nightBreakSummer.Begin <= sunsetSummer);
                                         }
                                     }
                                 }
@@ -598,6 +605,7 @@ namespace WELTERIX.Devices.AstroA03
                                         {
                                             DateTime prevDate = Date.AddDays(-1);
                                             DateTime nextDate = Date.AddDays(1);
+                                            bool morningBreak = false, eveningBreak = false;
 
                                             if (!Device.NightBreakDeactivation.DeactivateNightBreakInDayAfterHoliday ||
                                                 !Device.NightBreakDeactivation.CheckDateIfIsSelectedDayOfWeek(prevDate) &&
@@ -610,6 +618,7 @@ namespace WELTERIX.Devices.AstroA03
                                                 WELTERIXAstroCommand nightBreakCommandEnd = new WELTERIXAstroCommand(Date.Add(nightBreakSummer.End), RelayAction.On, AstroCommandType.BreakEnd);
                                                 nightBreakCommandEnd.Executable = !(sunriseSummer <= nightBreakSummer.End && nightBreakSummer.End <= sunsetSummer);
                                                 output.Add(nightBreakCommandEnd);
+                                                morningBreak = true;
                                             }
 
                                             if (!Device.NightBreakDeactivation.DeactivateNightBreakInDayBeforeHoliday ||
@@ -624,10 +633,11 @@ namespace WELTERIX.Devices.AstroA03
 
                                                 nightBreakCommandBegin.Executable = !(sunriseSummer <= nightBreakSummer.Begin && nightBreakSummer.Begin <= sunsetSummer);
                                                 output.Add(nightBreakCommandBegin);
+                                                eveningBreak = true;
                                             }
 
-                                            sunriseCommandSummer.Executable = nightBreakSummer.End < sunriseSummer && sunriseSummer < nightBreakSummer.Begin;
-                                            sunsetCommandSummer.Executable = nightBreakSummer.End < sunsetSummer && sunsetSummer < nightBreakSummer.Begin;
+                                            sunriseCommandSummer.Executable = !(morningBreak && sunriseSummer <= nightBreakSummer.End) && !(eveningBreak && nightBreakSummer.Begin <= sunriseSummer);
+                                            sunsetCommandSummer.Executable = !(morningBreak && sunsetSummer <= nightBreakSummer.End) && !(eveningBreak && nightBreakSummer.Begin <= sunsetSummer);
                                         }
                                     }
                                 }
@@ -688,6 +698,7 @@ namespace WELTERIX.Devices.AstroA03
                                             {
                                                 DateTime prevDate = Date.AddDays(-1);
                                                 DateTime nextDate = Date.AddDays(1);
+                                                bool morningBreak = false, eveningBreak = false;
 
                                                 // Morning tail of a summer break spanning midnight,
                                                 // subject to yesterday's rules. It is kept only if
@@ -704,6 +715,7 @@ namespace WELTERIX.Devices.AstroA03
                                                     WELTERIXAstroCommand nightBreakCommandEnd = new WELTERIXAstroCommand(Date.Add(nightBreakSummer.End), RelayAction.On, AstroCommandType.BreakEnd);
                                                     nightBreakCommandEnd.Executable = !(sunriseWinterNext <= nightBreakSummer.End && nightBreakSummer.End <= sunsetWinterNext);
                                                     if (nightBreakCommandEnd.Date < daylightTime.End) output.Add(nightBreakCommandEnd);
+                                                    morningBreak = true;
                                                 }
 
                                                 // Evening part of a summer break spanning midnight,
@@ -723,10 +735,11 @@ namespace WELTERIX.Devices.AstroA03
 
                                                     nightBreakCommandBegin.Executable = !(sunriseWinterNext <= nightBreakSummer.Begin && nightBreakSummer.Begin <= sunsetWinterNext);
                                                     if (nightBreakCommandBegin.Date < daylightTime.End) output.Add(nightBreakCommandBegin);
+                                                    eveningBreak = true;
                                                 }
 
-                                                sunriseCommandWinterNext.Executable = nightBreakSummer.End < sunriseWinterNext && sunriseWinterNext < nightBreakSummer.Begin;
-                                                sunsetCommandWinterNext.Executable = nightBreakSummer.End < sunsetWinterNext && sunsetWinterNext < nightBreakSummer.Begin;
+                                                sunriseCommandWinterNext.Executable = !(morningBreak && sunriseWinterNext <= nightBreakSummer.End) && !(eveningBreak && nightBreakSummer.Begin <= sunriseWinterNext);
+                                                sunsetCommandWinterNext.Executable = !(morningBreak && sunsetWinterNext <= nightBreakSummer.End) && !(eveningBreak && nightBreakSummer.Begin <= sunsetWinterNext);
                                             }
                                         }
                                     }
@@ -770,6 +783,7 @@ namespace WELTERIX.Devices.AstroA03
                                         {
                                             DateTime prevDate = Date.AddDays(-1);
                                             DateTime nextDate = Date.AddDays(1);
+                                            bool morningBreak = false, eveningBreak = false;
 
                                             // Morning tail of a winter break spanning midnight. If
                                             // it ends after End, a TimeChange Off at End is added
@@ -791,6 +805,7 @@ namespace WELTERIX.Devices.AstroA03
                                                     output.Add(nightBreakCommandEnd);
                                                     output.Add(new WELTERIXAstroCommand(daylightTime.End, RelayAction.Off, AstroCommandType.TimeChange));
                                                 }
+                                                morningBreak = true;
                                             }
 
                                             // Evening part of a winter break spanning midnight,
@@ -810,10 +825,11 @@ namespace WELTERIX.Devices.AstroA03
 
                                                 nightBreakCommandBegin.Executable = !(sunriseWinter <= nightBreakWinter.Begin && nightBreakWinter.Begin <= sunsetWinter);
                                                 if (nightBreakCommandBegin.Date >= daylightTime.End) output.Add(nightBreakCommandBegin);
+                                                eveningBreak = true;
                                             }
 
-                                            sunriseCommandWinter.Executable = nightBreakWinter.End < sunriseWinter && sunriseWinter < nightBreakWinter.Begin;
-                                            sunsetCommandWinter.Executable = nightBreakWinter.End < sunsetWinter && sunsetWinter < nightBreakWinter.Begin;
+                                            sunriseCommandWinter.Executable = !(morningBreak && sunriseWinter <= nightBreakWinter.End) && !(eveningBreak && nightBreakWinter.Begin <= sunriseWinter);
+                                            sunsetCommandWinter.Executable = !(morningBreak && sunsetWinter <= nightBreakWinter.End) && !(eveningBreak && nightBreakWinter.Begin <= sunsetWinter);
                                         }
                                     }
                                 }
@@ -851,6 +867,7 @@ namespace WELTERIX.Devices.AstroA03
                                         {
                                             DateTime prevDate = Date.AddDays(-1);
                                             DateTime nextDate = Date.AddDays(1);
+                                            bool morningBreak = false, eveningBreak = false;
 
                                             if (!Device.NightBreakDeactivation.DeactivateNightBreakInDayAfterHoliday ||
                                                 !Device.NightBreakDeactivation.CheckDateIfIsSelectedDayOfWeek(prevDate) &&
@@ -863,6 +880,7 @@ namespace WELTERIX.Devices.AstroA03
                                                 WELTERIXAstroCommand nightBreakCommandEnd = new WELTERIXAstroCommand(Date.Add(nightBreakWinter.End), RelayAction.On, AstroCommandType.BreakEnd);
                                                 nightBreakCommandEnd.Executable = !(sunriseWinter <= nightBreakWinter.End && nightBreakWinter.End <= sunsetWinter);
                                                 output.Add(nightBreakCommandEnd);
+                                                morningBreak = true;
                                             }
 
                                             if (!Device.NightBreakDeactivation.DeactivateNightBreakInDayBeforeHoliday ||
@@ -877,10 +895,11 @@ namespace WELTERIX.Devices.AstroA03
 
                                                 nightBreakCommandBegin.Executable = !(sunriseWinter <= nightBreakWinter.Begin && nightBreakWinter.Begin <= sunsetWinter);
                                                 output.Add(nightBreakCommandBegin);
+                                                eveningBreak = true;
                                             }
 
-                                            sunriseCommandWinter.Executable = nightBreakWinter.End < sunriseWinter && sunriseWinter < nightBreakWinter.Begin;
-                                            sunsetCommandWinter.Executable = nightBreakWinter.End < sunsetWinter && sunsetWinter < nightBreakWinter.Begin;
+                                            sunriseCommandWinter.Executable = !(morningBreak && sunriseWinter <= nightBreakWinter.End) && !(eveningBreak && nightBreakWinter.Begin <= sunriseWinter);
+                                            sunsetCommandWinter.Executable = !(morningBreak && sunsetWinter <= nightBreakWinter.End) && !(eveningBreak && nightBreakWinter.Begin <= sunsetWinter);
                                         }
                                     }
                                 }
