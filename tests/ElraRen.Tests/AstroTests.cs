@@ -169,6 +169,23 @@ namespace ElraRen.Tests
             Assert.Contains("04:00 BreakEnd On", seen);
             Assert.Contains(device.Sunrise(Winter).ToString(@"hh\:mm") + " Sunrise Off", seen);
             Assert.Contains(device.Sunset(Winter).ToString(@"hh\:mm") + " Sunset On", seen);
+
+            // The first command of a day's list stays in force once the list is checked.
+            CommandSet old = channel.GetCommands(Winter);
+            old.Validate();
+            Assert.True(old[0].Enabled);
+            WELTERIXAstroCommandCollection same = new WELTERIXAstroCommandCollection();
+            for (int i = 0; i < 3; i++)
+                same.Add(new WELTERIXAstroCommand(Winter, RelayAction.On, AstroCommandType.HDOption));
+            same.Validate();
+            Assert.Single(same);
+
+            // A break across midnight leaves the channel on between its end and its begin.
+            channel.NightBreak.Begin = new TimeSpan(22, 0, 0);
+            channel.NightBreak.End = new TimeSpan(5, 0, 0);
+            WELTERIXAstroCommandRangeCollection ranges = channel.GetCommandRange(Winter);
+            Assert.Equal(Winter.AddHours(5), ranges[0].Begin.Date);
+            Assert.Equal(Winter.AddHours(22), ranges[0].End.Date);
         }
 
         [Fact]

@@ -188,9 +188,9 @@ namespace WELTERIX.Devices
                                 }
                                 break;
                            }
-                    // Maps the state to 0 for Off and 1 otherwise, so this cast depends on Off and
-                    // On having those underlying values.
-                    relayDriverRelayState = (RelayState)((((Command)InnerList[i]).RelayState == RelayState.Off) ? 0 : 1);
+                    // The seeded state is the one before this command, 1 before an Off and 0
+                    // otherwise, so this cast depends on Off and On having those underlying values.
+                    relayDriverRelayState = (RelayState)((((Command)InnerList[i]).RelayState == RelayState.Off) ? 1 : 0);
                     break;
                  }
             }

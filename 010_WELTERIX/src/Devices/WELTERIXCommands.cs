@@ -127,8 +127,7 @@ namespace WELTERIX.Devices
     public class WELTERIXCommandCollection : System.Collections.CollectionBase
     {
         /// <summary>
-        /// Both flags are cleared by Add and AddRange. Setting an item through the indexer leaves
-        /// them as they are, so Sort and Validate can then skip work on a changed list.
+        /// Both flags are cleared by Add, AddRange and setting an item through the indexer.
         /// </summary>
         private bool isSorted = false;
         private bool isValidated = false;
@@ -182,6 +181,8 @@ namespace WELTERIX.Devices
             }
             set
             {
+                this.isSorted = false;
+                this.isValidated = false;
                 InnerList[Index] = value;
             }
         }
@@ -204,10 +205,10 @@ namespace WELTERIX.Devices
                         // removed as a duplicate.
                         if ((this[i] as WELTERIXAstroCommand).On == (this[i - 1] as WELTERIXAstroCommand).On)
                         {
-                            // i is not stepped back, so the element that moves into slot i is
-                            // never compared with slot i-1, and a third copy at the same time
-                            // stays.
-                            InnerList.RemoveAt(i);
+                            // i is stepped back, so the element that moves into slot i is
+                            // compared with slot i-1 as well, and a third copy at the same time
+                            // goes too.
+                            InnerList.RemoveAt(i--);
                         }
                         else
                         {

@@ -495,8 +495,8 @@ namespace WELTERIX.Devices.Astro
                                 || !Channel.Device.HolidayCollection.IsHoliday(after)));
                             // With both flags true, a 22:00–06:00 break gives on 06:00–22:00; with
                             // tac1 false, on starts at midnight.
-                            WELTERIXAstroCommand tcBegin = new WELTERIXAstroCommand(tac1 ? Date : Date.Add(end), RelayAction.On, tac1 ? AstroCommandType.DayBegin : AstroCommandType.BreakEnd);
-                            WELTERIXAstroCommand tcEnd = new WELTERIXAstroCommand(tac2 ? Date.AddDays(1) : Date.Add(begin), RelayAction.Off, tac2 ? AstroCommandType.DayEnd : AstroCommandType.BreakBegin);
+                            WELTERIXAstroCommand tcBegin = new WELTERIXAstroCommand(tac1 ? Date.Add(end) : Date, RelayAction.On, tac1 ? AstroCommandType.BreakEnd : AstroCommandType.DayBegin);
+                            WELTERIXAstroCommand tcEnd = new WELTERIXAstroCommand(tac2 ? Date.Add(begin) : Date.AddDays(1), RelayAction.Off, tac2 ? AstroCommandType.BreakBegin : AstroCommandType.DayEnd);
                             tac.Add(new WELTERIXAstroCommandRange(tcBegin, tcEnd));
                         }
                     }
