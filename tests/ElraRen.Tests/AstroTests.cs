@@ -233,6 +233,11 @@ namespace ElraRen.Tests
             WELTERIXAstroA01 device = new WELTERIXAstroA01(1);
             DateTime day = new DateTime(2025, 1, 15);
             Set plain = WELTERIXAstro.Calculations.GetSet(day, device, 0);
+            // Across New Year, with a time of day on the first date, every date counts.
+            TimeSpan days = TimeSpan.Zero;
+            for (int d = 0; d < 4; d++)
+                days += WELTERIXAstro.Calculations.GetSet(new DateTime(2024, 12, 30).AddDays(d), device, 0).TotalTime;
+            Assert.Equal(days, WELTERIXAstro.Calculations.GetSet(new DateTime(2024, 12, 30, 12, 0, 0), new DateTime(2025, 1, 2), device, 0).TotalTime);
             device.OnceCommandsEnabled = true;
             device.OnceCommands[0].Enabled = true;
             device.OnceCommands[0].Date = day.AddHours(12);

@@ -328,10 +328,11 @@ namespace WELTERIX.Devices
                     if (Channel < 0 || Channel >= breakArray.Length) throw new IndexOutOfRangeException("Index out of range.");
                     else
                     {
+                        if (breakArray[Channel] != null)
+                            breakArray[Channel].BreakChanged -= new Break.BreakChangedEvent(BreakCollection_BreakChanged);
                         breakArray[Channel] = value;
-                        // The collection subscribes to each assigned Break's change event. If the
-                        // same Break is assigned more than once, the handler is subscribed once
-                        // per assignment.
+                        // The collection subscribes to each assigned Break's change event and
+                        // leaves the replaced one's, so a Break assigned again is subscribed once.
                         breakArray[Channel].BreakChanged += new Break.BreakChangedEvent(BreakCollection_BreakChanged);
                         OnBreakCollectionChanged(this, new EventArgs());
                     }
@@ -665,6 +666,7 @@ namespace WELTERIX.Devices
                     if (Channel < 0 || Channel >= correctionArray.Length) throw new IndexOutOfRangeException("Index out of range.");
                     else
                     {
+                        correctionArray[Channel].CorrectionChanged -= new Correction.CorrectionChangedEvent(CorrectionCollection_CorrectionChanged);
                         correctionArray[Channel] = value;
                         correctionArray[Channel].CorrectionChanged += new Correction.CorrectionChangedEvent(CorrectionCollection_CorrectionChanged);
                         OnCorrectionCollectionChanged(this, new EventArgs());
@@ -1836,11 +1838,11 @@ namespace WELTERIX.Devices
                 // split does not change the result.
                 for (int i = Begin.Year; i <= End.Year; i++)
                 {
-                    DateTime beginDate = Begin.Year == i ? Begin : new DateTime(i, 1, 1);
+                    DateTime beginDate = Begin.Year == i ? Begin.Date : new DateTime(i, 1, 1);
                     DateTime finishDate = End.Year == i ? End : new DateTime(i, 12, 31);
 
-                    // End is inclusive. Because Begin keeps its time of day, stepping by one day
-                    // can skip the last date if End carries an earlier time.
+                    // End is inclusive. Days are stepped from midnight, so the last date counts
+                    // whatever time of day Begin and End carry.
                     for (DateTime I = beginDate; I <= finishDate; I = I.AddDays(1))
                     {
                         MathSet.Set currentSet = Calculations.GetSet(I, Device, Channel);
