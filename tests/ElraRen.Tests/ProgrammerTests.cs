@@ -83,6 +83,11 @@ namespace ElraRen.Tests
             Assert.Equal("Bojler", files[3].Name);
             Assert.Equal(DeviceType.WELTERIX701CH1, files[3].DeviceType);
             Assert.Equal(DeviceType.None, files[4].DeviceType);
+            int told = 0;
+            files.FileChanged += (s, e) => { throw new InvalidOperationException(); };
+            files.FileChanged += (s, e) => told++;
+            files[3] = copy;
+            Assert.Equal(1, told);
             Assert.Equal(Status.FrameError, programmer.WriteFile(16, file));
             programmer.Disconnect();
             Assert.False(programmer.IsConnected);

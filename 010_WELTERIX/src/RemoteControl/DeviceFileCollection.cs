@@ -108,13 +108,14 @@ namespace WELTERIX.RemoteControl
                     if (value != null)
                     {
                         // Subscribing lets later changes inside the new file be reported with its
-                        // slot index.
+                        // slot index; the replaced file is no longer reported.
+                        collection[Index].Changed -= new DeviceFile.ChangedEvent(FileCollection_FileChanged);
                         value.Changed += new DeviceFile.ChangedEvent(FileCollection_FileChanged);
                         collection[Index] = value;
                         // Replacing a slot is reported with every change flag set, because the
                         // whole file, name, identifier and memory, may differ.
                         if (FileChanged != null)
-                            FileChanged(this, new FileChangedEventArgs(Index,
+                            OnFileChanged(this, new FileChangedEventArgs(Index,
                                                                             (DeviceFile.ChangeType.FileName |
                                                                             DeviceFile.ChangeType.DeviceIdentifier |
                                                                             DeviceFile.ChangeType.Memory)));
