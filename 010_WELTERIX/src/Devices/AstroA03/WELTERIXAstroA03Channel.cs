@@ -721,7 +721,7 @@ namespace WELTERIX.Devices.AstroA03
                                                 // Evening part of a summer break spanning midnight,
                                                 // subject to tomorrow's rules. The begin is kept
                                                 // only before End, and the DHOption only when
-                                                // today's midnight is before End.
+                                                // the next midnight is before End.
                                                 if (!Device.NightBreakDeactivation.DeactivateNightBreakInDayBeforeHoliday ||
                                                     !Device.NightBreakDeactivation.CheckDateIfIsSelectedDayOfWeek(nextDate) &&
                                                     (!Device.NightBreakDeactivation.DeactivateNightBreakInHolidays || !Device.HolidayCollection.IsHoliday(nextDate)))
@@ -730,7 +730,7 @@ namespace WELTERIX.Devices.AstroA03
 
                                                     if (Device.NightBreakDeactivation.CheckDateIfIsSelectedDayOfWeek(nextDate) ||
                                                         Device.NightBreakDeactivation.DeactivateNightBreakInHolidays && Device.HolidayCollection.IsHoliday(nextDate))
-                                                        if (Date < daylightTime.End)
+                                                        if (Date.AddDays(1) < daylightTime.End)
                                                             output.Add(new WELTERIXAstroCommand(Date.AddDays(1), RelayAction.On, AstroCommandType.DHOption));
 
                                                     nightBreakCommandBegin.Executable = !(sunriseWinterNext <= nightBreakSummer.Begin && nightBreakSummer.Begin <= sunsetWinterNext);

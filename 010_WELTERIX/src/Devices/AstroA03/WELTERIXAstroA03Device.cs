@@ -604,11 +604,11 @@ namespace WELTERIX.Devices.AstroA03
 			DateTime DateOfEndSummertime = this.TimeSettings.GetEnd(Date.Year);
 
 			/* DODATKOWE USTAWIENIA CZASU LETNIEGO */
-			NB = this.ChannelCollection[Channel].NightBreakSummer;
+			NB = (DateOfBeginSummerTime.Date <= Date && Date < DateOfEndSummertime.Date) ? this.ChannelCollection[Channel].NightBreakSummer : this.ChannelCollection[Channel].NightBreakWinter;
 
 			if (NB.Active)
 			{
-				// On deactivated days the summer break is still listed, but with the second
+				// On deactivated days the season's break is still listed, but with the second
 				// argument false, so callers can show it without it taking effect.
 				if ((NDB.CheckDateIfIsSelectedDayOfWeek(Date)) || (HC.IsHoliday(Date) && NDB.DeactivateNightBreakInHolidays))
 				{
