@@ -138,7 +138,7 @@ namespace WELTERIX.Devices
 
                         foreach (HolidayCommandSet holidayCommandSet in holidayCommands)
                         {
-                            numberOfCommands += 1 + holidayCommandSet.HolidayCommandCollection.Count;
+                            numberOfCommands += holidayCommandSet.HolidayCommandCollection.Count;
                         }
 
                         foreach (CommonCommandSet commonCommandSet in commonCommands)
@@ -181,7 +181,7 @@ namespace WELTERIX.Devices
 
                         foreach (HolidayCommandSet holidayCommandSet in holidayCommands)
                         {
-                            numberOfCommands += 1 + holidayCommandSet.HolidayCommandCollection.Count;
+                            numberOfCommands += holidayCommandSet.HolidayCommandCollection.Count;
                         }
 
                         foreach (CommonCommandSet commonCommandSet in commonCommands)
@@ -482,7 +482,7 @@ namespace WELTERIX.Devices
 
             public override int GetHashCode()
             {
-                return base.GetHashCode() ^ begin.GetHashCode() ^ end.GetHashCode();
+                return begin.GetHashCode() ^ end.GetHashCode();
             }
 
             public override string ToString()
@@ -1766,7 +1766,9 @@ namespace WELTERIX.Devices
                     {
                         if (holidayCommandCollection != value)
                         {
+                            holidayCommandCollection.Changed -= holidayCommandCollection_Changed;
                             holidayCommandCollection = value;
+                            holidayCommandCollection.Changed += holidayCommandCollection_Changed;
 
                             OnChanged(EventArgs.Empty);
                         }
