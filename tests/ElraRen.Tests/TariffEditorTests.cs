@@ -64,6 +64,8 @@ namespace ElraRen.Tests
                 Form again = Open(main, opened);
                 Assert.Equal(device.Read(), opened.Device.Read());
                 Assert.Single(Find<ListBox>(again, "listBoxHolidayCommands").Items);
+                Assert.Single(device.HolidayCommands);
+                Assert.Single(((WELTERIX701)opened.Device).HolidayCommands);
                 Tree(again).SelectedNode = Tree(again).Nodes[0].Nodes[1].Nodes[0];
                 Assert.Single(Find<ListBox>(again, "listBoxCommands").Items);
                 Assert.Equal(device.Read(), opened.Device.Read());

@@ -39,8 +39,9 @@ namespace ElraRen.Forms {
 			Device.MemoryUsageChanged+=new WELTERIXTariff.MemoryUsageChangedEvent(device_MemoryUsageChanged);
 
 			this.treeView1.Nodes[0].Text=((WELTERIXDevice)Device).Name;
-			// Exactly one holiday set is added, matching maximumNumberOfCommandSets.
-			this.Device.HolidayCommands.Add(new WELTERIXTariff.HolidayCommandSet());
+			// A holiday set is added only where the device has none, so it keeps exactly one.
+			if(this.Device.HolidayCommands.Count==0)
+				this.Device.HolidayCommands.Add(new WELTERIXTariff.HolidayCommandSet());
 			this.treeView1.Nodes[0].Nodes[1].Text="Rozkazy tygodniowe";
 			treeView1.ExpandAll();
 			treeView1.SelectedNode=treeView1.Nodes[0];

@@ -112,9 +112,10 @@ namespace ElraRen.Forms
             this.Device.MemoryUsageChanged += device_MemoryUsageChanged;
             this.treeView1.Nodes[0].Text = ((WELTERIX.Devices.WELTERIXDevice)this.Device).Name;
 
-            // Each construction appends another HolidayCommandSet to the device. The tree is
-            // expected to already hold a second child under the root for it.
-            this.Device.HolidayCommands.Add(new WELTERIX.Devices.WELTERIXTariff.HolidayCommandSet());
+            // A HolidayCommandSet is added only where the device has none, so it keeps exactly one.
+            // The tree is expected to already hold a second child under the root for it.
+            if (this.Device.HolidayCommands.Count == 0)
+                this.Device.HolidayCommands.Add(new WELTERIX.Devices.WELTERIXTariff.HolidayCommandSet());
             this.treeView1.Nodes[0].Nodes[1].Text = "Rozkazy sezonowe";
             this.treeView1.Nodes[0].Nodes[1].ContextMenuStrip = this.contextMenuStrip1;
             this.treeView1.ExpandAll();
