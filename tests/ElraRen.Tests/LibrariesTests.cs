@@ -155,6 +155,13 @@ namespace ElraRen.Tests
             Assert.False(Ink(b, 30, hi));
             Assert.True(Ink(b, 125, hi));  // 12:00
             Assert.False(Ink(b, 125, lo));
+
+            // A range still on at the window's end is high and filled up to it.
+            g = Deutsch(new DateTime(2000, 1, 1), 6, 8, 18, 30);
+            g.BoxColor = Color.Red;
+            b = Draw(g);
+            Assert.True(Ink(b, 235, hi));  // 23:00
+            Assert.Equal(Color.Red.ToArgb(), b.GetPixel(215, hi + 10).ToArgb());
         }
 
         [Fact]
