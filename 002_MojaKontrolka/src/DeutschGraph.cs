@@ -279,8 +279,10 @@ namespace MojaKontrolka {
             pe.Graphics.DrawString(Text, Font, new SolidBrush(ForeColor), innerPadding.Left, innerPadding.Top);
 
             if (borderStyle == BorderStyle.FixedSingle) {
-                pe.Graphics.DrawRectangle(new Pen(Color.FromArgb(127, 157, 185), 1), 0, 0, Width - 1, Height - 1);
+                using (Pen border = new Pen(Color.FromArgb(127, 157, 185), 1))
+                    pe.Graphics.DrawRectangle(border, 0, 0, Width - 1, Height - 1);
             }
+            p.Dispose();
         }
     }
 

@@ -190,6 +190,7 @@ namespace DeutschGraph
 					}
 
 				}
+				pen.Dispose();
 			}
 			else
 			{
@@ -231,6 +232,8 @@ namespace DeutschGraph
 				{
 					components.Dispose();
 				}
+				// Detaches from the device, which outlives the cell.
+				Device = null;
 			}
 			base.Dispose( disposing );
 		}

@@ -224,7 +224,8 @@ namespace Controls {
             x2 = 72 * Width / 24 / 3;
             e.Graphics.DrawLine(in2, x1, bottomline, x2, bottomline);
             e.Graphics.DrawLine(in2, x2, bottomline, x2, height);
-            
+            in2.Dispose();
+            black.Dispose();
 
         }
 

@@ -104,6 +104,7 @@ namespace PDF
                 // and 144 px / 96 = 1.5 in high.
                 bitm.SetResolution(96.0f, 96.0f);
                 bitm.Save(chart1File, ImageFormat.Png);
+                bitm.Dispose();
                 p = raport.LastSection.AddParagraph("Kanał 1", "Bold");
                 // The view limits are OLE Automation dates, converted with FromOADate; a
                 // fractional part of .5 means 12:00 on that day.
@@ -138,6 +139,7 @@ namespace PDF
                 ch2.DrawToBitmap(bitm, ch2.Bounds);
                 bitm.SetResolution(96.0f, 96.0f);
                 bitm.Save(chart2File, ImageFormat.Png);
+                bitm.Dispose();
                 p = raport.LastSection.AddParagraph("Kanał 2", "Bold");
                 if (ch2.ChartAreas[0].AxisX.ScaleView.IsZoomed)
                 {

@@ -33,6 +33,7 @@ namespace PDF
 
             //tworze podstawowe zasoby raportu
             on.Save(onSymbolName); off.Save(offSymbolName); tn.Save(logoName);
+            on.Dispose(); off.Dispose(); tn.Dispose();
 
             PdfSharpCore.Pdf.PdfDocument doc = new PdfSharpCore.Pdf.PdfDocument();
             PdfSharpCore.Pdf.PdfPage page = doc.AddPage();
@@ -345,12 +346,11 @@ namespace PDF
             // gives 61 and the "Pozostało" form, 3 gives "Pozostały", and a result of 0 or below
             // also falls through to the last branch.
             int g1 = 71 - numerRozkazu;
-            // Polish plural agreement: exactly 1 takes the singular, 2 to 4 the paucal form,
-            // everything else the genitive plural. Values such as 22 to 24 also fall to the
-            // genitive branch here.
+            // Polish plural agreement: exactly 1 takes the singular, a number ending in 2 to 4
+            // (but not 12 to 14) the paucal form, everything else the genitive plural.
             if (g1 == 1)
                 raport.LastSection.AddParagraph("Pozostał 1 niezaprogramowany rozkaz", "Bold");
-            else if (g1 >= 2 && g1 <= 4)
+            else if (g1 % 10 >= 2 && g1 % 10 <= 4 && (g1 % 100 < 10 || g1 % 100 >= 20))
                 raport.LastSection.AddParagraph("Pozostały " + (71 - numerRozkazu) + " niezaprogramowane rozkazy", "Bold");
             else
                 raport.LastSection.AddParagraph("Pozostało " + (71 - numerRozkazu) + " niezaprogramowanych rozkazów", "Bold");

@@ -471,6 +471,9 @@ namespace PDF
             symbolOnBitmap.Save(onSymbolName);
             symbolOffBitmap.Save(offSymbolName);
             logoBitmap.Save(logoName);
+            symbolOnBitmap.Dispose();
+            symbolOffBitmap.Dispose();
+            logoBitmap.Dispose();
 
             //przygotowanie PDFa
             PdfDocument pdf = new PdfDocument();

@@ -139,6 +139,7 @@ namespace Controls
             {
                 e.Graphics.DrawLine(p, 0, hi, Width, hi);
             }
+            p.Dispose();
         }
     }
 }

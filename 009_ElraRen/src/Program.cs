@@ -93,9 +93,8 @@ namespace ElraRen
 					// Clearing the resolver stops the loader from fetching external entities or
 					// DTDs named in the file.
 					doc.XmlResolver = null;
-					// The stream is not closed here, so the file stays open after loading.
-					FileStream fs = new FileStream(path, FileMode.Open);
-					doc.Load(fs);
+					using (FileStream fs = new FileStream(path, FileMode.Open))
+						doc.Load(fs);
 
 					XmlNode nodea = doc.SelectSingleNode("/Database");
 

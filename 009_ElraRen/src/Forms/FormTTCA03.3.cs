@@ -251,6 +251,7 @@ namespace ElraRen.Forms {
         {
             FormProjectInformation iSQ = new FormProjectInformation(Project);
             iSQ.ShowDialog();
+            iSQ.Dispose();
         }
 
         /// <summary>
@@ -416,7 +417,9 @@ namespace ElraRen.Forms {
                                 raportPDF.CreatePDF(Project, Device, sfd.FileName, FormSavePDFRaportAstro.AddSwitchInformations, FormSavePDFRaportAstro.AddSwitchInformationsFrom, FormSavePDFRaportAstro.AddSwitchInformationsTo, FormSavePDFRaportAstro.OpenFileAfterCreate);
                             }
                         }
+                        sfd.Dispose();
                     }
+                    FormSavePDFRaportAstro.Dispose();
                 }
                 else {
                     FormSavePDFRaportAstro FormSavePDFRaportAstro = new FormSavePDFRaportAstro(enableAdd);
@@ -439,7 +442,9 @@ namespace ElraRen.Forms {
                                 raportPDF.CreatePDF(Project, Device, sfd.FileName, FormSavePDFRaportAstro.AddSwitchInformations, FormSavePDFRaportAstro.AddSwitchInformationsFrom, FormSavePDFRaportAstro.AddSwitchInformationsTo, FormSavePDFRaportAstro.OpenFileAfterCreate);
                             }
                         }
+                        sfd.Dispose();
                     }
+                    FormSavePDFRaportAstro.Dispose();
                 }
             }
         }

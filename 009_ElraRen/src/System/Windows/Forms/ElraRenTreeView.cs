@@ -49,12 +49,12 @@ namespace System.Windows.Forms
                 // IsSelected can be true while the state lacks Selected (for example when the tree
                 // lacks focus); that case gets the muted fill.
                 if ((e.State & TreeNodeStates.Selected) != 0)
-                    e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 236, 181)), r);
+                    using (SolidBrush fill = new SolidBrush(Color.FromArgb(255, 236, 181))) e.Graphics.FillRectangle(fill, r);
                 else
-                    e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(236, 233, 216)), r);
+                    using (SolidBrush fill = new SolidBrush(Color.FromArgb(236, 233, 216))) e.Graphics.FillRectangle(fill, r);
             }
             else
-                e.Graphics.FillRectangle(new SolidBrush(e.Node.TreeView.BackColor), r);
+                using (SolidBrush fill = new SolidBrush(e.Node.TreeView.BackColor)) e.Graphics.FillRectangle(fill, r);
 
             TextFormatFlags flags = TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
             TextRenderer.DrawText(e.Graphics, e.Node.Text, nodeFont, r, foreColor, flags);
