@@ -235,7 +235,8 @@ namespace MojaKontrolka {
                         // A range still open past the window stops the walk at the high level, so
                         // the closing segment stays high, and its box filled, to the right edge.
                         y = Height - innerPadding.Bottom - Font.Height - (int)hiLevel;
-                        pe.Graphics.FillRectangle(new SolidBrush(boxColor), new Rectangle(x + 1, y, Width - innerPadding.Right - 1 - x, Height - innerPadding.Bottom - Font.Height - (int)loLevel - y));
+                        using (SolidBrush box = new SolidBrush(boxColor))
+                            pe.Graphics.FillRectangle(box, new Rectangle(x + 1, y, Width - innerPadding.Right - 1 - x, Height - innerPadding.Bottom - Font.Height - (int)loLevel - y));
                         break;
                     }
                 }
