@@ -34,13 +34,13 @@ namespace AstronomyCalculations
             if (y == double.NaN)
                 y = 0;
 
-            double _v = atan2d(y, x); //true anomaly
+            double v = atan2d(y, x); //true anomaly
 
             double r = sqrt(x * x + y * y);
             if (r == double.NaN)
                 r = 0;
 
-            double TrueLongitude = _v + w;
+            double TrueLongitude = v + w;
             if (TrueLongitude < 0 || TrueLongitude > 360)
                 TrueLongitude = rev(TrueLongitude);
 
@@ -114,11 +114,10 @@ namespace AstronomyCalculations
             return X;
         }
 
-        public static double atan2d(double qqq, double qqq1)
+        public static double atan2d(double y, double x)
         {
 
-            double x = RADEG * atan2(qqq, qqq1); 
-            return x;
+            return RADEG * atan2(y, x);
         }
         // other better/native options are Math.Atan2(y,x);
 
