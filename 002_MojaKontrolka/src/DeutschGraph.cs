@@ -23,7 +23,7 @@ namespace MojaKontrolka {
         private BorderStyle borderStyle = BorderStyle.FixedSingle;
         private DateTime beginDate = new DateTime(2000, 1, 1);
         private int days = 1;
-        private Set ala = new Set();
+        private Set timeSet = new Set();
         private Color lineColor = Color.Blue;
         private Color boxColor = Color.FromArgb(255, 128, 128);
         private Color cursorColor = Color.Black;
@@ -37,19 +37,19 @@ namespace MojaKontrolka {
             Width = 300;
             Height = 48;
             // With Days at 1, only the first of these sample ranges falls inside the window.
-            ala.Ranges.Add(new Range(new DateTime(2000, 1, 1, 9, 0, 0), new DateTime(2000, 1, 1, 9, 1, 0)));
-            ala.Ranges.Add(new Range(new DateTime(2000, 1, 2, 9, 0, 0), new DateTime(2000, 1, 2, 11, 0, 0)));
-            ala.Ranges.Add(new Range(new DateTime(2000, 1, 3, 9, 0, 0), new DateTime(2000, 1, 3, 12, 0, 0)));
+            timeSet.Ranges.Add(new Range(new DateTime(2000, 1, 1, 9, 0, 0), new DateTime(2000, 1, 1, 9, 1, 0)));
+            timeSet.Ranges.Add(new Range(new DateTime(2000, 1, 2, 9, 0, 0), new DateTime(2000, 1, 2, 11, 0, 0)));
+            timeSet.Ranges.Add(new Range(new DateTime(2000, 1, 3, 9, 0, 0), new DateTime(2000, 1, 3, 12, 0, 0)));
             // Every mouse move repaints the control, so drawing goes through a buffer.
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
         }
         
-        public Set Ala {
+        public Set TimeSet {
             get {
-                return ala;
+                return timeSet;
             }
             set {
-                ala = value;
+                timeSet = value;
                 Invalidate();
             }
         }
@@ -173,7 +173,7 @@ namespace MojaKontrolka {
 
             int x = 0;
             // The trace starts at the low level.
-            int y = Height - innerPadding.Bottom - Font.Height - (int)loLevel;
+            int y = Height - innerPadding.Bottom - Font.Height - loLevel;
 
             p.Color = lineColor;
             x = innerPadding.Left;
@@ -184,20 +184,20 @@ namespace MojaKontrolka {
             int x2, y2;
             // The trace is drawn left to right, always continuing from the previous x and y, so
             // the ranges are walked in ascending time order.
-            foreach (Range r in ala.Ranges) {
+            foreach (Range r in timeSet.Ranges) {
                 // A range that began before BeginDate gets no rising edge. Its end block below
                 // then fills from the current x, so the range shows as already high at the left
                 // edge.
                 if (r.Begin.Value >= beginDate) {
                     if (r.Begin.Value <= beginDate.AddDays(days)) {
-                        y = Height - innerPadding.Bottom - Font.Height - (int)loLevel;
+                        y = Height - innerPadding.Bottom - Font.Height - loLevel;
 
                         // Maps a time to an x pixel: the fraction of the Days window, times the
                         // plot width, plus the left padding. For example, with Width 300, padding
                         // 5 and Days 1, a 09:00 start gives 0.375 × 290 = 108.75, which truncates
                         // to 108, so x is 113.
                         x2 = (int)((r.Begin.Value - beginDate).TotalDays / days * (Width - innerPadding.Left - innerPadding.Right) + innerPadding.Left);
-                        y2 = Height - innerPadding.Bottom - Font.Height - (int)hiLevel;
+                        y2 = Height - innerPadding.Bottom - Font.Height - hiLevel;
 
                         pe.Graphics.DrawLine(p, x, y, x2, y);
                         pe.Graphics.DrawLine(p, x2, y, x2, y2);
@@ -207,7 +207,7 @@ namespace MojaKontrolka {
                     else {
                         // The first range starting after the window stops the walk at the low
                         // level. The closing segment then runs low to the right edge.
-                        y = Height - innerPadding.Bottom - Font.Height - (int)loLevel;
+                        y = Height - innerPadding.Bottom - Font.Height - loLevel;
                         break;
                     }
                 }
@@ -215,17 +215,15 @@ namespace MojaKontrolka {
                 // falling edge is still drawn; a range that ended before the window is skipped.
                 if (r.End.Value >= beginDate) {
                     if (r.End.Value <= beginDate.AddDays(days)) {
-                        y = Height - innerPadding.Bottom - Font.Height - (int)hiLevel;
+                        y = Height - innerPadding.Bottom - Font.Height - hiLevel;
 
-                        TimeSpan e = r.End.Value - beginDate;
-
-                        x2 = (int)(e.TotalDays / days * (Width - innerPadding.Left - innerPadding.Right) + innerPadding.Left);
-                        y2 = Height - innerPadding.Bottom - Font.Height - (int)loLevel;
+                        x2 = (int)((r.End.Value - beginDate).TotalDays / days * (Width - innerPadding.Left - innerPadding.Right) + innerPadding.Left);
+                        y2 = Height - innerPadding.Bottom - Font.Height - loLevel;
 
                         // The box spans from one pixel right of the rising edge to the falling
                         // edge. Its height is hiLevel minus loLevel, which is 20 pixels with the
                         // defaults.
-                        pe.Graphics.FillRectangle(new SolidBrush(boxColor), new Rectangle(x + 1, Height - innerPadding.Bottom - Font.Height - (int)hiLevel, x2 - x, Height - innerPadding.Bottom - Font.Height - (int)loLevel - y));
+                        pe.Graphics.FillRectangle(new SolidBrush(boxColor), new Rectangle(x + 1, Height - innerPadding.Bottom - Font.Height - hiLevel, x2 - x, Height - innerPadding.Bottom - Font.Height - loLevel - y));
                         pe.Graphics.DrawLine(p, x, y, x2, y);
                         pe.Graphics.DrawLine(p, x2, y, x2, y2);
                         x = x2;
@@ -234,9 +232,9 @@ namespace MojaKontrolka {
                     else {
                         // A range still open past the window stops the walk at the high level, so
                         // the closing segment stays high, and its box filled, to the right edge.
-                        y = Height - innerPadding.Bottom - Font.Height - (int)hiLevel;
+                        y = Height - innerPadding.Bottom - Font.Height - hiLevel;
                         using (SolidBrush box = new SolidBrush(boxColor))
-                            pe.Graphics.FillRectangle(box, new Rectangle(x + 1, y, Width - innerPadding.Right - 1 - x, Height - innerPadding.Bottom - Font.Height - (int)loLevel - y));
+                            pe.Graphics.FillRectangle(box, new Rectangle(x + 1, y, Width - innerPadding.Right - 1 - x, Height - innerPadding.Bottom - Font.Height - loLevel - y));
                         break;
                     }
                 }

@@ -94,7 +94,7 @@ namespace ElraRen.Tests
                 schedule.Show();
                 Find<DateTimePicker>(schedule, "dateTimePicker1").Value = day;
                 Assert.Equal(new[] { day, day.AddHours(6), day + device.Sunset(day), day.AddDays(1) },
-                    ((MojaKontrolka.DeutschGraph)Find<Control>(schedule, "deutschGraph1")).Ala.Steps.ConvertAll(s => s.Value));
+                    ((MojaKontrolka.DeutschGraph)Find<Control>(schedule, "deutschGraph1")).TimeSet.Steps.ConvertAll(s => s.Value));
                 FormSwitchInformationA03 info = schedule.ShowSwitchInformation(0, day.AddMinutes(6 * 60 + 18));
                 Assert.Equal("Wyłączony (0)", Find<Label>(info, "label6").Text);
                 Assert.Equal(AstroCommandType.OnceBegin, FormDailySheduleA03.rozkaz);

@@ -142,7 +142,7 @@ namespace ElraRen.Tests
             Set s = new Set();
             for (int i = 0; i < hours.Length; i += 2)
                 s.Ranges.Add(new MathSet.Range(new DateTime(2000, 1, 1).AddHours(hours[i]), new DateTime(2000, 1, 1).AddHours(hours[i + 1])));
-            return new MojaKontrolka.DeutschGraph { Width = 250, Height = 80, Ala = s, BeginDate = begin, Days = 1, BoxColor = Color.White, GridColor = Color.White, ForeColor = Color.White };
+            return new MojaKontrolka.DeutschGraph { Width = 250, Height = 80, TimeSet = s, BeginDate = begin, Days = 1, BoxColor = Color.White, GridColor = Color.White, ForeColor = Color.White };
         }
 
         [Fact]

@@ -74,7 +74,7 @@ namespace ElraRen.Forms
 			{
 				graphs[channel].BeginDate = from;
 				graphs[channel].Days = (to - from).Days + 1;
-				graphs[channel].Ala = device.ChannelCollection[channel].Enabled ? device.ChannelCollection[channel].GetSet(from, to) : new Set();
+				graphs[channel].TimeSet = device.ChannelCollection[channel].Enabled ? device.ChannelCollection[channel].GetSet(from, to) : new Set();
 			}
 		}
 

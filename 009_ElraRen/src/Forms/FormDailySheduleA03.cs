@@ -76,12 +76,12 @@ namespace ElraRen.Forms
 			{
 				graphs[channel].BeginDate = date;
 				graphs[channel].Days = 1;
-				graphs[channel].Ala = device.ChannelCollection[channel].Enabled ? device.ChannelCollection[channel].GetSet(date) : new Set();
+				graphs[channel].TimeSet = device.ChannelCollection[channel].Enabled ? device.ChannelCollection[channel].GetSet(date) : new Set();
 				// An enabled one-time command forces its state for its period: its set is the time it
 				// leaves the channel on.
 				OnceCommand once = device.ChannelCollection[channel].OnceCommand;
 				if (device.ChannelCollection[channel].Enabled && once.Enabled)
-					graphs[channel].Ala = once.ChannelState == RelayState.On ? graphs[channel].Ala | once.GetSet() : graphs[channel].Ala & once.GetSet();
+					graphs[channel].TimeSet = once.ChannelState == RelayState.On ? graphs[channel].TimeSet | once.GetSet() : graphs[channel].TimeSet & once.GetSet();
 			}
 		}
 
