@@ -44,12 +44,12 @@ namespace DeutschGraph
 				// Detach from the old device so its changes no longer repaint this cell.
 				if (device != null)
 				{
-					((WELTERIX.Devices.WELTERIXDevice) device).Changed -= new EventHandler(device_DeviceChanged);
+					device.Changed -= new EventHandler(device_DeviceChanged);
 				}
 				device = value;
 				if (device != null)
 				{
-					((WELTERIX.Devices.WELTERIXDevice) device).Changed += new EventHandler(device_DeviceChanged);
+					device.Changed += new EventHandler(device_DeviceChanged);
 				}
 				Invalidate();
 			}
@@ -99,7 +99,7 @@ namespace DeutschGraph
 				Pen pen = new System.Drawing.Pen(Color.Black);
 				pe.Graphics.DrawLine(pen, 0, 16, Width-1, 16);
 
-				if ((int) date.DayOfWeek == (int) DayOfWeek.Sunday)
+				if (date.DayOfWeek == DayOfWeek.Sunday)
 				{
 					pe.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(0x20, Color.Red)),
 						new RectangleF(0, 0, Width, 16));
@@ -112,8 +112,8 @@ namespace DeutschGraph
 
 					offset = 2;
 					pen.Width = 2;
-					if ((((WELTERIX.Devices.WELTERIXDevice) device).HolidayCollection != null) &&
-						((WELTERIX.Devices.WELTERIXDevice) device).HolidayCollection.IsHoliday(Date))
+					if ((device.HolidayCollection != null) &&
+						device.HolidayCollection.IsHoliday(Date))
 					{
 						if ((device.HolidayCommands != null) &&
 							(device.HolidayCommands[0].HolidayCommandCollection.Count != 0))
