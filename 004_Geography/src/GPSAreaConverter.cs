@@ -32,11 +32,11 @@ namespace Geography {
             return properties.Sort(new string[] {  "Position", "Width", "Height" });
         }
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) {
-            bool peerResult = (sourceType == typeof(String));
-            if (!peerResult) {
-                peerResult = base.CanConvertFrom(context, sourceType);
+            bool result = (sourceType == typeof(String));
+            if (!result) {
+                result = base.CanConvertFrom(context, sourceType);
             }
-            return peerResult;
+            return result;
         }
         public override Object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, Object value) {
             String stringValue = value as String;
@@ -90,12 +90,12 @@ namespace Geography {
             return result;
         }
         public override bool CanConvertTo(ITypeDescriptorContext context,  Type destinationType) {
-            bool peerResult = (destinationType == typeof(InstanceDescriptor));
-            if (!peerResult)
+            bool result = (destinationType == typeof(InstanceDescriptor));
+            if (!result)
             {
-                peerResult = base.CanConvertTo(context, destinationType);
+                result = base.CanConvertTo(context, destinationType);
             }
-            return peerResult;
+            return result;
         }
         public override Object ConvertTo(ITypeDescriptorContext context,  CultureInfo culture,  object value,  Type destinationType) {
             Object result = null;

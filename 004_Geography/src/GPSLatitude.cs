@@ -106,7 +106,7 @@ namespace Geography
             {
                 // Integer division truncates toward zero, so -162605 seconds gives -45; the sign
                 // shows up only here, because Minute and Second use the absolute value.
-                return ( int )( this.value / SecondsPerDegree );
+                return this.value / SecondsPerDegree;
             }
         }
 
@@ -120,7 +120,7 @@ namespace Geography
             {
                 // The absolute value keeps the minute within 0 through 59 for southern values;
                 // -162605 gives 10.
-                return ( int )( Math.Abs( value ) / SecondsPerMinute ) % MinutesPerDegree;
+                return Math.Abs( value ) / SecondsPerMinute % MinutesPerDegree;
             }
         }
 
@@ -133,7 +133,7 @@ namespace Geography
             get
             {
                 // This follows the same absolute-value rule as Minute; -162605 gives 5.
-                return ( int )Math.Abs( value ) % SecondsPerMinute;
+                return Math.Abs( value ) % SecondsPerMinute;
             }
         }
 
@@ -171,7 +171,7 @@ namespace Geography
             get
             {
                 // This truncates toward zero: -90 seconds gives -1, not -2.
-                return ( int )( this.value / SecondsPerMinute );
+                return this.value / SecondsPerMinute;
             }
         }
 
@@ -253,11 +253,11 @@ namespace Geography
         /// <returns>Culture sensitive string</returns>
         public override string ToString()
         {
-            string buttom = "{0}°{1:D2}'{2:D2}\"{3}";
+            string format = "{0}°{1:D2}'{2:D2}\"{3}";
             // The hemisphere letter follows the sign of the total, not of Degree, because Degree
             // truncates to 0 below one degree: -1800 seconds prints 0°30'00"S.
             object[] parameters = new object[] { Math.Abs( Degree ), Minute, Second, value < 0 ? "S" : "N" };
-            return String.Format( buttom, parameters );
+            return String.Format( format, parameters );
         }
 
         #region IComparer<GPSLatitude> Members
