@@ -35,7 +35,7 @@ namespace Controls {
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.Name = "HDDHGraph";
             this.Size = new System.Drawing.Size( 593, 40 );
-            this.Paint += new System.Windows.Forms.PaintEventHandler( this.SetGraph_Paint );
+            this.Paint += new System.Windows.Forms.PaintEventHandler( this.HDDHGraph_Paint );
             this.ResumeLayout( false );
 
         }
@@ -118,12 +118,12 @@ namespace Controls {
         /// level (y = bottomline). Each x2 becomes the next x1, so the steps join up. X positions
         /// are in units of Width/72, which is 24 units per section.
         /// </summary>
-        private void SetGraph_Paint(object sender, PaintEventArgs e)
+        private void HDDHGraph_Paint(object sender, PaintEventArgs e)
         {
             // This margin keeps both levels inside the control.
             int height = 4;
             int bottomline = Height - height;
-            Pen in2 = new Pen(color);
+            Pen linePen = new Pen(color);
 
             int x1, x2;
 
@@ -141,19 +141,19 @@ namespace Controls {
             // Multiplying before dividing keeps integer truncation small. For Width 593: 2*593/24
             // = 49, and 49/3 = 16.
             x2 = 2*Width/24/3;
-            e.Graphics.DrawLine(in2, x1, bottomline, x2, bottomline);
-            e.Graphics.DrawLine(in2, x2, bottomline, x2, height);
+            e.Graphics.DrawLine(linePen, x1, bottomline, x2, bottomline);
+            e.Graphics.DrawLine(linePen, x2, bottomline, x2, height);
             x1 = x2;
             x2 = 7 * Width / 24 / 3;
-            e.Graphics.DrawLine(in2, x1, height, x2, height);
-            e.Graphics.DrawLine(in2, x2, height, x2, bottomline);
+            e.Graphics.DrawLine(linePen, x1, height, x2, height);
+            e.Graphics.DrawLine(linePen, x2, height, x2, bottomline);
             x1 = x2;
             x2 = 19 * Width / 24 / 3;
-            e.Graphics.DrawLine(in2, x1, bottomline, x2, bottomline);
-            e.Graphics.DrawLine(in2, x2, bottomline, x2, height);
+            e.Graphics.DrawLine(linePen, x1, bottomline, x2, bottomline);
+            e.Graphics.DrawLine(linePen, x2, bottomline, x2, height);
             x1 = x2;
             x2 = 22 * Width / 24 / 3;
-            e.Graphics.DrawLine(in2, x1, height, x2, height);
+            e.Graphics.DrawLine(linePen, x1, height, x2, height);
 
             // With dhActive set, units 22 to 24 keep the coloured line high and outline the low
             // edge in dotted white. Otherwise the line drops to low. Either way x2 ends at the
@@ -163,30 +163,30 @@ namespace Controls {
                 e.Graphics.DrawLine(black, x2, height, x2, bottomline);
                 x1 = x2;
                 x2 = 24 * Width / 24 / 3;
-                e.Graphics.DrawLine(in2, x1, height, x2, height);
+                e.Graphics.DrawLine(linePen, x1, height, x2, height);
                 e.Graphics.DrawLine(black, x1, bottomline, x2, bottomline);
                 e.Graphics.DrawLine(black, x2, bottomline, x2, height);
             }else
             {
-                e.Graphics.DrawLine(in2, x2, height, x2, bottomline);
+                e.Graphics.DrawLine(linePen, x2, height, x2, bottomline);
                 x1 = x2;
                 x2 = 24 * Width / 24 / 3;
-                e.Graphics.DrawLine(in2, x1, bottomline, x2, bottomline);
-                e.Graphics.DrawLine(in2, x2, bottomline, x2, height);
+                e.Graphics.DrawLine(linePen, x1, bottomline, x2, bottomline);
+                e.Graphics.DrawLine(linePen, x2, bottomline, x2, height);
             }
             
             
             x1 = x2;
             x2 = 31 * Width / 24 / 3;
-            e.Graphics.DrawLine(in2, x1, height, x2, height);
-            e.Graphics.DrawLine(in2, x2, height, x2, bottomline);
+            e.Graphics.DrawLine(linePen, x1, height, x2, height);
+            e.Graphics.DrawLine(linePen, x2, height, x2, bottomline);
             x1 = x2;
             x2 = 43 * Width / 24 / 3;
-            e.Graphics.DrawLine(in2, x1, bottomline, x2, bottomline);
-            e.Graphics.DrawLine(in2, x2, bottomline, x2, height);
+            e.Graphics.DrawLine(linePen, x1, bottomline, x2, bottomline);
+            e.Graphics.DrawLine(linePen, x2, bottomline, x2, height);
             x1 = x2;
             x2 = 48 * Width / 24 / 3;
-            e.Graphics.DrawLine(in2, x1, height, x2, height);
+            e.Graphics.DrawLine(linePen, x1, height, x2, height);
             
             // Same as the first optional period, for units 48 to 50 under hdActive. It ends at the
             // second divider.
@@ -195,36 +195,36 @@ namespace Controls {
                 e.Graphics.DrawLine(black, x2, height, x2, bottomline);
                 x1 = x2;
                 x2 = 50 * Width / 24 / 3;
-                e.Graphics.DrawLine(in2, x1, height, x2, height);
+                e.Graphics.DrawLine(linePen, x1, height, x2, height);
                 e.Graphics.DrawLine(black, x1, bottomline, x2, bottomline);
                 e.Graphics.DrawLine(black, x2, bottomline, x2,height);
             }else
             {
-                e.Graphics.DrawLine(in2, x2, height, x2, bottomline);
+                e.Graphics.DrawLine(linePen, x2, height, x2, bottomline);
                 x1 = x2;
                 x2 = 50 * Width / 24 / 3;
-                e.Graphics.DrawLine(in2, x1, bottomline, x2, bottomline);
-                e.Graphics.DrawLine(in2, x2, bottomline, x2, height);
+                e.Graphics.DrawLine(linePen, x1, bottomline, x2, bottomline);
+                e.Graphics.DrawLine(linePen, x2, bottomline, x2, height);
             }
             
             x1 = x2;
             x2 = 55 * Width / 24 / 3;
-            e.Graphics.DrawLine(in2, x1, height, x2, height);
-            e.Graphics.DrawLine(in2, x2, height, x2, bottomline);
+            e.Graphics.DrawLine(linePen, x1, height, x2, height);
+            e.Graphics.DrawLine(linePen, x2, height, x2, bottomline);
             x1 = x2;
             x2 = 67 * Width / 24 / 3;
-            e.Graphics.DrawLine(in2, x1, bottomline, x2, bottomline);
-            e.Graphics.DrawLine(in2, x2, bottomline, x2, height);
+            e.Graphics.DrawLine(linePen, x1, bottomline, x2, bottomline);
+            e.Graphics.DrawLine(linePen, x2, bottomline, x2, height);
             x1 = x2;
             x2 = 70 * Width / 24 / 3;
-            e.Graphics.DrawLine(in2, x1, height, x2, height);
-            e.Graphics.DrawLine(in2, x2, bottomline, x2, height);
+            e.Graphics.DrawLine(linePen, x1, height, x2, height);
+            e.Graphics.DrawLine(linePen, x2, bottomline, x2, height);
             x1 = x2;
             // Unit 72 equals Width, so the last step reaches the right edge.
             x2 = 72 * Width / 24 / 3;
-            e.Graphics.DrawLine(in2, x1, bottomline, x2, bottomline);
-            e.Graphics.DrawLine(in2, x2, bottomline, x2, height);
-            in2.Dispose();
+            e.Graphics.DrawLine(linePen, x1, bottomline, x2, bottomline);
+            e.Graphics.DrawLine(linePen, x2, bottomline, x2, height);
+            linePen.Dispose();
             black.Dispose();
 
         }
