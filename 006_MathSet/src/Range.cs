@@ -68,8 +68,7 @@ namespace MathSet
 
         public override string ToString()
         {
-            DateTime left = begin.Value;
-            return left.ToString() + ", " + end.Value.ToString();
+            return begin.Value.ToString() + ", " + end.Value.ToString();
         }
     }
 }
