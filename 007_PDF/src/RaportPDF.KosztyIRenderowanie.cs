@@ -611,8 +611,7 @@ namespace PDF
             {
                 return input;
             }
-            string firstLert = input.Substring(0, 1);
-            return firstLert.ToUpper() + input.Remove(0, 1);
+            return input.Substring(0, 1).ToUpper() + input.Remove(0, 1);
         }
         /// <summary>
         /// Must run on the document before any paragraph that uses "Heading1", "Bold" or

@@ -22,9 +22,9 @@ namespace PDF
             // The images are written next to the application because MigraDoc AddImage takes a
             // file path; the report depends on these files existing when it is rendered, so this
             // must run before any table adds an image.
-            offSymbolName = Path.Combine(appPath, "symbolOFF.png");
-            onSymbolName = Path.Combine(appPath, "symbolON.png");
-            logoName = Path.Combine(appPath, "TN.png");
+            offSymbolName = Path.Combine(temporaryFolder, "symbolOFF.png");
+            onSymbolName = Path.Combine(temporaryFolder, "symbolON.png");
+            logoName = Path.Combine(temporaryFolder, "TN.png");
 
             Bitmap off = Properties.Resource.symbolOFF;
             Bitmap on = Properties.Resource.symbolON;
@@ -345,15 +345,15 @@ namespace PDF
             // is read after both loops have advanced it. With 10 commands already numbered it
             // gives 61 and the "Pozostało" form, 3 gives "Pozostały", and a result of 0 or below
             // also falls through to the last branch.
-            int g1 = 71 - numerRozkazu;
+            int pozostale = 71 - numerRozkazu;
             // Polish plural agreement: exactly 1 takes the singular, a number ending in 2 to 4
             // (but not 12 to 14) the paucal form, everything else the genitive plural.
-            if (g1 == 1)
+            if (pozostale == 1)
                 raport.LastSection.AddParagraph("Pozostał 1 niezaprogramowany rozkaz", "Bold");
-            else if (g1 % 10 >= 2 && g1 % 10 <= 4 && (g1 % 100 < 10 || g1 % 100 >= 20))
-                raport.LastSection.AddParagraph("Pozostały " + (71 - numerRozkazu) + " niezaprogramowane rozkazy", "Bold");
+            else if (pozostale % 10 >= 2 && pozostale % 10 <= 4 && (pozostale % 100 < 10 || pozostale % 100 >= 20))
+                raport.LastSection.AddParagraph("Pozostały " + pozostale + " niezaprogramowane rozkazy", "Bold");
             else
-                raport.LastSection.AddParagraph("Pozostało " + (71 - numerRozkazu) + " niezaprogramowanych rozkazów", "Bold");
+                raport.LastSection.AddParagraph("Pozostało " + pozostale + " niezaprogramowanych rozkazów", "Bold");
         }
 
         private void WypiszListeRozkazowSwiatecznych(WELTERIXTariff welterix, ChannelCount liczbaKanalow)

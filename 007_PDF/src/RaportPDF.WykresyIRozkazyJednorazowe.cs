@@ -77,8 +77,8 @@ namespace PDF
             p.Format.SpaceAfter = Unit.FromMillimeter(6);
             p.Format.Borders.Bottom.Visible = true;
 
-            var chart1File = Path.Combine(appPath, "Wykres1.png");
-            var chart2File = Path.Combine(appPath, "Wykres2.png");
+            var chart1File = Path.Combine(temporaryFolder, "Wykres1.png");
+            var chart2File = Path.Combine(temporaryFolder, "Wykres2.png");
 
             if (chart1 != null)
             {
@@ -278,21 +278,19 @@ namespace PDF
             p = raport.LastSection.AddParagraph("Kanał " + (Channel + 1) + ":", "Bold");
             p.Format.TabStops.AddTabStop(Unit.FromMillimeter(20), TabAlignment.Left);
 
-            // Each channel is cast to WELTERIXAstroA02Channel to reach OnceCommand; a channel of any
-            // other type throws InvalidCastException.
-            if (((WELTERIXAstroA02Channel) astro.ChannelCollection[Channel]).OnceCommand.Enabled)
+            if (astro.ChannelCollection[Channel].OnceCommand.Enabled)
             {
                 p.AddFormattedText("\tRozkaz aktywny", "Normal");
-                p = raport.LastSection.AddParagraph("\tData aktywacji:\t" + ((WELTERIXAstroA02Channel)astro.ChannelCollection[Channel]).OnceCommand.Date.ToString("d MMMM yyyy"), "Normal");
+                p = raport.LastSection.AddParagraph("\tData aktywacji:\t" + astro.ChannelCollection[Channel].OnceCommand.Date.ToString("d MMMM yyyy"), "Normal");
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(20), TabAlignment.Left);
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(80), TabAlignment.Left);
-                p = raport.LastSection.AddParagraph("\tGodzina aktywacji:\t" + ((WELTERIXAstroA02Channel)astro.ChannelCollection[Channel]).OnceCommand.Date.ToString("H:mm"), "Normal");
+                p = raport.LastSection.AddParagraph("\tGodzina aktywacji:\t" + astro.ChannelCollection[Channel].OnceCommand.Date.ToString("H:mm"), "Normal");
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(20), TabAlignment.Left);
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(80), TabAlignment.Left);
-                p = raport.LastSection.AddParagraph("\tCzas trwania rozkazu:\t" + new DateTime().Add(((WELTERIXAstroA02Channel)astro.ChannelCollection[Channel]).OnceCommand.Period).ToString("H:mm"), "Normal");
+                p = raport.LastSection.AddParagraph("\tCzas trwania rozkazu:\t" + new DateTime().Add(astro.ChannelCollection[Channel].OnceCommand.Period).ToString("H:mm"), "Normal");
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(20), TabAlignment.Left);
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(80), TabAlignment.Left);
-                p = raport.LastSection.AddParagraph("\tStan przekaźnika:\t" + (((WELTERIXAstroA02Channel)astro.ChannelCollection[Channel]).OnceCommand.ChannelState == RelayState.On ? "Załączony (styki zwarte)" : "Wyłączony (styki rozwarte)"), "Normal");
+                p = raport.LastSection.AddParagraph("\tStan przekaźnika:\t" + (astro.ChannelCollection[Channel].OnceCommand.ChannelState == RelayState.On ? "Załączony (styki zwarte)" : "Wyłączony (styki rozwarte)"), "Normal");
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(20), TabAlignment.Left);
                 p.Format.TabStops.AddTabStop(Unit.FromMillimeter(80), TabAlignment.Left);
             }

@@ -451,22 +451,22 @@ namespace PDF
 
         /// <summary>
         /// nazwaSekcji is not used. The method writes the embedded images out as PNG files under
-        /// appPath, because MigraDoc adds images by file path, and then creates a new raport,
+        /// temporaryFolder, because MigraDoc adds images by file path, and then creates a new raport,
         /// replacing any document built earlier.
         /// </summary>
         private void InicjujSekcję(string nazwaSekcji)
         {
             //tworzenie nazw dla symboli
-            offSymbolName = System.IO.Path.Combine(appPath, "symbolOFF.png");
-            onSymbolName = System.IO.Path.Combine(appPath, "symbolON.png");
-            logoName = System.IO.Path.Combine(appPath, "TN.png");
+            offSymbolName = System.IO.Path.Combine(temporaryFolder, "symbolOFF.png");
+            onSymbolName = System.IO.Path.Combine(temporaryFolder, "symbolON.png");
+            logoName = System.IO.Path.Combine(temporaryFolder, "TN.png");
 
             //zapis plików png
             Bitmap symbolOffBitmap = PDF.Properties.Resource.symbolOFF;
             Bitmap symbolOnBitmap = PDF.Properties.Resource.symbolON;
             Bitmap logoBitmap = PDF.Properties.Resource.TnLogo;
 
-            // Save overwrites files that already exist at these paths, and fails if appPath is not
+            // Save overwrites files that already exist at these paths, and fails if temporaryFolder is not
             // writable.
             symbolOnBitmap.Save(onSymbolName);
             symbolOffBitmap.Save(offSymbolName);

@@ -23,9 +23,9 @@ namespace PDF
 		/// </summary>
 		private Document raport;
 		/// <summary>
-		/// Sciezka programu
+		/// Folder plików tymczasowych
 		/// </summary>
-		private string appPath;
+		private string temporaryFolder;
 		/// <summary>
 		/// Nazwa pliku graficznego przedstawiajacego styki rozwarte
 		/// </summary>
@@ -74,10 +74,10 @@ namespace PDF
 		/// <summary>
 		/// Konstruktor.
 		/// </summary>
-		/// <param name="TellMeWhereIShouldStoreTemporaryElements">Podaj gdzie system ma tworzyc pliki tymczasowe</param>
-		public RaportPDF(string TellMeWhereIShouldStoreTemporaryElements)
+		/// <param name="temporaryFolder">Podaj gdzie system ma tworzyc pliki tymczasowe</param>
+		public RaportPDF(string temporaryFolder)
 		{
-			this.appPath = TellMeWhereIShouldStoreTemporaryElements;
+			this.temporaryFolder = temporaryFolder;
 			this.InicjujZasoby();
 		}
 
