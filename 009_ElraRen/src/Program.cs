@@ -96,12 +96,12 @@ namespace ElraRen
 					using (FileStream fs = new FileStream(path, FileMode.Open))
 						doc.Load(fs);
 
-					XmlNode nodea = doc.SelectSingleNode("/Database");
+					XmlNode database = doc.SelectSingleNode("/Database");
 
 					// Each tariff node is read by position, not by name: attributes 0 and 1 are
 					// name and period, child 0 holds the holiday flag, child 1 the seasons, child
 					// 2 the prices and the rows.
-					foreach (XmlNode node in nodea.ChildNodes)
+					foreach (XmlNode node in database.ChildNodes)
 					{
 						// Name
 						string name = node.Attributes[0].Value;
@@ -114,7 +114,7 @@ namespace ElraRen
 
 						// Season
 						List<Season> list = new List<Season>();
-						List<string[]> ot = new List<string[]>();
+						List<string[]> rows = new List<string[]>();
 
 						foreach (XmlNode node1 in node.ChildNodes[1].ChildNodes)
 						{
@@ -135,17 +135,17 @@ namespace ElraRen
 						{
 							// Every row has four entries; the fourth is an empty string when the
 							// element has only three attributes.
-							string[] g = new string[4];
+							string[] row = new string[4];
 
-							g[0] = node1.Attributes[0].Value;
-							g[1] = node1.Attributes[1].Value;
-							g[2] = node1.Attributes[2].Value;
+							row[0] = node1.Attributes[0].Value;
+							row[1] = node1.Attributes[1].Value;
+							row[2] = node1.Attributes[2].Value;
 							if (node1.Attributes.Count == 4)
-								g[3] = node1.Attributes[3].Value;
+								row[3] = node1.Attributes[3].Value;
 							else
-								g[3] = string.Empty;
+								row[3] = string.Empty;
 
-							ot.Add(g);
+							rows.Add(row);
 						}
 
 						// Tariffs with the flag set share the one Polish holiday collection loaded
@@ -153,10 +153,10 @@ namespace ElraRen
 						Tariff t;
 						// Tariff with holidays
 						if (useHolidaysFlag == true)
-							t = new Tariff(name, list, GHolidaysInPoland, period, strPrice1, strPrice2, additionalField, ot);
+							t = new Tariff(name, list, GHolidaysInPoland, period, strPrice1, strPrice2, additionalField, rows);
 						// Tariff without holidays
 						else
-							t = new Tariff(name, list, null, period, strPrice1, strPrice2, additionalField, ot);
+							t = new Tariff(name, list, null, period, strPrice1, strPrice2, additionalField, rows);
 
 						// Dodanie standardowej taryfy
 						if (node.ChildNodes[2].Attributes.Count < 3)

@@ -228,7 +228,7 @@ namespace ElraRen.Forms
         public WELTERIX.RelayAction Status
         {
             // Only the numeric value 1 shows as on. Every other value shows as off.
-            set{label6.Text = ((int)value == 1) ? "Włączony (1)" : "Wyłączony (0)";}
+            set{label6.Text = (value == WELTERIX.RelayAction.On) ? "Włączony (1)" : "Wyłączony (0)";}
 
         }
 
@@ -312,17 +312,7 @@ namespace ElraRen.Forms
 
         private void Label7LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            WELTERIX.Devices.AstroCommandType rozkaz = default(WELTERIX.Devices.AstroCommandType);
-            DateTime date = Date;
-            rozkaz = OstatniRozkaz;
-            int korSriseT = (int)_astro.ChannelCollection[0].SunriseCorrection.CorrectionType;
-            int korSriseF = (int)_astro.ChannelCollection[1].SunriseCorrection.CorrectionType;
-            int korSunsetT = (int)_astro.ChannelCollection[0].SunsetCorrection.CorrectionType;
-            int korSunsetF = (int)_astro.ChannelCollection[1].SunsetCorrection.CorrectionType;
-            int okResSrise = (date.Month-1) / (12 / (int)korSriseT);
-            int okResSunset = (date.Month-1) / (12 / (int)korSunsetT);
-            int okResrSriseF = (date.Month-1) / (12 / (int)korSriseF);
-            int okResSunsetF = (date.Month-1) / (12 / (int)korSunsetF);
+            WELTERIX.Devices.AstroCommandType rozkaz = OstatniRozkaz;
             // Channel 1 uses child index 0 and channel 2 uses child index 1 under the sun and
             // night-break nodes. Nodes[4] is shared by both channels.
             if (Channel == 1)

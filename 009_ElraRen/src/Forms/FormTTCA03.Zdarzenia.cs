@@ -249,9 +249,9 @@ namespace ElraRen.Forms {
 
         private void toolStripButton2_Click(object sender, EventArgs e)
         {
-            FormProjectInformation iSQ = new FormProjectInformation(Project);
-            iSQ.ShowDialog();
-            iSQ.Dispose();
+            FormProjectInformation projectInformation = new FormProjectInformation(Project);
+            projectInformation.ShowDialog();
+            projectInformation.Dispose();
         }
 
         /// <summary>
@@ -484,7 +484,7 @@ namespace ElraRen.Forms {
         /// selection.
         /// </summary>
         private void treeView1_BeforeCollapse(object sender, TreeViewCancelEventArgs e) {
-            e.Cancel = e.Node == treeView1.Nodes[0]; // ukrywanie tego spowoduje usunie³cie zaznaczenia
+            e.Cancel = e.Node == treeView1.Nodes[0]; // ukrywanie tego spowoduje usunięcie zaznaczenia
         }
 
         /// <summary>
@@ -539,8 +539,8 @@ namespace ElraRen.Forms {
         {
             if (toolStripStatusLabel3.Enabled == true)
             {
-                System.Threading.Thread watek = new System.Threading.Thread(wygas); //  przygotuj w¹tek
-                watek.Start(); // uruchom w¹tek
+                System.Threading.Thread watek = new System.Threading.Thread(wygas); //  przygotuj wątek
+                watek.Start(); // uruchom wątek
             }
         }
 
@@ -558,7 +558,7 @@ namespace ElraRen.Forms {
                 {
                     toolStripStatusLabel3.Enabled = false;
                     this.Cursor = Cursors.Arrow;
-                    MdiParent.Cursor = Cursors.Arrow; // w¹tek zewnêtrzny
+                    MdiParent.Cursor = Cursors.Arrow; // wątek zewnętrzny
                 };
                 this.BeginInvoke(action);
             }

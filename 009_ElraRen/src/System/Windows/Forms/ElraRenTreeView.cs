@@ -40,10 +40,9 @@ namespace System.Windows.Forms
             if (nodeFont == null)
                 nodeFont = this.Font;
 
-            Rectangle rect1 = e.Node.Bounds;
             // The fill is sized to the measured label width at the node's left edge, so the
             // highlight hugs the text instead of spanning the row.
-            Rectangle r = new Rectangle(rect1.Location, new Size(TextRenderer.MeasureText(e.Node.Text, nodeFont).Width, e.Node.Bounds.Height));
+            Rectangle r = new Rectangle(e.Node.Bounds.Location, new Size(TextRenderer.MeasureText(e.Node.Text, nodeFont).Width, e.Node.Bounds.Height));
             if (e.Node.IsSelected)
             {
                 // IsSelected can be true while the state lacks Selected (for example when the tree
@@ -61,7 +60,7 @@ namespace System.Windows.Forms
 
             if ((e.State & TreeNodeStates.Hot) != 0)
             {
-                using (Pen p = (new Pen(Color.FromArgb(229, 195, 101))))
+                using (Pen p = new Pen(Color.FromArgb(229, 195, 101)))
                 {
                     // DrawRectangle covers one pixel more than its size on the right and bottom,
                     // so shrinking by one keeps the outline inside r.
