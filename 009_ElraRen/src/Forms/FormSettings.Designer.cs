@@ -38,7 +38,7 @@ namespace ElraRen.Forms
             this.comboBoxHolidayFile = new System.Windows.Forms.ComboBox();
             this.treeView1 = new System.Windows.Forms.TreeView();
             this.panelManager1 = new Controls.PanelManager();
-            this.MangaedPanelLanguage = new Controls.ManagedPanel();
+            this.ManagedPanelLanguage = new Controls.ManagedPanel();
             this.groupBoxLanguage = new System.Windows.Forms.GroupBox();
             this.labelChooseLanguage = new System.Windows.Forms.Label();
             this.comboBoxLanguage = new System.Windows.Forms.ComboBox();
@@ -61,7 +61,7 @@ namespace ElraRen.Forms
             this.groupBoxPassword.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.panelManager1.SuspendLayout();
-            this.MangaedPanelLanguage.SuspendLayout();
+            this.ManagedPanelLanguage.SuspendLayout();
             this.groupBoxLanguage.SuspendLayout();
             this.ManagedPanelHolidays.SuspendLayout();
             this.ManagedPanelConnection.SuspendLayout();
@@ -82,7 +82,7 @@ namespace ElraRen.Forms
             this.checkBoxUseNullPassword.TabIndex = 0;
             this.checkBoxUseNullPassword.Text = "Użyj pustego hasła";
             this.checkBoxUseNullPassword.UseVisualStyleBackColor = true;
-            this.checkBoxUseNullPassword.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.checkBoxUseNullPassword.CheckedChanged += new System.EventHandler(this.checkBoxUseNullPassword_CheckedChanged);
             // 
             // buttonChange
             // 
@@ -94,7 +94,7 @@ namespace ElraRen.Forms
             this.buttonChange.TabIndex = 1;
             this.buttonChange.Text = "Zmień";
             this.buttonChange.UseVisualStyleBackColor = true;
-            this.buttonChange.Click += new System.EventHandler(this.button1_Click);
+            this.buttonChange.Click += new System.EventHandler(this.buttonChange_Click);
             // 
             // buttonCancel
             // 
@@ -132,7 +132,7 @@ namespace ElraRen.Forms
             this.radioButtonUseSavedPassword.TabStop = true;
             this.radioButtonUseSavedPassword.Text = "Użyj hasła zapisanego w programie";
             this.radioButtonUseSavedPassword.UseVisualStyleBackColor = true;
-            this.radioButtonUseSavedPassword.CheckedChanged += new System.EventHandler(this.radioButton2_CheckedChanged);
+            this.radioButtonUseSavedPassword.CheckedChanged += new System.EventHandler(this.radioButtonUseSavedPassword_CheckedChanged);
             // 
             // radioButtonAskPassword
             // 
@@ -249,7 +249,7 @@ namespace ElraRen.Forms
             this.comboBoxHolidayFile.Name = "comboBoxHolidayFile";
             this.comboBoxHolidayFile.Size = new System.Drawing.Size(171, 21);
             this.comboBoxHolidayFile.TabIndex = 0;
-            this.comboBoxHolidayFile.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.comboBoxHolidayFile.SelectedIndexChanged += new System.EventHandler(this.comboBoxHolidayFile_SelectedIndexChanged);
             // 
             // treeView1
             // 
@@ -276,7 +276,7 @@ namespace ElraRen.Forms
             // panelManager1
             // 
             this.panelManager1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.panelManager1.Controls.Add(this.MangaedPanelLanguage);
+            this.panelManager1.Controls.Add(this.ManagedPanelLanguage);
             this.panelManager1.Controls.Add(this.ManagedPanelHolidays);
             this.panelManager1.Controls.Add(this.ManagedPanelConnection);
             this.panelManager1.Controls.Add(this.ManagedPanelSecurity);
@@ -287,13 +287,13 @@ namespace ElraRen.Forms
             this.panelManager1.Size = new System.Drawing.Size(398, 279);
             this.panelManager1.TabIndex = 7;
             // 
-            // MangaedPanelLanguage
+            // ManagedPanelLanguage
             // 
-            this.MangaedPanelLanguage.Controls.Add(this.groupBoxLanguage);
-            this.MangaedPanelLanguage.Location = new System.Drawing.Point(0, 0);
-            this.MangaedPanelLanguage.Name = "MangaedPanelLanguage";
-            this.MangaedPanelLanguage.Size = new System.Drawing.Size(398, 279);
-            this.MangaedPanelLanguage.Text = "Language";
+            this.ManagedPanelLanguage.Controls.Add(this.groupBoxLanguage);
+            this.ManagedPanelLanguage.Location = new System.Drawing.Point(0, 0);
+            this.ManagedPanelLanguage.Name = "ManagedPanelLanguage";
+            this.ManagedPanelLanguage.Size = new System.Drawing.Size(398, 279);
+            this.ManagedPanelLanguage.Text = "Language";
             // 
             // groupBoxLanguage
             // 
@@ -392,7 +392,7 @@ namespace ElraRen.Forms
             this.radioButtonConnectionUsb.TabIndex = 4;
             this.radioButtonConnectionUsb.Text = "USB";
             this.radioButtonConnectionUsb.UseVisualStyleBackColor = true;
-            this.radioButtonConnectionUsb.CheckedChanged += new System.EventHandler(this.radioButton4_CheckedChanged);
+            this.radioButtonConnectionUsb.CheckedChanged += new System.EventHandler(this.radioButtonConnectionUsb_CheckedChanged);
             // 
             // radioButtonConnectionCom
             // 
@@ -405,7 +405,7 @@ namespace ElraRen.Forms
             this.radioButtonConnectionCom.TabStop = true;
             this.radioButtonConnectionCom.Text = "COM";
             this.radioButtonConnectionCom.UseVisualStyleBackColor = true;
-            this.radioButtonConnectionCom.CheckedChanged += new System.EventHandler(this.radioButton3_CheckedChanged);
+            this.radioButtonConnectionCom.CheckedChanged += new System.EventHandler(this.radioButtonConnectionCom_CheckedChanged);
             // 
             // panelManager2
             // 
@@ -522,7 +522,7 @@ namespace ElraRen.Forms
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
             this.panelManager1.ResumeLayout(false);
-            this.MangaedPanelLanguage.ResumeLayout(false);
+            this.ManagedPanelLanguage.ResumeLayout(false);
             this.groupBoxLanguage.ResumeLayout(false);
             this.groupBoxLanguage.PerformLayout();
             this.ManagedPanelHolidays.ResumeLayout(false);
@@ -552,7 +552,7 @@ namespace ElraRen.Forms
         private System.Windows.Forms.Label labelHolidayFileLanguage;
         private System.Windows.Forms.TreeView treeView1;
         private Controls.PanelManager panelManager1;
-        private Controls.ManagedPanel MangaedPanelLanguage;
+        private Controls.ManagedPanel ManagedPanelLanguage;
         private Controls.ManagedPanel ManagedPanelHolidays;
         private Controls.ManagedPanel ManagedPanelSecurity;
         private System.Windows.Forms.GroupBox groupBoxLanguage;

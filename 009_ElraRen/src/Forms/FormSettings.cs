@@ -22,7 +22,7 @@ namespace ElraRen.Forms
 
             // W tym miejscu przypisuję wskaźniki do paneli do wartości pola Tag dla poszczególnych elementów TreeView1
 
-            treeView1.Nodes[0].Tag = MangaedPanelLanguage;
+            treeView1.Nodes[0].Tag = ManagedPanelLanguage;
             treeView1.Nodes[1].Tag = ManagedPanelHolidays;
             treeView1.Nodes[2].Tag = ManagedPanelConnection;
             treeView1.Nodes[3].Tag = ManagedPanelSecurity;
@@ -57,7 +57,7 @@ namespace ElraRen.Forms
 
             comboBoxLanguage.SelectedIndex = 0; // Język polski zawsze działa
             // On a DropDownList, setting Text selects a matching item, if one is listed. That
-            // fires comboBox1_SelectedIndexChanged, which loads the file info.
+            // fires comboBoxHolidayFile_SelectedIndexChanged, which loads the file info.
             comboBoxHolidayFile.Text = Path.GetFileNameWithoutExtension(Program.GSettings.HolidayFilename);
 
             radioButtonConnectionCom.Checked = Program.GSettings.RS232Enable;
@@ -78,7 +78,7 @@ namespace ElraRen.Forms
             checkBoxUseNullPassword.Checked = Program.GSettings.UseEmptyPassword;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonChange_Click(object sender, EventArgs e)
         {
             bool comms_change = false;
 
@@ -136,7 +136,7 @@ namespace ElraRen.Forms
             panelManager1.SelectedPanel = (Controls.ManagedPanel)e.Node.Tag;
         }
 
-        private void radioButton3_CheckedChanged(object sender, EventArgs e)
+        private void radioButtonConnectionCom_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButtonConnectionCom.Checked)
             {
@@ -144,7 +144,7 @@ namespace ElraRen.Forms
             }
         }
 
-        private void radioButton4_CheckedChanged(object sender, EventArgs e)
+        private void radioButtonConnectionUsb_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButtonConnectionUsb.Checked)
             {
@@ -152,21 +152,21 @@ namespace ElraRen.Forms
             }
         }
 
-        private void radioButton2_CheckedChanged(object sender, EventArgs e)
+        private void radioButtonUseSavedPassword_CheckedChanged(object sender, EventArgs e)
         {
             textBoxPassword.Enabled = radioButtonUseSavedPassword.Checked & !checkBoxUseNullPassword.Checked;
             labelPassword.Enabled = radioButtonUseSavedPassword.Checked;
             checkBoxUseNullPassword.Enabled = radioButtonUseSavedPassword.Checked;
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxUseNullPassword_CheckedChanged(object sender, EventArgs e)
         {
             textBoxPassword.Enabled = !checkBoxUseNullPassword.Checked;
             if (checkBoxUseNullPassword.Checked)
                 textBoxPassword.Text = string.Empty;
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBoxHolidayFile_SelectedIndexChanged(object sender, EventArgs e)
         {
             XmlDocument doc = new XmlDocument();
             doc.Load(Path.Combine(Application.StartupPath, Path.Combine(Properties.Settings.Default.ApplicationHolidayPahtName, comboBoxHolidayFile.Text + ".xml")));
