@@ -90,14 +90,14 @@ namespace ElraRen.Forms
             switch (this.Project.Device.DeviceType)
             {
                 case WELTERIX.Devices.DeviceType.WELTERIX901CH1:                
-                    this.Text = this.Text + " " + ((WELTERIX.Devices.WELTERIXDevice)this.Device).Name + " - " + project.ProjectName;
+                    this.Text = this.Text + " " + this.Device.Name + " - " + project.ProjectName;
                     break;
                 case WELTERIX.Devices.DeviceType.WELTERIX901CH2:                
-                    this.Text = this.Text + " " + ((WELTERIX.Devices.WELTERIXDevice)this.Device).Name + " - " + project.ProjectName;
+                    this.Text = this.Text + " " + this.Device.Name + " - " + project.ProjectName;
                     break;
                 case WELTERIX.Devices.DeviceType.WELTERIX9A1TAR:
                     this.Text = "Konfiguracja przełącznika czasowo - astronomicznego typu" 
-                        + " " + ((WELTERIX.Devices.WELTERIXDevice)this.Device).Name + " - " + project.ProjectName;
+                        + " " + this.Device.Name + " - " + project.ProjectName;
                     this.defaultFormName = "Konfiguracja przełącznika czasowo - astronomicznego typu";
                     break;
                 default:
@@ -108,9 +108,9 @@ namespace ElraRen.Forms
 
             // The setup from here to EndModyfication(false) runs between BeginModyfication and
             // EndModyfication on the device.
-            this.AddTarifssToCopyProgram(this.Device);
+            this.AddTariffsToCopyProgram(this.Device);
             this.Device.MemoryUsageChanged += device_MemoryUsageChanged;
-            this.treeView1.Nodes[0].Text = ((WELTERIX.Devices.WELTERIXDevice)this.Device).Name;
+            this.treeView1.Nodes[0].Text = this.Device.Name;
 
             // A HolidayCommandSet is added only where the device has none, so it keeps exactly one.
             // The tree is expected to already hold a second child under the root for it.
@@ -121,24 +121,24 @@ namespace ElraRen.Forms
             this.treeView1.ExpandAll();
             this.treeView1.SelectedNode = this.treeView1.Nodes[0];
 
-            (this.Device as WELTERIX.Devices.WELTERIXDevice).Changed += device_DeviceChanged;
+            this.Device.Changed += device_DeviceChanged;
 
             // The starting memory image is the empty image, not one read from the device.
             this.initialMemoryImage = WELTERIX.RemoteControl.DeviceFile.EmptyMemoryImage;
             (this.Device as WELTERIX.Interfaces.ISupportValueModyfication).EndModyfication(false);
         }
 
-        protected void AddTarifssToCopyProgram(WELTERIX.Devices.WELTERIXTariff device)
+        protected void AddTariffsToCopyProgram(WELTERIX.Devices.WELTERIXTariff device)
         {
             // && binds tighter than ||, so a WELTERIXHybrid9A1 qualifies whatever its channel count,
             // while a WELTERIX901 needs exactly one channel. A device matching neither branch leaves
             // comboBox7 unchanged.
             if (device is WELTERIX.Devices.WELTERIX901 && device.NumberOfChannels == 1 || device is WELTERIX.Devices.WELTERIXHybrid9A1)
             {
-                string[] twoChannelTariffs = new string[] { "A22", "B12", "B22", "B22(2)", "C12a", "C12a(3)", "C12ap", "C12b", "C12b(2)", "C12b(3)", "C12bp", "C12b(5)", "C12NN", "C12NW", "C12o", "C12r", "C12w", "C12w(2)", "C22a", "C22a(2)", "C22b", "C22c", "C22w", "C22w(2)", "D12", "G12", "G12(2)", "G12(3)", "G12(4)", "G12a", "G12ap", "G12e", "G12e(2)", "G12g", "G12NN", "G12NW", "G12p", "G12r", "G12r(2)", "G12r(3)", "G12w", "G12w(2)", "G12w(3)", "G12w(4)", "G12w(5)", "O12", "O12(2)" };
+                string[] tariffsForOneChannel = new string[] { "A22", "B12", "B22", "B22(2)", "C12a", "C12a(3)", "C12ap", "C12b", "C12b(2)", "C12b(3)", "C12bp", "C12b(5)", "C12NN", "C12NW", "C12o", "C12r", "C12w", "C12w(2)", "C22a", "C22a(2)", "C22b", "C22c", "C22w", "C22w(2)", "D12", "G12", "G12(2)", "G12(3)", "G12(4)", "G12a", "G12ap", "G12e", "G12e(2)", "G12g", "G12NN", "G12NW", "G12p", "G12r", "G12r(2)", "G12r(3)", "G12w", "G12w(2)", "G12w(3)", "G12w(4)", "G12w(5)", "O12", "O12(2)" };
                 // Items are added in list order, taking the first tariff in GTariffs with that
                 // name. A name with no match is skipped silently.
-                foreach (string s in twoChannelTariffs)
+                foreach (string s in tariffsForOneChannel)
                 {
                     foreach (WELTERIX.Tariff t in ElraRen.Program.GTariffs)
                     {
@@ -151,7 +151,7 @@ namespace ElraRen.Forms
                 }
                 // Matches from GHighReceiveTariffs come after all GTariffs matches. A name found
                 // in both collections therefore appears twice in comboBox7.
-                foreach (string s in twoChannelTariffs)
+                foreach (string s in tariffsForOneChannel)
                 {
                     foreach (WELTERIX.Tariff t in ElraRen.Program.GHighReceiveTariffs)
                     {
@@ -165,10 +165,10 @@ namespace ElraRen.Forms
             }
             if (device is WELTERIX.Devices.WELTERIX901 && device.NumberOfChannels == 2)
             {
-                string[] oneChannelTariffs = new string[] { "A22", "A23", "A23EWN", "B12", "B22", "B22(2)", "B23", "C12a", "C12a(3)", "C12ap", "C12b", "C12b(2)", "C12b(3)", "C12bp", "C12b(5)", "C12NN", "C12NW", "C12o", "C12r", "C12w", "C12w(2)", "C13", "C22a", "C22a(2)", "C22b", "C22c", "C22w", "C22w(2)", "C23", "D12", "G12", "G12(2)", "G12(3)", "G12(4)", "G12a", "G12ap", "G12e", "G12e(2)", "G12g", "G12NN", "G12NW", "G12p", "G12r", "G12r(2)", "G12r(3)", "G12w", "G12w(2)", "G12w(3)", "G12w(4)", "G12w(5)", "G13", "N23", "O12", "O12(2)" };
+                string[] tariffsForTwoChannels = new string[] { "A22", "A23", "A23EWN", "B12", "B22", "B22(2)", "B23", "C12a", "C12a(3)", "C12ap", "C12b", "C12b(2)", "C12b(3)", "C12bp", "C12b(5)", "C12NN", "C12NW", "C12o", "C12r", "C12w", "C12w(2)", "C13", "C22a", "C22a(2)", "C22b", "C22c", "C22w", "C22w(2)", "C23", "D12", "G12", "G12(2)", "G12(3)", "G12(4)", "G12a", "G12ap", "G12e", "G12e(2)", "G12g", "G12NN", "G12NW", "G12p", "G12r", "G12r(2)", "G12r(3)", "G12w", "G12w(2)", "G12w(3)", "G12w(4)", "G12w(5)", "G13", "N23", "O12", "O12(2)" };
                 // The same lookup runs for two-channel WELTERIX901 devices, using this longer list of
                 // names.
-                foreach (string s in oneChannelTariffs)
+                foreach (string s in tariffsForTwoChannels)
                 {
                     foreach (WELTERIX.Tariff t in ElraRen.Program.GTariffs)
                     {
@@ -179,7 +179,7 @@ namespace ElraRen.Forms
                         }
                     }
                 }
-                foreach (string s in oneChannelTariffs)
+                foreach (string s in tariffsForTwoChannels)
                 {
                     foreach (WELTERIX.Tariff t in ElraRen.Program.GHighReceiveTariffs)
                     {
