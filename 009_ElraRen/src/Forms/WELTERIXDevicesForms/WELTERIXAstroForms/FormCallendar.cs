@@ -28,7 +28,7 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn4;
         private DataGridView dataGridView2;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
-        private DataGridViewImageColumn dataGridVewImageColumn1;
+        private DataGridViewImageColumn dataGridViewImageColumn2;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
         private WELTERIX.Devices.AstroA02.WELTERIXAstroA02Device device;
 
@@ -72,7 +72,7 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
             dataGridViewImageColumn1 = new DataGridViewImageColumn();
             dataGridViewTextBoxColumn4 = new DataGridViewTextBoxColumn();
             dataGridViewTextBoxColumn1 = new DataGridViewTextBoxColumn();
-            dataGridVewImageColumn1 = new DataGridViewImageColumn();
+            dataGridViewImageColumn2 = new DataGridViewImageColumn();
             dataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn();
             splitContainer1.Panel1.SuspendLayout();
             splitContainer1.Panel2.SuspendLayout();
@@ -177,7 +177,7 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
             dataGridView2.ColumnHeadersDefaultCellStyle = columnHeadersStyle2;
             dataGridView2.ColumnHeadersHeight = 22;
             dataGridView2.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            dataGridView2.Columns.AddRange(new DataGridViewColumn[] { dataGridViewTextBoxColumn1, dataGridVewImageColumn1, dataGridViewTextBoxColumn2 });
+            dataGridView2.Columns.AddRange(new DataGridViewColumn[] { dataGridViewTextBoxColumn1, dataGridViewImageColumn2, dataGridViewTextBoxColumn2 });
             defaultStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
             defaultStyle2.BackColor = SystemColors.Window;
             defaultStyle2.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)238);
@@ -326,16 +326,16 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
             dataGridViewTextBoxColumn1.SortMode = DataGridViewColumnSortMode.NotSortable;
             dataGridViewTextBoxColumn1.Width = 80;
             // 
-            // dataGridVewImageColumn1
+            // dataGridViewImageColumn2
             // 
             imageStyle2.Alignment = DataGridViewContentAlignment.MiddleCenter;
             imageStyle2.NullValue = resources.GetObject("dataGridViewCellStyle39.NullValue");
             imageStyle2.Padding = new Padding(1, 1, 0, 0);
-            dataGridVewImageColumn1.DefaultCellStyle = imageStyle2;
-            dataGridVewImageColumn1.HeaderText = "CH2";
-            dataGridVewImageColumn1.Name = "dataGridVewImageColumn1";
-            dataGridVewImageColumn1.ReadOnly = true;
-            dataGridVewImageColumn1.Width = 30;
+            dataGridViewImageColumn2.DefaultCellStyle = imageStyle2;
+            dataGridViewImageColumn2.HeaderText = "CH2";
+            dataGridViewImageColumn2.Name = "dataGridViewImageColumn2";
+            dataGridViewImageColumn2.ReadOnly = true;
+            dataGridViewImageColumn2.Width = 30;
             // 
             // dataGridViewTextBoxColumn2
             // 
@@ -429,8 +429,8 @@ namespace ElraRen.Forms.WELTERIXDevicesForms.WELTERIXAstroForms
 
             // Both channels' command lists are fetched up front; each list then gets the channel's
             // one-time command only while the channel and the command are enabled.
-            WELTERIXAstroCommandCollection commands1 = ((WELTERIXAstroChannel)device.ChannelCollection[0]).NewGetCommand(date);
-            WELTERIXAstroCommandCollection commands2 = ((WELTERIXAstroChannel)device.ChannelCollection[1]).NewGetCommand(date);
+            WELTERIXAstroCommandCollection commands1 = device.ChannelCollection[0].NewGetCommand(date);
+            WELTERIXAstroCommandCollection commands2 = device.ChannelCollection[1].NewGetCommand(date);
 
             if (device.ChannelCollection[0] != null && device.ChannelCollection[0].Enabled && device.ChannelCollection[0].OnceCommand.Enabled)
             {
