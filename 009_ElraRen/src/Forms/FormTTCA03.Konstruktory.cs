@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Geography;
 using WELTERIX;
 using WELTERIX.Devices;
-using WELTERIX.Devices.AstroA02;
 using WELTERIX.Devices.AstroA03;
 using WELTERIX.Interfaces;
 using ElraRen.Properties;
@@ -318,38 +317,33 @@ namespace ElraRen.Forms
             checkBox4.Checked = Device.NightBreakDeactivation.DeactivateNightBreakInDayBeforeHoliday;
             checkBox5.Checked = Device.NightBreakDeactivation.DeactivateNightBreakInDayAfterHoliday;
 
-            // The channel is cast to WELTERIXAstroA02Channel to reach NightBreak. A channel of any
-            // other type throws InvalidCastException here. The editor and the graph get the same
-            // NightBreak object, so both show one shared value. The winter and summer night breaks
-            // are bound the same way, without the cast.
-            nightBreakControlChannel1.NightBreak =  ((WELTERIXAstroA02Channel)Device.ChannelCollection[0]).NightBreak;
+            // The editor and the graph get the same NightBreak object, so both show one shared
+            // value. The winter and summer night breaks are bound the same way.
+            nightBreakControlChannel1.NightBreak = Device.ChannelCollection[0].NightBreak;
             nightBreakControlChannel1Winter.NightBreak = Device.ChannelCollection[0].NightBreakWinter;
             nightBreakControlChannel1Summer.NightBreak = Device.ChannelCollection[0].NightBreakSummer;
-            nightBreakGraphControlChannel1.NightBreak = ((WELTERIXAstroA02Channel)Device.ChannelCollection[0]).NightBreak;
+            nightBreakGraphControlChannel1.NightBreak = Device.ChannelCollection[0].NightBreak;
             nightBreakGraphControlChannel1Winter.NightBreak = Device.ChannelCollection[0].NightBreakWinter;
             nightBreakGraphControlChannel1Summer.NightBreak = Device.ChannelCollection[0].NightBreakSummer;
 
             // Index 1 means the device must have at least two channels, or this throws
-            // ArgumentOutOfRangeException. The same cast rule applies as for the first channel.
-            nightBreakControlChannel2.NightBreak = ((WELTERIXAstroA02Channel)Device.ChannelCollection[1]).NightBreak;
+            // ArgumentOutOfRangeException.
+            nightBreakControlChannel2.NightBreak = Device.ChannelCollection[1].NightBreak;
             nightBreakControlChannel2Winter.NightBreak = Device.ChannelCollection[1].NightBreakWinter;
             nightBreakControlChannel2Summer.NightBreak = Device.ChannelCollection[1].NightBreakSummer;
-            nightBreakGraphControlChannel2.NightBreak = ((WELTERIXAstroA02Channel)Device.ChannelCollection[1]).NightBreak;
+            nightBreakGraphControlChannel2.NightBreak = Device.ChannelCollection[1].NightBreak;
             nightBreakGraphControlChannel2Winter.NightBreak = Device.ChannelCollection[1].NightBreakWinter;
             nightBreakGraphControlChannel2Summer.NightBreak = Device.ChannelCollection[1].NightBreakSummer;
 
 
-            // Sunrise and sunset corrections are reached through the A02 channel type, so the same
-            // cast rule applies. Controls 1 and 2 belong to channel 1, controls 3 and 4 to channel
-            // 2.
-            correctionControl1.Correction = ((WELTERIXAstroA02Channel)Device.ChannelCollection[0]).SunriseCorrection;
-            correctionControl2.Correction = ((WELTERIXAstroA02Channel)Device.ChannelCollection[0]).SunsetCorrection;
+            // Controls 1 and 2 belong to channel 1, controls 3 and 4 to channel 2.
+            correctionControl1.Correction = Device.ChannelCollection[0].SunriseCorrection;
+            correctionControl2.Correction = Device.ChannelCollection[0].SunsetCorrection;
 
-            correctionControl3.Correction = ((WELTERIXAstroA02Channel)Device.ChannelCollection[1]).SunriseCorrection;
-            correctionControl4.Correction = ((WELTERIXAstroA02Channel)Device.ChannelCollection[1]).SunsetCorrection;
+            correctionControl3.Correction = Device.ChannelCollection[1].SunriseCorrection;
+            correctionControl4.Correction = Device.ChannelCollection[1].SunsetCorrection;
 
-            // Seasonal corrections are taken from the channel collection directly, without the
-            // cast. The numbering follows the same channel split as the corrections above.
+            // The seasonal corrections follow the same channel split as the corrections above.
             seasonCorrectionValueControl1.SeasonalCorrection = Device.ChannelCollection[0].SunriseSeasonCorrection;
             seasonCorrectionValueControl2.SeasonalCorrection = Device.ChannelCollection[0].SunsetSeasonCorrection;
             seasonCorrectionValueControl3.SeasonalCorrection = Device.ChannelCollection[1].SunriseSeasonCorrection;
@@ -376,8 +370,8 @@ namespace ElraRen.Forms
             initialMemoryImage = Device.Read();
 
             // Once commands are bound after the memory image has been read.
-            onceCommandControl1.Command = ((WELTERIXAstroA02Channel)Device.ChannelCollection[0]).OnceCommand;
-            onceCommandControl2.Command = ((WELTERIXAstroA02Channel)Device.ChannelCollection[1]).OnceCommand;
+            onceCommandControl1.Command = Device.ChannelCollection[0].OnceCommand;
+            onceCommandControl2.Command = Device.ChannelCollection[1].OnceCommand;
 
             ((ISupportValueModyfication)Device).EndModyfication(false);
 

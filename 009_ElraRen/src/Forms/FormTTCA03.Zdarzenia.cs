@@ -394,9 +394,9 @@ namespace ElraRen.Forms {
                 // Both branches currently do the same work for the A02-like types and for every
                 // other type.
                 if (Device.DeviceType == DeviceType.TTCA03CH1LikeA02CH1 || Device.DeviceType == DeviceType.TTCA03CH2LikeA02CH2) {
-                    FormSavePDFRaportAstro FormSavePDFRaportAstro = new FormSavePDFRaportAstro(enableAdd);
-                    if (FormSavePDFRaportAstro.ShowDialog() == DialogResult.OK) {
-                        addCalculations = FormSavePDFRaportAstro.AddCalculationsToRaport;
+                    FormSavePDFRaportAstro options = new FormSavePDFRaportAstro(enableAdd);
+                    if (options.ShowDialog() == DialogResult.OK) {
+                        addCalculations = options.AddCalculationsToRaport;
                         SaveFileDialog sfd = new SaveFileDialog();
                         sfd.Filter = "Adobe PDF Files|*.pdf";
                         sfd.FilterIndex = 0;
@@ -414,17 +414,17 @@ namespace ElraRen.Forms {
                                         raportPDF.ObliczeniaXMLAstro = AstroCalculatorForm.xRaport;
                                     }
                                 }
-                                raportPDF.CreatePDF(Project, Device, sfd.FileName, FormSavePDFRaportAstro.AddSwitchInformations, FormSavePDFRaportAstro.AddSwitchInformationsFrom, FormSavePDFRaportAstro.AddSwitchInformationsTo, FormSavePDFRaportAstro.OpenFileAfterCreate);
+                                raportPDF.CreatePDF(Project, Device, sfd.FileName, options.AddSwitchInformations, options.AddSwitchInformationsFrom, options.AddSwitchInformationsTo, options.OpenFileAfterCreate);
                             }
                         }
                         sfd.Dispose();
                     }
-                    FormSavePDFRaportAstro.Dispose();
+                    options.Dispose();
                 }
                 else {
-                    FormSavePDFRaportAstro FormSavePDFRaportAstro = new FormSavePDFRaportAstro(enableAdd);
-                    if (FormSavePDFRaportAstro.ShowDialog() == DialogResult.OK) {
-                        addCalculations = FormSavePDFRaportAstro.AddCalculationsToRaport;
+                    FormSavePDFRaportAstro options = new FormSavePDFRaportAstro(enableAdd);
+                    if (options.ShowDialog() == DialogResult.OK) {
+                        addCalculations = options.AddCalculationsToRaport;
                         SaveFileDialog sfd = new SaveFileDialog();
                         sfd.Filter = "Adobe PDF Files|*.pdf";
                         sfd.FilterIndex = 0;
@@ -439,12 +439,12 @@ namespace ElraRen.Forms {
                                         raportPDF.ObliczeniaXMLAstro = AstroCalculatorForm.xRaport;
                                     }
                                 }
-                                raportPDF.CreatePDF(Project, Device, sfd.FileName, FormSavePDFRaportAstro.AddSwitchInformations, FormSavePDFRaportAstro.AddSwitchInformationsFrom, FormSavePDFRaportAstro.AddSwitchInformationsTo, FormSavePDFRaportAstro.OpenFileAfterCreate);
+                                raportPDF.CreatePDF(Project, Device, sfd.FileName, options.AddSwitchInformations, options.AddSwitchInformationsFrom, options.AddSwitchInformationsTo, options.OpenFileAfterCreate);
                             }
                         }
                         sfd.Dispose();
                     }
-                    FormSavePDFRaportAstro.Dispose();
+                    options.Dispose();
                 }
             }
         }
