@@ -1449,11 +1449,11 @@ namespace WELTERIX.Devices
                 {
                     bool ss = true;
                     bool sc = true;
-                    // bb and be keep the incoming flags, because the branches below overwrite
+                    // The two copies keep the incoming flags, because the branches below overwrite
                     // BreakBeginActive and BreakEndActive. They are still needed so that
                     // suppressed break events appear in the chart list as not done.
-                    bool bb = BreakBeginActive; //potrzebne do robienia wykresow sterowania. Zamienilo by to sterowywanie i breakbegin i breakend na niepotrzebne wartosci, w zwiazku z tym robie takie cos
-                    bool be = BreakEndActive;
+                    bool breakBeginWasActive = BreakBeginActive; //potrzebne do robienia wykresow sterowania. Zamienilo by to sterowywanie i breakbegin i breakend na niepotrzebne wartosci, w zwiazku z tym robie takie cos
+                    bool breakEndWasActive = BreakEndActive;
                     
                     // Each branch below decides which of the four events still produce a real
                     // switch point. This depends on how the break window overlaps the dark period
@@ -1624,7 +1624,7 @@ namespace WELTERIX.Devices
                         collection.Add(new DateTimeSwitchIndicator(Date.Add(BreakBegin), true));
                         rozkazyAll.Add(new RozkazDoWykresu(Date.Add(BreakBegin), Zdarzenia.BreakBegin, false, true));
                     }
-                    else if (bb)
+                    else if (breakBeginWasActive)
                     {
                         rozkazyAll.Add(new RozkazDoWykresu(Date.Add(BreakBegin), Zdarzenia.BreakBegin, false, false));
                     }
@@ -1633,7 +1633,7 @@ namespace WELTERIX.Devices
                         collection.Add(new DateTimeSwitchIndicator(Date.Add(BreakEnd), false));
                         rozkazyAll.Add(new RozkazDoWykresu(Date.Add(BreakEnd), Zdarzenia.BreakEnd, true, true));
                     }
-                    else if (be)
+                    else if (breakEndWasActive)
                     {
                         rozkazyAll.Add(new RozkazDoWykresu(Date.Add(BreakEnd), Zdarzenia.BreakEnd, true, false));
                     }

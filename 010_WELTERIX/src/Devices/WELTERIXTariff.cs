@@ -1573,12 +1573,12 @@ namespace WELTERIX.Devices
 
                 public int Compare(object x, object y)
                 {
-                    CommonCommandSet commanSet1 = x as CommonCommandSet;
-                    CommonCommandSet commanSet2 = y as CommonCommandSet;
+                    CommonCommandSet commandSet1 = x as CommonCommandSet;
+                    CommonCommandSet commandSet2 = y as CommonCommandSet;
 
-                    int result = commanSet1.duration.CompareTo(commanSet2.duration);
+                    int result = commandSet1.duration.CompareTo(commandSet2.duration);
 
-                    result = commanSet1.commonCommandSetCollection.Sorting == SortOrderType.Asceding ? result : -result;
+                    result = commandSet1.commonCommandSetCollection.Sorting == SortOrderType.Asceding ? result : -result;
 
                     return result;
                 }

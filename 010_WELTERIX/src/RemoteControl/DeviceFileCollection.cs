@@ -33,7 +33,7 @@ namespace WELTERIX.RemoteControl
             bool synced = false;
             if (fileChanged != null)
             {
-                object[] parammeters = { sender, e };
+                object[] parameters = { sender, e };
                 // Each handler is dispatched separately, so one failing handler does not stop the
                 // others.
                 foreach (Delegate handler in fileChanged.GetInvocationList())
@@ -48,12 +48,12 @@ namespace WELTERIX.RemoteControl
                             // Handlers whose target is a control created on another thread are
                             // queued onto that thread with BeginInvoke, so this call does not wait
                             // for them to finish.
-                            sync.BeginInvoke(handler, parammeters);
+                            sync.BeginInvoke(handler, parameters);
                         }
                         else
                         {
                             synced = true;
-                            handler.DynamicInvoke(parammeters);
+                            handler.DynamicInvoke(parameters);
                         }
                     }
                     catch
@@ -62,7 +62,7 @@ namespace WELTERIX.RemoteControl
                         // is then called directly on this thread. An exception thrown by a handler
                         // itself is swallowed and the handler is not called again.
                         if (!synced)
-                            handler.DynamicInvoke(parammeters);
+                            handler.DynamicInvoke(parameters);
                     }
                 }
             }

@@ -483,20 +483,20 @@ namespace WELTERIX.Devices.Astro
                             // Należy sprawdzić czy właczyć, czy wyłączyć kanał
                             DateTime before = Date.AddDays(-1);
                             DateTime after = Date.AddDays(1);
-                            // tac1 is true when yesterday's break still applies; that means the
-                            // morning edge is the break end, not midnight.
-                            bool tac1 = !Channel.Device.NightBreakDeactivation.DeactivateNightBreakInDayAfterHoliday                                
+                            // While yesterday's break still applies, the morning edge is the break
+                            // end, not midnight.
+                            bool yesterdaysBreakApplies = !Channel.Device.NightBreakDeactivation.DeactivateNightBreakInDayAfterHoliday                                
                                 || (!Channel.Device.NightBreakDeactivation.CheckDateIfIsSelectedDayOfWeek(before) 
                                 && (!Channel.Device.NightBreakDeactivation.DeactivateNightBreakInHolidays
                                 || !Channel.Device.HolidayCollection.IsHoliday(before)));
-                            bool tac2 = !Channel.Device.NightBreakDeactivation.DeactivateNightBreakInDayBeforeHoliday
+                            bool tonightsBreakApplies = !Channel.Device.NightBreakDeactivation.DeactivateNightBreakInDayBeforeHoliday
                                 || (!Channel.Device.NightBreakDeactivation.CheckDateIfIsSelectedDayOfWeek(after)
                                 && (!Channel.Device.NightBreakDeactivation.DeactivateNightBreakInHolidays
                                 || !Channel.Device.HolidayCollection.IsHoliday(after)));
                             // With both flags true, a 22:00–06:00 break gives on 06:00–22:00; with
-                            // tac1 false, on starts at midnight.
-                            WELTERIXAstroCommand tcBegin = new WELTERIXAstroCommand(tac1 ? Date.Add(end) : Date, RelayAction.On, tac1 ? AstroCommandType.BreakEnd : AstroCommandType.DayBegin);
-                            WELTERIXAstroCommand tcEnd = new WELTERIXAstroCommand(tac2 ? Date.Add(begin) : Date.AddDays(1), RelayAction.Off, tac2 ? AstroCommandType.BreakBegin : AstroCommandType.DayEnd);
+                            // yesterdaysBreakApplies false, on starts at midnight.
+                            WELTERIXAstroCommand tcBegin = new WELTERIXAstroCommand(yesterdaysBreakApplies ? Date.Add(end) : Date, RelayAction.On, yesterdaysBreakApplies ? AstroCommandType.BreakEnd : AstroCommandType.DayBegin);
+                            WELTERIXAstroCommand tcEnd = new WELTERIXAstroCommand(tonightsBreakApplies ? Date.Add(begin) : Date.AddDays(1), RelayAction.Off, tonightsBreakApplies ? AstroCommandType.BreakBegin : AstroCommandType.DayEnd);
                             tac.Add(new WELTERIXAstroCommandRange(tcBegin, tcEnd));
                         }
                     }

@@ -160,30 +160,30 @@ namespace WELTERIX.Devices.AstroA01
                 // the change instant and the part from the change instant plus Delta to midnight.
                 if (daylight.Start.Date == Date)
                 {
-                    Set cld = new Set();
-                    cld.Ranges.Add(new Range(Date, Date.Add(Device.Sunrise(Date).Add(sunriseCorrection.GetCorrection(Date)))));
-                    cld.Ranges.Add(new Range(Date.Add(Device.Sunset(Date).Add(sunsetCorrection.GetCorrection(Date))), Date.AddDays(1)));
-                    cld &= nightBreak.GetSet(Date);
+                    Set beforeChange = new Set();
+                    beforeChange.Ranges.Add(new Range(Date, Date.Add(Device.Sunrise(Date).Add(sunriseCorrection.GetCorrection(Date)))));
+                    beforeChange.Ranges.Add(new Range(Date.Add(Device.Sunset(Date).Add(sunsetCorrection.GetCorrection(Date))), Date.AddDays(1)));
+                    beforeChange &= nightBreak.GetSet(Date);
                     Set preSet = new Set();
                     // Keeps only the part of the on-time that falls before daylight.Start.
                     preSet.Ranges.Add(new Range(Date, daylight.Start));
-                    cld = cld & preSet;
-                    for (int i = 0; i < cld.Ranges.Count; i++)
+                    beforeChange = beforeChange & preSet;
+                    for (int i = 0; i < beforeChange.Ranges.Count; i++)
                     {
-                        res.Ranges.Add(cld.Ranges[i]);
+                        res.Ranges.Add(beforeChange.Ranges[i]);
                     }
-                    Set ald = new Set();
-                    ald.Ranges.Add(new Range(Date, Date.Add(Device.Sunrise(Date).Add(sunriseCorrection.GetCorrection(Date)))));
-                    ald.Ranges.Add(new Range(Date.Add(Device.Sunset(Date).Add(sunsetCorrection.GetCorrection(Date))), Date.AddDays(1)));
-                    ald &= nightBreak.GetSet(Date);
-                    Set aldPostSet = new Set();
+                    Set afterChange = new Set();
+                    afterChange.Ranges.Add(new Range(Date, Date.Add(Device.Sunrise(Date).Add(sunriseCorrection.GetCorrection(Date)))));
+                    afterChange.Ranges.Add(new Range(Date.Add(Device.Sunset(Date).Add(sunsetCorrection.GetCorrection(Date))), Date.AddDays(1)));
+                    afterChange &= nightBreak.GetSet(Date);
+                    Set postSet = new Set();
                     // Keeps only the part from daylight.Start plus Delta onward; the span between
                     // the two cuts is left out of the set.
-                    aldPostSet.Ranges.Add(new Range(daylight.Start.Add(daylight.Delta), Date.AddDays(1)));
-                    ald = ald & aldPostSet;
-                    for (int i = 0; i < ald.Ranges.Count; i++)
+                    postSet.Ranges.Add(new Range(daylight.Start.Add(daylight.Delta), Date.AddDays(1)));
+                    afterChange = afterChange & postSet;
+                    for (int i = 0; i < afterChange.Ranges.Count; i++)
                     {
-                        res.Ranges.Add(ald.Ranges[i]);
+                        res.Ranges.Add(afterChange.Ranges[i]);
                     }
                 }
                 else
@@ -203,27 +203,27 @@ namespace WELTERIX.Devices.AstroA01
             }
             else if (daylight.End.Date == Date)
             {
-                Set cld = new Set();
-                cld.Ranges.Add(new Range(Date, Date.Add(Device.Sunrise(Date).Add(sunriseCorrection.GetCorrection(Date)))));
-                cld.Ranges.Add(new Range(Date.Add(Device.Sunset(Date).Add(sunsetCorrection.GetCorrection(Date))), Date.AddDays(1)));
-                cld &= nightBreak.GetSet(Date);
+                Set beforeChange = new Set();
+                beforeChange.Ranges.Add(new Range(Date, Date.Add(Device.Sunrise(Date).Add(sunriseCorrection.GetCorrection(Date)))));
+                beforeChange.Ranges.Add(new Range(Date.Add(Device.Sunset(Date).Add(sunsetCorrection.GetCorrection(Date))), Date.AddDays(1)));
+                beforeChange &= nightBreak.GetSet(Date);
                 Set preSet = new Set();
                 preSet.Ranges.Add(new Range(Date, daylight.End));
-                cld = cld & preSet;
-                for (int i = 0; i < cld.Ranges.Count; i++)
+                beforeChange = beforeChange & preSet;
+                for (int i = 0; i < beforeChange.Ranges.Count; i++)
                 {
-                    res.Ranges.Add(cld.Ranges[i]);
+                    res.Ranges.Add(beforeChange.Ranges[i]);
                 }
-                Set ald = new Set();
-                ald.Ranges.Add(new Range(Date, Date.Add(Device.Sunrise(Date).Add(sunriseCorrection.GetCorrection(Date)))));
-                ald.Ranges.Add(new Range(Date.Add(Device.Sunset(Date).Add(sunsetCorrection.GetCorrection(Date))), Date.AddDays(1)));
-                ald &= nightBreak.GetSet(Date);
-                Set aldPostSet = new Set();
-                aldPostSet.Ranges.Add(new Range(daylight.End, Date.AddDays(1)));
-                ald = ald & aldPostSet;
-                for (int i = 0; i < ald.Ranges.Count; i++)
+                Set afterChange = new Set();
+                afterChange.Ranges.Add(new Range(Date, Date.Add(Device.Sunrise(Date).Add(sunriseCorrection.GetCorrection(Date)))));
+                afterChange.Ranges.Add(new Range(Date.Add(Device.Sunset(Date).Add(sunsetCorrection.GetCorrection(Date))), Date.AddDays(1)));
+                afterChange &= nightBreak.GetSet(Date);
+                Set postSet = new Set();
+                postSet.Ranges.Add(new Range(daylight.End, Date.AddDays(1)));
+                afterChange = afterChange & postSet;
+                for (int i = 0; i < afterChange.Ranges.Count; i++)
                 {
-                    res.Ranges.Add(ald.Ranges[i]);
+                    res.Ranges.Add(afterChange.Ranges[i]);
                 }
             }
             else
