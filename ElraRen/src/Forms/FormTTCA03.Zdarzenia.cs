@@ -109,8 +109,8 @@ namespace ElraRen.Forms {
         }
 
         private void mapControl1_GpsPositionChanged(object sender, EventArgs e) {
-            gpsLatitudeControl1.Value1 = mapControl1.GPSPosition.Latitude;
-            gpsLongitudeControl1.Value1 = mapControl1.GPSPosition.Longitude;
+            gpsLatitudeControl1.Value = mapControl1.GPSPosition.Latitude;
+            gpsLongitudeControl1.Value = mapControl1.GPSPosition.Longitude;
         }
 
         /// <summary>
@@ -119,13 +119,13 @@ namespace ElraRen.Forms {
         /// </summary>
         private void gpsLongitudeControl1_ValueChanged(object sender, WELTERIX.Controls.Astro.CoordinateChangedEventArgs e) {
             if (e.Modyfication == CoordinateChangedEventArgs.ModyficationType.Complete) {
-                mapControl1.GPSPosition = new Geography.GPSPosition(gpsLongitudeControl1.Value1, gpsLatitudeControl1.Value1);
+                mapControl1.GPSPosition = new Geography.GPSPosition(gpsLongitudeControl1.Value, gpsLatitudeControl1.Value);
             }
         }
 
         private void gpsLatitudeControl1_ValueChanged(object sender, WELTERIX.Controls.Astro.CoordinateChangedEventArgs e) {
             if (e.Modyfication == CoordinateChangedEventArgs.ModyficationType.Complete) {
-                mapControl1.GPSPosition = new Geography.GPSPosition(gpsLongitudeControl1.Value1, gpsLatitudeControl1.Value1);
+                mapControl1.GPSPosition = new Geography.GPSPosition(gpsLongitudeControl1.Value, gpsLatitudeControl1.Value);
             }
         }
 
@@ -153,7 +153,7 @@ namespace ElraRen.Forms {
         private void radioButton5_CheckedChanged(object sender, EventArgs e) {
             gpsLatitudeControl1.Enabled = radioButton5.Checked;
             gpsLongitudeControl1.Enabled = radioButton5.Checked;
-            mapControl1.GPSPosition = new Geography.GPSPosition(gpsLongitudeControl1.Value1, gpsLatitudeControl1.Value1);
+            mapControl1.GPSPosition = new Geography.GPSPosition(gpsLongitudeControl1.Value, gpsLatitudeControl1.Value);
         }
 
         /// <summary>
@@ -163,14 +163,14 @@ namespace ElraRen.Forms {
         /// </summary>
         private void comboBox7_SelectionChangeCommitted(object sender, EventArgs e) {
             if (comboBox7.SelectedIndex > 0) {
-                gpsLatitudeControl1.Value1 = ((Geography.NamedGPSPosition)comboBox7.SelectedItem).Position.Latitude;
-                gpsLongitudeControl1.Value1 = ((Geography.NamedGPSPosition)comboBox7.SelectedItem).Position.Longitude;
+                gpsLatitudeControl1.Value = ((Geography.NamedGPSPosition)comboBox7.SelectedItem).Position.Latitude;
+                gpsLongitudeControl1.Value = ((Geography.NamedGPSPosition)comboBox7.SelectedItem).Position.Longitude;
                 mapControl1.GPSPosition = ((Geography.NamedGPSPosition)comboBox7.SelectedItem).Position;
             }
             else
             {
-                gpsLatitudeControl1.Value1 = Device.Localization.GPSArea.Position.Latitude;
-                gpsLongitudeControl1.Value1 = Device.Localization.GPSArea.Position.Longitude;
+                gpsLatitudeControl1.Value = Device.Localization.GPSArea.Position.Latitude;
+                gpsLongitudeControl1.Value = Device.Localization.GPSArea.Position.Longitude;
             }
         }
 

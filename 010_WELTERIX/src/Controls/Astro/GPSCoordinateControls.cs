@@ -124,7 +124,7 @@ namespace WELTERIX.Controls.Astro
 			set { maxSeconds = value.TotalSeconds; SetSeconds(totalSeconds); }
 		}
 
-		public GPSLatitude Value1
+		public GPSLatitude Value
 		{
 			get { return new GPSLatitude(totalSeconds); }
 			set { SetSeconds(value.TotalSeconds); }
@@ -160,7 +160,7 @@ namespace WELTERIX.Controls.Astro
 			set { maxSeconds = value.TotalSeconds; SetSeconds(totalSeconds); }
 		}
 
-		public GPSLongitude Value1
+		public GPSLongitude Value
 		{
 			get { return new GPSLongitude(totalSeconds); }
 			set { SetSeconds(value.TotalSeconds); }
