@@ -525,6 +525,15 @@ namespace WELTERIX.Devices.Astro
             return tac;
         }
 
+        /// <summary>
+        /// Whether a time of day lies outside the parts of a break across midnight kept that day:
+        /// the morning part up to End and the evening part from Begin.
+        /// </summary>
+        public bool IsOutsideKeptParts(TimeSpan time, bool morningKept, bool eveningKept)
+        {
+            return !(morningKept && time <= end) && !(eveningKept && begin <= time);
+        }
+
         protected void OnChanged(EventArgs e) { if (Changed != null && allowNotify) Changed(this, e); }
 
         #endregion // Methods - END

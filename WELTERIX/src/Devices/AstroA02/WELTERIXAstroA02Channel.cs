@@ -411,8 +411,8 @@ namespace WELTERIX.Devices.AstroA02
                         // it falls outside the parts of the break kept today. For example, with a
                         // break from 23:00 to 05:00, a sunrise at 06:10 runs but a sunrise at 04:30
                         // does not, unless the morning part was deactivated.
-                        Beg.Executable = !(morningBreak && Sunrize <= nightBreak.End) && !(eveningBreak && nightBreak.Begin <= Sunrize);
-                        End.Executable = !(morningBreak && Sunset <= nightBreak.End) && !(eveningBreak && nightBreak.Begin <= Sunset);
+                        Beg.Executable = nightBreak.IsOutsideKeptParts(Sunrize, morningBreak, eveningBreak);
+                        End.Executable = nightBreak.IsOutsideKeptParts(Sunset, morningBreak, eveningBreak);
                     }
                 }
 

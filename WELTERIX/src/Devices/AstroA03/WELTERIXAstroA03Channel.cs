@@ -472,8 +472,8 @@ namespace WELTERIX.Devices.AstroA03
                                             // to 05:00, a sunrise at 04:30 is not executable
                                             // unless the morning part was deactivated, and a
                                             // sunrise at 06:00 is.
-                                            sunriseCommandSummerPrev.Executable = !(morningBreak && sunriseSummerPrev <= nightBreakWinter.End) && !(eveningBreak && nightBreakWinter.Begin <= sunriseSummerPrev);
-                                            sunsetCommandSummerPrev.Executable = !(morningBreak && sunsetSummerPrev <= nightBreakWinter.End) && !(eveningBreak && nightBreakWinter.Begin <= sunsetSummerPrev);
+                                            sunriseCommandSummerPrev.Executable = nightBreakWinter.IsOutsideKeptParts(sunriseSummerPrev, morningBreak, eveningBreak);
+                                            sunsetCommandSummerPrev.Executable = nightBreakWinter.IsOutsideKeptParts(sunsetSummerPrev, morningBreak, eveningBreak);
                                         }
                                     }
                                 }
@@ -566,8 +566,8 @@ namespace WELTERIX.Devices.AstroA03
                                                 morningBreak = true;
                                             }
 
-                                            sunriseCommandSummer.Executable = !(morningBreak && sunriseSummer <= nightBreakSummer.End) && !(eveningBreak && nightBreakSummer.Begin <= sunriseSummer);
-                                            sunsetCommandSummer.Executable = !(morningBreak && sunsetSummer <= nightBreakSummer.End) && !(eveningBreak && nightBreakSummer.Begin <= sunsetSummer);
+                                            sunriseCommandSummer.Executable = nightBreakSummer.IsOutsideKeptParts(sunriseSummer, morningBreak, eveningBreak);
+                                            sunsetCommandSummer.Executable = nightBreakSummer.IsOutsideKeptParts(sunsetSummer, morningBreak, eveningBreak);
                                         }
                                     }
                                 }
@@ -636,8 +636,8 @@ namespace WELTERIX.Devices.AstroA03
                                                 eveningBreak = true;
                                             }
 
-                                            sunriseCommandSummer.Executable = !(morningBreak && sunriseSummer <= nightBreakSummer.End) && !(eveningBreak && nightBreakSummer.Begin <= sunriseSummer);
-                                            sunsetCommandSummer.Executable = !(morningBreak && sunsetSummer <= nightBreakSummer.End) && !(eveningBreak && nightBreakSummer.Begin <= sunsetSummer);
+                                            sunriseCommandSummer.Executable = nightBreakSummer.IsOutsideKeptParts(sunriseSummer, morningBreak, eveningBreak);
+                                            sunsetCommandSummer.Executable = nightBreakSummer.IsOutsideKeptParts(sunsetSummer, morningBreak, eveningBreak);
                                         }
                                     }
                                 }
@@ -738,8 +738,8 @@ namespace WELTERIX.Devices.AstroA03
                                                     eveningBreak = true;
                                                 }
 
-                                                sunriseCommandWinterNext.Executable = !(morningBreak && sunriseWinterNext <= nightBreakSummer.End) && !(eveningBreak && nightBreakSummer.Begin <= sunriseWinterNext);
-                                                sunsetCommandWinterNext.Executable = !(morningBreak && sunsetWinterNext <= nightBreakSummer.End) && !(eveningBreak && nightBreakSummer.Begin <= sunsetWinterNext);
+                                                sunriseCommandWinterNext.Executable = nightBreakSummer.IsOutsideKeptParts(sunriseWinterNext, morningBreak, eveningBreak);
+                                                sunsetCommandWinterNext.Executable = nightBreakSummer.IsOutsideKeptParts(sunsetWinterNext, morningBreak, eveningBreak);
                                             }
                                         }
                                     }
@@ -828,8 +828,8 @@ namespace WELTERIX.Devices.AstroA03
                                                 eveningBreak = true;
                                             }
 
-                                            sunriseCommandWinter.Executable = !(morningBreak && sunriseWinter <= nightBreakWinter.End) && !(eveningBreak && nightBreakWinter.Begin <= sunriseWinter);
-                                            sunsetCommandWinter.Executable = !(morningBreak && sunsetWinter <= nightBreakWinter.End) && !(eveningBreak && nightBreakWinter.Begin <= sunsetWinter);
+                                            sunriseCommandWinter.Executable = nightBreakWinter.IsOutsideKeptParts(sunriseWinter, morningBreak, eveningBreak);
+                                            sunsetCommandWinter.Executable = nightBreakWinter.IsOutsideKeptParts(sunsetWinter, morningBreak, eveningBreak);
                                         }
                                     }
                                 }
@@ -898,8 +898,8 @@ namespace WELTERIX.Devices.AstroA03
                                                 eveningBreak = true;
                                             }
 
-                                            sunriseCommandWinter.Executable = !(morningBreak && sunriseWinter <= nightBreakWinter.End) && !(eveningBreak && nightBreakWinter.Begin <= sunriseWinter);
-                                            sunsetCommandWinter.Executable = !(morningBreak && sunsetWinter <= nightBreakWinter.End) && !(eveningBreak && nightBreakWinter.Begin <= sunsetWinter);
+                                            sunriseCommandWinter.Executable = nightBreakWinter.IsOutsideKeptParts(sunriseWinter, morningBreak, eveningBreak);
+                                            sunsetCommandWinter.Executable = nightBreakWinter.IsOutsideKeptParts(sunsetWinter, morningBreak, eveningBreak);
                                         }
                                     }
                                 }
