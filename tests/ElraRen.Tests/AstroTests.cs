@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using MathSet;
 using WELTERIX;
 using WELTERIX.Devices;
@@ -202,12 +203,9 @@ namespace ElraRen.Tests
                 nightBreak.Active = true;
                 nightBreak.Begin = new TimeSpan(23, 0, 0);
                 nightBreak.End = new TimeSpan(5, 0, 0); // after sunrise
-                WELTERIXAstroCommandCollection commands = channel.NewGetCommand(sunday);
-                int sunrises = 0;
-                for (int i = 0; i < commands.Count; i++)
-                    if (commands[i].CommandType == AstroCommandType.Sunrise && commands[i].Executable)
-                        sunrises++;
-                Assert.Equal(1, sunrises);
+                // The day after, the morning part is kept and masks that day's sunrise.
+                foreach (DateTime day in new[] { sunday, sunday.AddDays(1) })
+                    Assert.Equal(day == sunday ? 1 : 0, channel.NewGetCommand(day).Cast<WELTERIXAstroCommand>().Count(c => c.CommandType == AstroCommandType.Sunrise && c.Executable));
             }
         }
 
